@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AudioEffectTest : MonoBehaviour {
+
+	public void PlayEffect () {
+        AudioManager.GetInstance().PlayEffect();
+	}
+	
+	
+}

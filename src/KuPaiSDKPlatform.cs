@@ -1,0 +1,57 @@
+using UnityEngine;
+using LitJson;
+public class KuPaiSDKPlatform : BaseSDKPlatform
+{
+
+    public override void SDKLoginCallBack(object value)
+    {
+        GLogger.Log("sdk log KuPaiSDKPlatform SDKLoginCallBack");
+        if (null != value)
+        {
+            string data = (string)value;
+
+            // Expected format is result*token.
+            string[] strs = data.Split('*');
+
+            if (strs.Length > 1 && strs[0] == resultTrue)
+            {
+                MyApp.GetInstance().token = strs[1];
+
+                base.SDKLoginCallBack(data);
+            }
+            else
+            {
+                base.SDKLoginCallBack(null);
+                GameUtils.showTipsMsg("登录失败", 2f);
+            }
+        }
+    }
+
+    public override void SDKLoginGame(EventDispatcher.EventCallback LoginEventCallback)
+    {
+        GLogger.Log("sdk log KuPaiSDKPlatform SDKLoginGame");
+        NetManager.LoginDataReq.GetInstance().GetLoginInf(((int)LoginCenter.LANDING_SDKSYSTEM.KUPAI_WAN).ToString(),
+         PlayerPrefsManager.GetInstance().playerData.serverId,
+          MyApp.GetInstance().token,
+          LoginEventCallback);
+    }
+
+    public override void SDKPay(JsonData payParam)
+    {
+        if (null == payParam)
+        {
+            GLogger.LogError("sdk log pay param is null ！");
+            return;
+        }
+
+        string productId = payParam["productId"].ToString();
+        string productPrice = payParam["productPrice"].ToString();
+        string orderNo = payParam["orderNo"].ToString();
+
+        Player info = PlayerDataManager.GetInstance().GetPlayerInfo();
+
+        // Takes the token and the player's userId and nickname along with the product id, price
+        // and order number.
+        UnityCallSDKMethod("gotoPay", MyApp.GetInstance().token, info.userId, productId, productPrice, orderNo, info.nickname);
+    }
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class LayoutResizeCamera : MonoBehaviour {
+
+	float STAND_WIDTH = 640f;
+	float STAND_HEIGHT = 960f;
+	float HEIGHT_GAP = 10f;
+	
+	float minAspectY = 0.9f;
+	
+	/// <summary>
+	/// 将UI设置到指定的大小（按宽度适配）
+	/// </summary>
+	private void Awake () 
+	{
+		UIViewport viewport = GetComponent<UIViewport>();
+		float height = Screen.height;
+		float width = Screen.width;
+		float desiredAspectRatio = STAND_HEIGHT / STAND_WIDTH;
+		float nowAspectRatio = height / width;
+		float modifyWidth = nowAspectRatio * STAND_WIDTH;
+
+		float scaleVal = 1f;
+		if (height > width) 
+		{
+			if(nowAspectRatio > desiredAspectRatio)
+			{
+				scaleVal = STAND_HEIGHT / modifyWidth;
+				float yValue = 1;
+				if(scaleVal<=minAspectY)
+					yValue = minAspectY;
+				viewport.fullSize = 1 + (1 - scaleVal);
+			}
+			else
+			{
+				scaleVal = STAND_WIDTH/(STAND_HEIGHT/nowAspectRatio);
+				viewport.fullSize = 1f;
+			}
+		}
+	}
+	
+	void Start () 
+	{
+		Awake ();
+	}
+	
+	void Update () {
+		
+	}
+}
