@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameUI;
 
 /// <summary>
 /// Animation-event relay that turns attack effect clip ends into PlayMaker events on aeFSM.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using GameData;
-using System.Runtime.Remoting.Messaging;
 
 /// <summary>
 /// Plays card Animator states by name; the names below must match states in the controller.

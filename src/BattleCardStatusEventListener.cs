@@ -1,7 +1,4 @@
 using UnityEngine;
-using GameUI;
-using Data;
-using FightSkill;
 
 /// <summary>
 /// Relays card Animator events to cardFSM; event strings must match the FSM transitions.

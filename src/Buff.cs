@@ -1,4 +1,3 @@
-using Wanderer;
 using System.Xml.Serialization;
 
 /// <summary>

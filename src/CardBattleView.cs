@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GameData;
 using System.Collections.Generic;
 
 /// <summary>
@@ -38,7 +37,7 @@ public class CardBattleView : MonoBehaviour
 		}
 	}
 
-	public void InitCardInfo(GameData.Card card) {
+	public void InitCardInfo(Card card) {
 		// Health fraction, e.g. 300 left of 1200 gives 0.25; blood of 0 gives NaN or infinity,
 		// which updateBar turns into 0.
 		startBlood = (float)card.surplusBlood / (float)card.blood;
@@ -107,7 +106,7 @@ public class CardBattleView : MonoBehaviour
 
 	public void addBuff(int symbol)
 	{
-		GameData.Buff buffBySymbol = SQLiteDataManager.GetInstance().GetBuffBySymbol(symbol);
+		Buff buffBySymbol = SQLiteDataManager.GetInstance().GetBuffBySymbol(symbol);
 		if (buffBySymbol == null)
 		{
 			GLogger.LogError("cant not find buff config " + symbol);
@@ -193,7 +192,7 @@ public class CardBattleView : MonoBehaviour
 
 	public void removeBuff(int symbol)
 	{
-		GameData.Buff buff_config = SQLiteDataManager.GetInstance().GetBuffBySymbol(symbol);
+		Buff buff_config = SQLiteDataManager.GetInstance().GetBuffBySymbol(symbol);
 		if(buff_config == null)
 		{
 			return;

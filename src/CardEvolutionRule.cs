@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wanderer;
 
 /// <summary>
 /// Evolution rule for one card quality. It is looked up by the card's current quality.

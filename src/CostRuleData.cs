@@ -1,4 +1,3 @@
-using Wanderer;
 
 /// <summary>
 /// Cost rule row. Only the columns read in SetValue are filled; other properties keep their

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Glogger;
 using System;
 
 using System.Collections.Generic;

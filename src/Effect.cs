@@ -1,6 +1,4 @@
 using UnityEngine;
-using UI;
-using GameData;
 
 /// <summary>
 /// Base for a battle screen effect; subclasses call callBack from endEffect.

@@ -1,5 +1,4 @@
 using System.Data;
-using Wanderer;
 using System.Xml.Serialization;
 
 /// <summary>

@@ -3,6 +3,11 @@ using System.Collections.Generic;
 
 public class GlobalConfig
 {	
+	public enum LoginAccountType
+	{
+		DEBUG_ACCOUNT = PlatformType.TYPE_DEBUG,
+		PRIVIVIA_ACCOUNT = PlatformType.TYPE_DOUYER,
+	}
 	
 	#region NETConfig
 	/// <summary>

@@ -1,6 +1,5 @@
 using SimpleJson;
-using EventDispatcher;
-using GameHelper;
+using static EventDispatcher;
 using NetManager;
 
 /// <summary>

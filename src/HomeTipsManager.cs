@@ -32,6 +32,21 @@ public class HomeTipsManager
     public bool isSnatchFusion;//头像融合
 
     public bool factionTips;
+
+    public enum HotTipsEnum
+    {
+        FriendsTips = MsgType.FRIEND_TYPE,
+        FightTips = MsgType.FIGHTREPORT_TYPE,
+        SignUpTips = MsgType.SIGN_TYPE,
+        FactionTips = MsgType.FACTION_TIPS,
+    }
+
+    public enum TipsType
+    {
+        MANAGER_XIAN_MEI = MsgType.ACTIVITY_TYPE,
+        VS_REPORT = MsgType.FIGHTREPORT_TYPE,
+        FREE_CARD = MsgType.GET_CARD_TYPE,
+    }
     public HomeTipsManager()
     {
     }

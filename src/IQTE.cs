@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameData;
 
 /// <summary>
 /// Base for quick-time events: counts down once a second and finishes when time runs out.

@@ -1,5 +1,4 @@
 using System;
-using PCustomDataType;
 using UnityEngine;
 using System.IO;
 using System.Collections.Generic;

@@ -65,4 +65,19 @@ public class PlatformType
     public const int TYPE_IOS_91 = 208;
     public const int TYPE_IOS_LE8 = 209;
 
+    // Enum-style names that the SDK adapters use, with the same values as the TYPE_* codes above.
+    public const int UC = TYPE_UC;
+    public const int sdk360 = TYPE_360;
+    public const int SDK360_Sub = TYPE_360_1;
+    public const int WanDouJia = TYPE_WANDOUJIA;
+    public const int xiaomi = TYPE_XIAOMI;
+    public const int Oppo = TYPE_OPPO;
+    public const int MuMayi = TYPE_MUMAYI;
+    public const int Platform4399 = TYPE_4399;
+    public const int YingYongHui = TYPE_YINGYONGHUI;
+    public const int Amigo = TYPE_AMIGO;
+    public const int VIVO = TYPE_VIVO;
+    public const int MiGu = TYPE_MIGU;
+    public const int YingYongBao_QQ = TYPE_QQ;
+    public const int YingYongBao_WX = TYPE_WEIXIN;
 }

@@ -1556,6 +1556,11 @@ public class SQLiteDataManager
     /// Matches both the constant ID and its value type. Returns -1 when no row matches, which
     /// callers cannot tell apart from a stored -1. A value that is not a number throws.
     /// </summary>
+    public int GetConstInt(int symbol)
+    {
+        return GetConstInt(symbol, ConstType.IntType);
+    }
+
     public int GetConstInt(int symbol, int types)
     {
         for (int i = 0; i < constantsList.Count; i++)

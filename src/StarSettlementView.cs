@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PD.BaseSys;
 
 /// <summary>
 /// Reward popup shown after a star-rated challenge; it closes itself on the pick button or on

@@ -1,4 +1,3 @@
-using Wanderer;
 
 /// <summary>
 /// One row of a rule table, read from the local database. Each field comes from the column of the

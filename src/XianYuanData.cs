@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Wanderer;
 
 /// <summary>
 /// Holds five attribute slots as parallel lists. attrId[i] and quality[i] describe the same slot.

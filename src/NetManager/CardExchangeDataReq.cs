@@ -1,6 +1,5 @@
 using UnityEngine;
 using NetManager;
-using Utils;
 using LitJson;
 using SimpleJson;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NetManager;
-using Utils;
 using LitJson;
 using SimpleJson;
 

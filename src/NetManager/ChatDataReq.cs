@@ -1,5 +1,4 @@
 using NetManager;
-using Utils;
 using LitJson;
 using SimpleJson;
 

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using LitJson;
 using SimpleJson;
 using System;
-using EventDispatcher;
-using GameHelper;
+using static EventDispatcher;
 
 namespace NetManager
 {

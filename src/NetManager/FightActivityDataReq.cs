@@ -1,5 +1,4 @@
-using EventDispatcher;
-using GameHelper;
+using static EventDispatcher;
 using LitJson;
 using SimpleJson;
 using System.Collections.Generic;

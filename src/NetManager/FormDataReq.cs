@@ -1,5 +1,5 @@
 using SimpleJson;
-using EventDispatcher;
+using static EventDispatcher;
 using LitJson;
 
 namespace NetManager

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SimpleJson;
-using EventDispatcher;
-using GameHelper;
+using static EventDispatcher;
 
 namespace NetManager
 {

@@ -1,5 +1,4 @@
-using EventDispatcher;
-using GameHelper;
+using static EventDispatcher;
 using SimpleJson;
 
 namespace NetManager

@@ -1,7 +1,6 @@
 using SimpleJson;
-using EventDispatcher;
+using static EventDispatcher;
 using NetManager;
-using GameHelper;
 
 namespace NetManager
 {

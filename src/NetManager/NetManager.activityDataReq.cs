@@ -1,8 +1,5 @@
 using UnityEngine;
-using Requests;
 using System.Collections.Generic;
-using Glogger;
-using DataResource;
 using SimpleJson;
 
 namespace NetManager

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Requests;
-using Glogger;
-using DataResource;
 using SimpleJson;
 
 namespace NetManager

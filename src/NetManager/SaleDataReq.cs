@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SimpleJson;
-using XNet;
 using LitJson;
 
 using NetManager;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using SimpleJson;
-using XNet;
 using NetManager;
-using NetManager.Protocol.LogicServer.Entity;
 
 namespace NetManager
 {

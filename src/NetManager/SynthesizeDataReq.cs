@@ -1,5 +1,4 @@
 using SimpleJson;
-using XNet;
 using NetManager;
 
 namespace NetManager

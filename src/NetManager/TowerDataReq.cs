@@ -1,7 +1,6 @@
 using UnityEngine;
 using SimpleJson;
 using System.Collections.Generic;
-using DataCenter;
 namespace NetManager{
 	public class TowerDataReq {
 		public const string KEY_PLAYER_ID = "playerId";

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Security.Cryptography;
 using System.Text;
-using Global;
 using NetManager;
 
 namespace Pomelo.DotNetClient

@@ -1,0 +1,7 @@
+// Reply of logic.lingqiSkillHandler.learnLingqiSkill and EquipLingqiSkill.
+public class ActiveSpriteSkillData
+{
+	public ActiveSpriteSkillData ()
+	{
+	}
+}

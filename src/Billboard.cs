@@ -1,0 +1,7 @@
+// One notice of logic.mailHandler.getNotice.
+public class Billboard
+{
+	public Billboard ()
+	{
+	}
+}

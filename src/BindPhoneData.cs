@@ -1,0 +1,7 @@
+// Reply of connector.entryHandler.bindPhone and registerUser.
+public class BindPhoneData
+{
+	public BindPhoneData ()
+	{
+	}
+}

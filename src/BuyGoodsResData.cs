@@ -1,0 +1,7 @@
+// Reply of logic.pvpHandler.buyGoods.
+public class BuyGoodsResData
+{
+	public BuyGoodsResData ()
+	{
+	}
+}

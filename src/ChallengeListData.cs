@@ -1,0 +1,7 @@
+// Reply of logic.pvpHandler.getPVPList.
+public class ChallengeListData
+{
+	public ChallengeListData ()
+	{
+	}
+}

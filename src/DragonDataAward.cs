@@ -1,0 +1,7 @@
+// Reply of logic.xunLongJueHandler.startCircle.
+public class DragonDataAward
+{
+	public DragonDataAward ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.instanceHandler.getInstanceSchedule.
+public class DupProcess
+{
+	public DupProcess ()
+	{
+	}
+}

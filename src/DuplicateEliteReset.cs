@@ -1,0 +1,7 @@
+// Reply of logic.instanceHandler.resetEliteInstance.
+public class DuplicateEliteReset
+{
+	public DuplicateEliteReset ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One item of logic.pvpHandler.getPVPMarketList.
+public class ExchangeData
+{
+	public ExchangeData ()
+	{
+	}
+}

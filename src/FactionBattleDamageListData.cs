@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.getInnerDamageRanking.
+public class FactionBattleDamageListData
+{
+	public FactionBattleDamageListData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.getBattleInstance.
+public class FactionBattleMapData
+{
+	public FactionBattleMapData ()
+	{
+	}
+}

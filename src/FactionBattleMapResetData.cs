@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.resetBattle.
+public class FactionBattleMapResetData
+{
+	public FactionBattleMapResetData ()
+	{
+	}
+}

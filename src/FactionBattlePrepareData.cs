@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.prepareFactionBattle.
+public class FactionBattlePrepareData
+{
+	public FactionBattlePrepareData ()
+	{
+	}
+}

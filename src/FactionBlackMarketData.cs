@@ -1,0 +1,7 @@
+// One goods item of logic.factionHandler.getFactionMarket.
+public class FactionBlackMarketData
+{
+	public FactionBlackMarketData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.createFaction.
+public class FactionCreateData
+{
+	public FactionCreateData ()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+// The player's faction (FactionDataManager).
+public class FactionData
+{
+	public FactionData ()
+	{
+	}
+
+	public int factionId;
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.encourageBattle.
+public class FactionEncourageData
+{
+	public FactionEncourageData ()
+	{
+	}
+}

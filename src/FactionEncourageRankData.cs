@@ -1,0 +1,7 @@
+// One entry of logic.factionHandler.getEncourageRanking.
+public class FactionEncourageRankData
+{
+	public FactionEncourageRankData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.refreshPlayerGoods.
+public class FactionEnshrineRefresh
+{
+	public FactionEnshrineRefresh ()
+	{
+	}
+}

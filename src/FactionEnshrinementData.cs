@@ -1,0 +1,7 @@
+// One goods item of logic.factionHandler.getMemberGoods.
+public class FactionEnshrinementData
+{
+	public FactionEnshrinementData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.getFactionHome.
+public class FactionGoHome
+{
+	public FactionGoHome ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One invitation of logic.factionHandler.getInviteFactionList.
+public class FactionInviteData
+{
+	public FactionInviteData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One entry of logic.factionHandler.getFactionAuditList.
+public class FactionLingYunGeCheckData
+{
+	public FactionLingYunGeCheckData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One member of logic.factionHandler.getFactionMemberList.
+public class FactionLingYunGeMemberData
+{
+	public FactionLingYunGeMemberData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.getFactionList and searchFactionByName.
+public class FactionListItemData
+{
+	public FactionListItemData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.getBattleRanking.
+public class FactionMapPassListData
+{
+	public FactionMapPassListData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One report of logic.pvpHandler.getFightReport.
+public class FightReportData
+{
+	public FightReportData ()
+	{
+	}
+}

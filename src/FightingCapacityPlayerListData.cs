@@ -1,0 +1,7 @@
+// Reply of logic.playerHandler.getPowerList.
+public class FightingCapacityPlayerListData
+{
+	public FightingCapacityPlayerListData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.xunLongJueHandler.getActivityInfo.
+public class FindDragonData
+{
+	public FindDragonData ()
+	{
+	}
+}

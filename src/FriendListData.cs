@@ -1,0 +1,7 @@
+// Reply of logic.friendHandler.getFriendList.
+public class FriendListData
+{
+	public FriendListData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One entry of logic.friendHandler.getInviteeList.
+public class FriendListItemData
+{
+	public FriendListItemData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.friendHandler.receiveFriendGift and batchReceive.
+public class FriendReceiveGift
+{
+	public FriendReceiveGift ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.friendHandler.batchGive and giveSingleGift.
+public class FriendSendGift
+{
+	public FriendSendGift ()
+	{
+	}
+}

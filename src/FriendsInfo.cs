@@ -1,0 +1,7 @@
+// One player of logic.friendHandler.searchFriend.
+public class FriendsInfo
+{
+	public FriendsInfo ()
+	{
+	}
+}

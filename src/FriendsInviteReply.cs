@@ -1,0 +1,7 @@
+// Reply of logic.friendHandler.sendInvite.
+public class FriendsInviteReply
+{
+	public FriendsInviteReply ()
+	{
+	}
+}

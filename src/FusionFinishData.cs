@@ -1,0 +1,7 @@
+// Reply of logic.fusionHandler.fusionPieces.
+public class FusionFinishData
+{
+	public FusionFinishData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of connector.entryHandler.sendAuthCode and validateCode.
+public class GetValidateData
+{
+	public GetValidateData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reward package of the task gifts and the faction shops.
+public class GiftAwardPackageData
+{
+	public GiftAwardPackageData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.giftHandler.getPlayerSign.
+public class GiftSignData
+{
+	public GiftSignData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.instanceHandler.getInstanceOpenPlot.
+public class InstanceOpenPlotData
+{
+	public InstanceOpenPlotData ()
+	{
+	}
+}

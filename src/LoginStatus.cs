@@ -1,0 +1,9 @@
+// The onKicked push.
+public class LoginStatus
+{
+	public LoginStatus ()
+	{
+	}
+
+	public int status;
+}

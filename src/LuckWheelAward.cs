@@ -1,0 +1,7 @@
+// Reply of logic.luckyWheelHandler.startCircle.
+public class LuckWheelAward
+{
+	public LuckWheelAward ()
+	{
+	}
+}

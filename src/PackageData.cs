@@ -1,0 +1,11 @@
+// Package capacities.
+public class PackageData
+{
+	public PackageData ()
+	{
+	}
+
+	public int cardTotal;
+	public int sutraTotal;
+	public int propsTotal;
+}

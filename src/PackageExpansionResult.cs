@@ -1,0 +1,7 @@
+// Reply of logic.knapsackHandler.expandPackage.
+public class PackageExpansionResult
+{
+	public PackageExpansionResult ()
+	{
+	}
+}

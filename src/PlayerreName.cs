@@ -1,0 +1,7 @@
+// Reply of logic.settingHandler.updateNickname.
+public class PlayerreName
+{
+	public PlayerreName ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.pvpHandler.refreshMarketList.
+public class PvpRefreshResData
+{
+	public PvpRefreshResData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// One task of logic.pvpHandler.getPVPTask.
+public class PvpTaskInfo
+{
+	public PvpTaskInfo ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.marketHandler.enterDraw.
+public class RandomGetCardData
+{
+	public RandomGetCardData ()
+	{
+	}
+}

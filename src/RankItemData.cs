@@ -1,0 +1,7 @@
+// One entry of logic.pvpHandler.getPVPRankList.
+public class RankItemData
+{
+	public RankItemData ()
+	{
+	}
+}

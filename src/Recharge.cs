@@ -1,0 +1,19 @@
+/// <summary>
+/// Recharge row per recharge type.
+/// </summary>
+public class Recharge : GameData
+{
+    public int symbol { get; set; }
+    public int type { get; set; }
+
+    public override GameData GetDataType()
+    {
+        return new Recharge();
+    }
+
+    public override void SetValue(SQLiteQuery qr)
+    {
+        symbol = GetInteger(qr, "symbol");
+        type = GetInteger(qr, "type");
+    }
+}

@@ -1,0 +1,7 @@
+// Reply of connector.entryHandler.registerUser.
+public class RegisterData
+{
+	public RegisterData ()
+	{
+	}
+}

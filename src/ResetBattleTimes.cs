@@ -1,0 +1,7 @@
+// Reply of logic.pvpHandler.resetPVPTimes.
+public class ResetBattleTimes
+{
+	public ResetBattleTimes ()
+	{
+	}
+}

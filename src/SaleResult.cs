@@ -1,0 +1,7 @@
+// Reply of the knapsack sale requests.
+public class SaleResult
+{
+	public SaleResult ()
+	{
+	}
+}

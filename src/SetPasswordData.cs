@@ -1,0 +1,7 @@
+// Reply of connector.entryHandler.setNewPassword.
+public class SetPasswordData
+{
+	public SetPasswordData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.signHandler.getPlayerSignInfo.
+public class SignInfoData
+{
+	public SignInfoData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Splendid gift config.
+public class SplendidGiftData
+{
+	public SplendidGiftData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Splendid level gift config.
+public class SplendidLevelData
+{
+	public SplendidLevelData ()
+	{
+	}
+}

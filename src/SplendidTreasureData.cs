@@ -1,0 +1,7 @@
+// Splendid treasure config.
+public class SplendidTreasureData
+{
+	public SplendidTreasureData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.lingqiRapeHandler.getPiecesInfo.
+public class SpriteSkillIndianaData
+{
+	public SpriteSkillIndianaData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.lingqiSkillHandler.AddLingqiSkillExp.
+public class SpriteSkillUpgradeData
+{
+	public SpriteSkillUpgradeData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.sutraHandler.sutraIntensify.
+public class SutraIntensifyResult
+{
+	public SutraIntensifyResult ()
+	{
+	}
+}

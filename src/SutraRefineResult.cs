@@ -1,0 +1,7 @@
+// Reply of logic.sutraHandler.sutraRefine.
+public class SutraRefineResult
+{
+	public SutraRefineResult ()
+	{
+	}
+}

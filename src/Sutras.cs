@@ -1,0 +1,7 @@
+// Reply of logic.knapsackHandler.getSutras.
+public class Sutras
+{
+	public Sutras ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.synthesizeHandler.synthesize.
+public class SynthesizeResultData
+{
+	public SynthesizeResultData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.factionHandler.getTanHeInfo.
+public class TanHeData
+{
+	public TanHeData ()
+	{
+	}
+}

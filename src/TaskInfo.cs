@@ -1,0 +1,7 @@
+// One task of logic.taskHandler.getPlayerTaskList.
+public class TaskInfo
+{
+	public TaskInfo ()
+	{
+	}
+}

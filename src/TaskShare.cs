@@ -1,0 +1,7 @@
+// Reply of logic.taskHandler.getShareScore.
+public class TaskShare
+{
+	public TaskShare ()
+	{
+	}
+}

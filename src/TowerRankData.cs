@@ -1,0 +1,7 @@
+// Reply of logic.climbTowerHandler.towerRank.
+public class TowerRankData
+{
+	public TowerRankData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.rechargeHandler.commitRecharge.
+public class VipRechargeCommitData
+{
+	public VipRechargeCommitData ()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Reply of logic.rechargeHandler.createOrder.
+public class VipRechargeRequestData
+{
+	public VipRechargeRequestData ()
+	{
+	}
+}

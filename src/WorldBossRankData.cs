@@ -1,0 +1,7 @@
+// Reply of logic.worldBossHandler.getDemageRanking.
+public class WorldBossRankData
+{
+	public WorldBossRankData ()
+	{
+	}
+}

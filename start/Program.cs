@@ -1,0 +1,114 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The host's part: builds the first scene as its scene file would hold it, registers the
+/// "loading" scene, and runs the player loop until Application.Quit or the frame limit.
+/// </summary>
+public static class FirstScene
+{
+	public const string LOGIN_LEVEL = "login";
+
+	static readonly System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
+
+	// A scene's objects are made inactive and woken together once their fields are set, as a scene load does.
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null)
+			go.transform.parent = parent.transform;
+		else
+		{
+			go.SetActive(false);
+			roots.Add(go);
+		}
+		return go;
+	}
+
+	static void Wake()
+	{
+		foreach (GameObject go in roots)
+			go.SetActive(true);
+		roots.Clear();
+	}
+
+	/// <summary>The first scene: the login UI and the managers placed beside it.</summary>
+	public static void Build()
+	{
+		GameObject root = Child(null, "PublicGameObject");
+		root.AddComponent<PublicGameObject>();
+		root.AddComponent<LoadingScene>();
+		root.AddComponent<EventDispatcherObj>();
+
+		GameObject uiRoot = Child(null, "UI Root (2D)");
+		GameObject ui = Child(uiRoot, "UI");
+		GameObject loginStart = Child(ui, "LoginStart");
+		// LoginManagerController's inspector objects are children of LoginStart.
+		GameObject versionBg = Child(loginStart, "versionBg");
+		GameObject versionLabel = Child(versionBg, "versionLabel");
+		versionLabel.AddComponent<UILabel>();
+		GameObject btnList = Child(loginStart, "btnList");
+		LoginManagerController login = loginStart.AddComponent<LoginManagerController>();
+		login.versionLabel = versionLabel.GetComponent<UILabel>();
+		login.personBg = Child(loginStart, "personBg");
+		login.logoBg = Child(loginStart, "logoBg");
+		login.versionBg = versionBg;
+		login.btnList = btnList;
+		login.aLiYunBtn = Child(btnList, "aLiYunBtn");
+		login.douYerBtn = Child(btnList, "douYerBtn");
+		login.dCNBtn = Child(btnList, "dCNBtn");
+		login.ucBtn = Child(btnList, "UCBtn");
+		login.qqBtn = Child(btnList, "qqBtn");
+		login.weixinBtn = Child(btnList, "weixinBtn");
+		login.platformSelected = Child(btnList, "platformSelected");
+
+		Child(uiRoot, "SDKPlatformFactory").AddComponent<SDKPlatformFactory>();
+		Child(uiRoot, "SQLiteDataInit").AddComponent<SQLiteDataInit>().loginControl = login;
+		Child(uiRoot, "LocalResourceManager").AddComponent<LocalResourceManager>();
+		Child(uiRoot, "DownLoadMananger").AddComponent<DownLoadMananger>();
+		GameObject audio = Child(uiRoot, "AudioManager");
+		AudioManager audioManager = audio.AddComponent<AudioManager>();
+		audioManager.bgMusic = Child(audio, "bgMusic").AddComponent<AudioSource>();
+		audioManager.bgEffect = Child(audio, "bgEffect").AddComponent<AudioSource>();
+		Wake();
+	}
+
+	/// <summary>The "loading" scene: a loadingManager with its slider, background texture and tips.</summary>
+	public static void BuildLoading()
+	{
+		GameObject ui = Child(Child(null, "UI Root (2D)"), "UI");
+		GameObject tips = Child(ui, "loadingTips");
+		loadingManager manager = ui.AddComponent<loadingManager>();
+		manager.slider = Child(ui, "slider").AddComponent<UISlider>();
+		manager.bgTexture = Child(ui, "bgTexture").AddComponent<UITexture>();
+		manager.loadingTips = tips;
+		Wake();
+	}
+
+	public static void RegisterScenes()
+	{
+		Engine.RegisterScene(LOGIN_LEVEL, Build);
+		Engine.RegisterScene("loading", BuildLoading);
+	}
+
+	public static int Main(string[] args)
+	{
+		int frames = 300;
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			switch (args[i])
+			{
+				case "--frames": frames = int.Parse(args[i + 1]); break;
+				case "--persistent": Engine.persistentDataPath = System.IO.Path.GetFullPath(args[i + 1]); break;
+				case "--streaming": Engine.streamingAssetsPath = System.IO.Path.GetFullPath(args[i + 1]); break;
+				default: Console.Error.WriteLine("usage: start [--frames N] [--persistent DIR] [--streaming DIR]"); return 2;
+			}
+		}
+		System.IO.Directory.CreateDirectory(Engine.persistentDataPath);
+		RegisterScenes();
+		Application.LoadLevel(LOGIN_LEVEL);
+		int ran = Engine.Run(frames);
+		Debug.Log("start: " + ran + " frames, " + (Engine.quitRequested ? "quit" : "frame limit"));
+		return 0;
+	}
+}

@@ -1,0 +1,151 @@
+// Stand-in for NGUI (Unity plug-in): UIRect, UIWidget and the widgets (label, sprite, texture), UIPanel, UIRoot, UIViewport; they keep their values.
+using UnityEngine;
+
+public abstract class UIRect : MonoBehaviour
+{
+	public abstract float alpha { get; set; }
+}
+
+public class UIWidget : UIRect
+{
+	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+
+	private Color mColor = Color.white;
+	private int mWidth = 100;
+	private int mHeight = 100;
+	private int mDepth;
+	private Pivot mPivot = Pivot.Center;
+
+	public Color color
+	{
+		get { return mColor; }
+		set { mColor = value; }
+	}
+
+	public override float alpha
+	{
+		get { return mColor.a; }
+		set { mColor.a = value; }
+	}
+
+	public int depth
+	{
+		get { return mDepth; }
+		set { mDepth = value; }
+	}
+
+	public int width
+	{
+		get { return mWidth; }
+		set { mWidth = value; }
+	}
+
+	public int height
+	{
+		get { return mHeight; }
+		set { mHeight = value; }
+	}
+
+	public Vector2 localSize
+	{
+		get { return new Vector2(mWidth, mHeight); }
+	}
+
+	public Pivot pivot
+	{
+		get { return mPivot; }
+		set { mPivot = value; }
+	}
+}
+
+public class UILabel : UIWidget
+{
+	public enum Effect { None, Shadow, Outline }
+
+	private string mText = "";
+
+	public string text
+	{
+		get { return mText; }
+		set { mText = value ?? ""; }
+	}
+
+	public UIFont font { get; set; }
+	public bool supportEncoding { get; set; } = true;
+	public UIFont.SymbolStyle symbolStyle { get; set; }
+	public int maxLineCount { get; set; }
+	public Effect effectStyle { get; set; }
+}
+
+public class UISprite : UIWidget
+{
+	private float mFillAmount = 1f;
+
+	public UIAtlas atlas { get; set; }
+	public string spriteName { get; set; }
+
+	public float fillAmount
+	{
+		get { return mFillAmount; }
+		set { mFillAmount = Mathf.Clamp01(value); }
+	}
+}
+
+public class UITexture : UIWidget
+{
+	public Texture mainTexture { get; set; }
+	public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+}
+
+public class UIAtlas : MonoBehaviour { }
+
+public class UIFont : MonoBehaviour
+{
+	public enum SymbolStyle { None, Uncolored, Colored }
+
+	// In font-size units, as NGUI 2 measured it: the longest line's length by the line count (characters taken as square).
+	public Vector2 CalculatePrintedSize(string text, bool encoding, SymbolStyle symbolStyle)
+	{
+		string[] lines = (text ?? "").Split('\n');
+		int longest = 0;
+		foreach (string line in lines)
+		{
+			if (line.Length > longest) longest = line.Length;
+		}
+		return new Vector2(longest, lines.Length);
+	}
+
+	// No glyph metrics here: the text is returned as it is.
+	public bool WrapText(string text, out string finalText, int width, int height, int lines, bool encoding, SymbolStyle symbolStyle, bool multiline)
+	{
+		finalText = text;
+		return true;
+	}
+}
+
+public class UISpriteAnimation : MonoBehaviour
+{
+	public string namePrefix { get; set; } = "";
+	public int framesPerSecond { get; set; } = 30;
+}
+
+public class UIPanel : UIRect
+{
+	private float mAlpha = 1f;
+
+	public override float alpha
+	{
+		get { return mAlpha; }
+		set { mAlpha = Mathf.Clamp01(value); }
+	}
+
+	public Vector4 clipRange { get; set; }
+	public int depth { get; set; }
+}
+
+public class UIRoot : MonoBehaviour { }
+
+public class UIViewport : MonoBehaviour
+{
+	public float fullSize = 1f;
+}

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of every test: a fresh player loop, temp folders for the engine's paths, the game's
+/// singletons forgotten, and the log captured.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected readonly string dir;
+	readonly StringWriter log = new StringWriter();
+	readonly TextWriter oldOut = Console.Out;
+
+	protected GameTest()
+	{
+		Engine.Reset();
+		ForgetSingletons();
+		dir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+		Engine.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
+		Engine.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
+		Engine.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data")).FullName;
+		Console.SetOut(log);
+	}
+
+	/// <summary>Everything the game logged so far.</summary>
+	protected string Log { get { return log.ToString(); } }
+
+	/// <summary>Clears each static field that holds an instance of its own class (the singletons).</summary>
+	static void ForgetSingletons()
+	{
+		foreach (Type t in typeof(GameUtils).Assembly.GetTypes())
+		{
+			if (t.ContainsGenericParameters) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (f.FieldType == t && !f.IsInitOnly && !f.IsLiteral)
+					f.SetValue(null, null);
+		}
+	}
+
+	public virtual void Dispose()
+	{
+		Console.SetOut(oldOut);
+		Engine.Reset();
+		try { Directory.Delete(dir, true); } catch (IOException) { }
+	}
+}
