@@ -273,12 +273,25 @@ public class ConnectionManager
     // Main thread from here on.
     private void ShowNotConnect(EventBase eb)
     {
-        AlertConfirmController.GetInstance().pushAlertMsg(CNString.NOT_CONNECT, reconnectLogin != null ? Reconnect : (Action<bool>)null, null, null, true, null);
+        ShowConnectionAlert(CNString.NOT_CONNECT);
     }
 
     private void ShowDisconnect(EventBase eb)
     {
-        AlertConfirmController.GetInstance().pushAlertMsg(CNString.DIS_CONNECT, reconnectLogin != null ? Reconnect : (Action<bool>)null, null, null, true, null);
+        ShowConnectionAlert(CNString.DIS_CONNECT);
+    }
+
+    // Logged in: retry connects and logs in again, cancel goes back to login. Otherwise a notice.
+    private void ShowConnectionAlert(string msg)
+    {
+        if (reconnectLogin == null)
+        {
+            AlertConfirmController.GetInstance().pushAlertMsg(msg, null, null, null, true, null);
+        }
+        else
+        {
+            AlertConfirmController.GetInstance().pushAlertMsg(msg, Reconnect, CNString.RECONNECT, CNString.REFUSE, false, null);
+        }
     }
 
     private void ShowTimeout(EventBase eb)
@@ -289,14 +302,14 @@ public class ConnectionManager
             {
                 ReRequest();
             }
-        }, null, null, true, null);
+        }, CNString.RECONNECT, CNString.REFUSE, false, null);
     }
 
-    // Logged in and dropped: connect to the same server again, then log in again.
     private void Reconnect(bool isOk)
     {
         if (!isOk)
         {
+            GameUtils.GoToLogin();
             return;
         }
         Connect(delegate(bool isSuc)

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Xml.Serialization;
 
@@ -55,5 +56,17 @@ public class GameData
         }
 
         return qr.GetDouble(propName);
+    }
+    /// <summary>
+    /// A column of numbers joined by '|'; an empty or missing column gives an empty array.
+    /// </summary>
+    public int[] GetInts(SQLiteQuery qr, string propName)
+    {
+        string value = GetString(qr, propName);
+        if (string.IsNullOrEmpty(value))
+        {
+            return new int[0];
+        }
+        return Array.ConvertAll(value.Split('|'), int.Parse);
     }
 }

@@ -498,12 +498,14 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// Would put the gift's contents in the player's package; BoxGiftData carries no fields in src
-	/// (no caller reads one), so there is nothing to add. isAdd: the one caller passes true.
+	/// Puts a level-up gift's contents in the player's package (the one caller passes isAdd true).
 	/// </summary>
 	public static void AddAwardToPackge(BoxGiftData gift, bool isAdd)
 	{
-		GLogger.Log("AddAwardToPackge: BoxGiftData holds no contents");
+		if (gift.cards != null) CardDataManager.GetInstance().AddCardsInPackage(gift.cards);
+		if (gift.sutras != null) SutraDataManager.GetInstance().AddSutrasInPackage(gift.sutras);
+		if (gift.props != null) PropDataManager.GetInstance().AddPackagProps(gift.props);
+		if (gift.fusions != null) FusionDataManager.GetInstance().AddFusionNumber(gift.fusions);
 	}
 
 	/// <summary>

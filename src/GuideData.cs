@@ -59,21 +59,7 @@ public class GuideData : GameData
         guidePrefabId = GetInteger(qr, "guidePrefabId");
         guideObjectName = GetString(qr, "guideObjectName");
         needlevel = GetInteger(qr, "needlevel");
-        startStoryIds = ToIntList(GetString(qr, "startStoryIds"));
-        endStoryIds = ToIntList(GetString(qr, "endStoryIds"));
-    }
-
-    // An empty or missing column gives an empty list.
-    private static List<int> ToIntList(string value)
-    {
-        List<int> result = new List<int>();
-        if (!string.IsNullOrEmpty(value))
-        {
-            foreach (string part in value.Split('|'))
-            {
-                result.Add(int.Parse(part));
-            }
-        }
-        return result;
+        startStoryIds = new List<int>(GetInts(qr, "startStoryIds"));
+        endStoryIds = new List<int>(GetInts(qr, "endStoryIds"));
     }
 }

@@ -32,23 +32,7 @@ public class Prop : GameData
         typeValue = GetInteger(qr, "typeValue");
         allowSell = GetInteger(qr, "allowSell");
         superposition = GetInteger(qr, "superposition");
-        attrKey = ToInts(GetString(qr, "attrKey"));
-        attrValue = ToInts(GetString(qr, "attrValue"));
-    }
-
-    // An empty or missing column gives an empty array.
-    private static int[] ToInts(string value)
-    {
-        if (string.IsNullOrEmpty(value))
-        {
-            return new int[0];
-        }
-        string[] parts = value.Split('|');
-        int[] result = new int[parts.Length];
-        for (int i = 0; i < parts.Length; i++)
-        {
-            result[i] = int.Parse(parts[i]);
-        }
-        return result;
+        attrKey = GetInts(qr, "attrKey");
+        attrValue = GetInts(qr, "attrValue");
     }
 }

@@ -111,7 +111,7 @@ public class Sutra : GameData
         quality = GetInteger(qr, "quality");
         level = GetInteger(qr, "level");
         starLevel = GetInteger(qr, "starLevel");
-        part = ToInts(GetString(qr, "part"));
+        part = GetInts(qr, "part");
         blood = GetInteger(qr, "blood");
         atk = GetInteger(qr, "atk");
         phyDef = GetInteger(qr, "phyDef");
@@ -121,21 +121,5 @@ public class Sutra : GameData
         critRate = GetDouble(qr, "critRate");
         critMultiple = GetInteger(qr, "critMultiple");
         opposeCrit = GetInteger(qr, "opposeCrit");
-    }
-
-    // An empty or missing column gives an empty array.
-    private static int[] ToInts(string value)
-    {
-        if (string.IsNullOrEmpty(value))
-        {
-            return new int[0];
-        }
-        string[] parts = value.Split('|');
-        int[] result = new int[parts.Length];
-        for (int i = 0; i < parts.Length; i++)
-        {
-            result[i] = int.Parse(parts[i]);
-        }
-        return result;
     }
 }

@@ -206,7 +206,10 @@ namespace Pomelo.DotNetClient
         private void onDisconnect()
         {
             if (Interlocked.Exchange(ref closed, 1) == 0)
+            {
+                GLogger.Log("Pomelo connection lost");
                 pc.disconnect();
+            }
         }
     }
 }

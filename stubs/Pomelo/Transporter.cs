@@ -63,9 +63,9 @@ namespace Pomelo.DotNetClient
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                GLogger.Log("Pomelo socket closed: " + e.Message);
+                // The socket was closed: by us (close) or by the network.
             }
             onDisconnect();
         }
