@@ -1232,7 +1232,7 @@ public class CNString
         /// index of 6 or more, or below 0, throws. The array is static and writable, so element
         /// changes are global.
         /// </summary>
-        public static string[] SERVER_LIST_STATUS = { "[989898]未开启[-]", "[00ff4e]开启[-]", "[00ff4e]推荐[-]", "[f83b1d](火爆)[-]", "[989898]未开启[-]", "[989898]维护中[-]" };
+        public static string[] SERVER_LIST_STATUS = { "[989898]未开启[-]", "[00ff4e]开启[-]", "[00ff4e]推荐[-]", "[f83b1d](火爆)[-]", "[989898]未开启[-]", "[989898]维护中[-]", "[f83b1d]爆满[-]" };
 
         public const string LOGIN_RLOGIN = "豆丫登录";
 

@@ -278,7 +278,11 @@ using UnityEngine;
         {
             GLogger.Log("LoginAccessView EnterTheGame");
             LoginController loginController = gameObject.GetComponent<LoginController>();
-            loginController.LoginServerByPriviviaAccount(MyApp.GetInstance().userName, MyApp.GetInstance().pwd);
+            // Without an SDK nothing else sets MyApp's account: the one saved in PlayerPrefs logs in.
+            if (SDKPlatformFactory.GetInstance().GetSDKPlatform() == null)
+                loginController.LoginServerByPriviviaAccount(PlayerPrefsManager.GetInstance().playerData.account, PlayerPrefsManager.GetInstance().playerData.password);
+            else
+                loginController.LoginServerByPriviviaAccount(MyApp.GetInstance().userName, MyApp.GetInstance().pwd);
             gameObject.SetActive(false);
         }
 

@@ -5,7 +5,7 @@ public class LoginType {
     public const int login = 1;
     public const int register = 2;
 }
-public class LoginPriviviaView : MonoBehaviour {
+public class LoginPriviviaView : IBaseView {
     public UIButton loginButton;
 
     public UIInput usernameInput;
@@ -29,6 +29,11 @@ public class LoginPriviviaView : MonoBehaviour {
     public UIGrid passGrid;
 
     public int login_type = LoginType.login;
+
+    // LoginAccessView opens this view with its callback (an Action) for going back.
+    public override void SetViewInfo(object info) {
+        clickGoBackDelegate = new ClickGoBackDelegate((System.Action)info);
+    }
 
     private void Start() {
         passGrid.gameObject.SetActive(true);

@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Base of the login tests: the first scene against the game server stand-in (its HTTP side at
+/// res.example and www.teldalor.example), begun behind the hidden config as LoadUrlConfig would.
+/// </summary>
+public abstract class LoginFlow : GameTest
+{
+	protected readonly Server server;
+	protected readonly List<string> tips = new List<string>();
+	protected string docs { get { return Engine.persistentDataPath; } }
+
+	protected LoginFlow()
+	{
+		// Statics that outlive a scene in the game but not a test.
+		typeof(LocalResourceManager).GetField("isFinish", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+		BundleManager.isClone = false;
+		PropDataManager.GetInstance().ClearAll();
+		PillDataManager.GetInstance().ClearAll();
+		GlobalConfig.version = "1.0.0";
+		server = new Server("{\"files\":\"http\"}", dir);
+		server.Start();
+		Engine.hostMap["res.example"] = Engine.hostMap["www.teldalor.example"] = "127.0.0.1:" + server.HttpPort;
+		Write(Engine.streamingAssetsPath + "/Config_Local.txt", "encoded");
+		Write(Engine.streamingAssetsPath + "/AssetBundle/BundleConfig.txt", "[]");
+		foreach (string f in new[] { "Monster", "Battle", "Player" })
+			Write(docs + "/BattleDemo/BattleDemo" + f + "Data.txt", "{}");
+		// The prefab holds its server list scroll view inside a panel of its own.
+		GameObject panel = (GameObject)Resources.Load("Prefab/Login/LoginAccessPanel");
+		panel.GetComponent<LoginAccessView>().scrollView.transform.parent = panel.transform.Find("serverList");
+		((GameObject)Resources.Load("Prefab/Login/TeldalorAccountView")).GetComponent<LoginPriviviaView>();
+	}
+
+	public override void Dispose()
+	{
+		ConnectionManager.GetInstance().ReLoginAndDisconnect();
+		server.Stop();
+		Engine.hostMap.Remove("res.example");
+		Engine.hostMap.Remove("www.teldalor.example");
+		base.Dispose();
+	}
+
+	protected static void Write(string path, string text)
+	{
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllText(path, text);
+	}
+
+	/// <summary>A config database as the documents folder holds it (cardgame_temp.dx: one skipped byte, then SQLite).</summary>
+	protected static byte[] Db(params string[] sql)
+	{
+		string file = Path.GetTempFileName();
+		using (var c = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + file + ";Pooling=False"))
+		{
+			c.Open();
+			foreach (string q in sql)
+			{
+				var cmd = c.CreateCommand();
+				cmd.CommandText = q;
+				cmd.ExecuteNonQuery();
+			}
+		}
+		byte[] db = File.ReadAllBytes(file);
+		File.Delete(file);
+		return new byte[] { 0 }.Concat(db).ToArray();
+	}
+
+	/// <summary>What InitData4Player reads: the level-gift tiers (constants row 21) and sutra 2001.</summary>
+	protected static readonly string[] LoginDb = {
+		"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
+		"INSERT INTO constants VALUES (21, '5_1|10_2', 4)",
+		"CREATE TABLE Sutra (symbol INTEGER, name TEXT)",
+		"INSERT INTO Sutra VALUES (2001, 'S')" };
+
+	/// <summary>Resources already in the documents folder at this version: only the database.</summary>
+	protected void Unpacked(string version)
+	{
+		Write(docs + "/version.txt", version);
+		File.WriteAllBytes(docs + "/cardgame_temp.dx", Db(LoginDb));
+	}
+
+	/// <summary>Servers (id, status) on the stand-in's own port, as queryAreaList replies.</summary>
+	protected void Servers(params int[] idAndStatus)
+	{
+		var list = new List<string>();
+		for (int i = 0; i < idAndStatus.Length; i += 2)
+			list.Add("{\"serverId\":" + idAndStatus[i] + ",\"name\":\"S" + idAndStatus[i] + "\",\"host\":\"127.0.0.1\",\"port\":" + server.Port
+				+ ",\"status\":" + idAndStatus[i + 1] + ",\"openTime\":\"2026-03-04 10:00:00\"}");
+		server.SetReply("area.areaHandler.queryAreaList", "{\"code\":\"200\",\"data\":[" + string.Join(",", list) + "]}");
+	}
+
+	/// <summary>
+	/// Loads the first scene (its own start stops at the hidden local config), sets what the local
+	/// and remote config would, and goes on from CheckNewVersion.
+	/// </summary>
+	protected LoginManagerController Begin(string serverVersion, int platform = 2, string titleLabel = null)
+	{
+		FirstScene.RegisterScenes();
+		Application.LoadLevel(FirstScene.LOGIN_LEVEL);
+		Engine.RunFrames(3);
+		Assert.Contains("NotSupportedException", Log);
+		EventDispatcher.GetInstance().RegistConstRoute(CommonMesgTips.SHOW_COMM_MSG_TIPS);
+		EventDispatcher.GetInstance().RegistEventListener(CommonMesgTips.SHOW_COMM_MSG_TIPS, eb => tips.Add(((CommonMesgTips.ShowMsg)eb.eventValue).msg));
+
+		GlobalConfig.loginPlatform = platform;
+		GlobalConfig.ResVersion = serverVersion;
+		GlobalConfig.ResUrl = "http://res.example/res";
+		GlobalConfig.updateurl = "http://res.example/update";
+		GlobalConfig.KEY = "key";
+		ServerListServer.ROOT_HOST = "127.0.0.1";
+		ServerListServer.ROOT_POST = server.Port;
+		ServerListServer.ROOT_SERVER_INDEX = 1;
+		ServerListServer.SERVER_TYPE = "1";
+		LoginManagerController login = GameObject.Find("UI Root (2D)/UI/LoginStart").GetComponent<LoginManagerController>();
+		login.configData = new Config { version = serverVersion, titleLabel = titleLabel, newMessage = "news" };
+		typeof(LoginManagerController).GetMethod("CheckNewVersion", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, null);
+		return login;
+	}
+
+	/// <summary>Runs frames (real time passing for the sockets) until cond holds.</summary>
+	protected void Until(Func<bool> cond, int seconds = 10)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+		while (!cond())
+		{
+			Assert.True(DateTime.UtcNow < end, "timed out; log:\n" + Log);
+			Engine.Step();
+			Thread.Sleep(2);
+		}
+	}
+
+	/// <summary>The body of the next message on route that the server receives (frames run meanwhile).</summary>
+	protected System.Text.Json.JsonElement Sent(string route)
+	{
+		Received r = null;
+		Until(() => (r = server.WaitFor(route, 0)) != null);
+		return r.Body;
+	}
+
+	protected static T Find<T>() where T : UnityEngine.Object
+	{
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+
+	protected static void Click(Component c)
+	{
+		UIEventListener.Get(c.gameObject).onClick(c.gameObject);
+	}
+
+	/// <summary>The open alert's message.</summary>
+	protected static string Alert()
+	{
+		ConfirmWindow w = Find<ConfirmWindow>();
+		return w == null ? null : w.msgLabel.text;
+	}
+
+	/// <summary>The server button's list, then the item of that server.</summary>
+	protected static void Choose(LoginAccessView panel, int serverId)
+	{
+		Click(panel.serverButton);
+		GameObject item = Find<ServerListView>().allServer.GetComponentsInChildren<LoginServerItemView>().First(i => i.serverId == serverId).gameObject;
+		UIEventListener.Get(item).onClick(item);
+		Engine.Step();
+	}
+
+	/// <summary>The account view (LoginPriviviaView) from the panel's account button, filled and confirmed.</summary>
+	protected static LoginPriviviaView Account(LoginAccessView panel, string name, string pwd, string pwd2 = "")
+	{
+		LoginPriviviaView v = Find<LoginPriviviaView>();
+		if (v == null)
+		{
+			Click(panel.AccountButton);
+			Engine.Step();
+			v = Find<LoginPriviviaView>();
+		}
+		v.usernameInput.value = name;
+		v.passwordInput.value = pwd;
+		v.passwordInput2.value = pwd2;
+		Click(v.loginButton);
+		Engine.Step();
+		return v;
+	}
+
+	protected static void Answer(bool confirm)
+	{
+		ConfirmWindow w = Find<ConfirmWindow>();
+		Click(confirm ? w.confirmBtn : w.cancelBtn);
+		Engine.Step();
+	}
+}
