@@ -45,6 +45,11 @@ public class EventDispatcher
 				list = new List<EventCallback>();
 				listeners.Add(eventName, list);
 			}
+			// A push handler registered again (a login after a reconnect) still gets each push once.
+			if (constRoutes.Contains(eventName) && list.Contains(callback))
+			{
+				return;
+			}
 			list.Add(callback);
 		}
 	}

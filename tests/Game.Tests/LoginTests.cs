@@ -4,29 +4,6 @@ using Xunit;
 
 public class LoginTests : LoginFlow
 {
-	const string GetPlayer = "{\"code\":\"200\",\"data\":{\"cards\":[{\"cardId\":11,\"symbol\":1001,\"level\":5},{\"cardId\":12,\"symbol\":1002}],"
-		+ "\"props\":[{\"symbol\":30001,\"count\":3}],\"pills\":[{\"slotNo\":2,\"propsSymbol\":40001,\"level\":1}],"
-		+ "\"sutras\":[{\"sutraId\":21,\"symbol\":2001}],\"fusions\":[{\"symbol\":50001,\"count\":4}],"
-		+ "\"orderedBattleArray\":[{\"slotNo\":1,\"cardId\":11,\"weapon\":21}],\"forms\":[{\"symbol\":601,\"type\":1}],"
-		+ "\"knapsack\":{\"cardTotal\":100},\"taskReward\":{\"score\":7},\"hasNewFightReport\":1,\"levelGiveGift\":0}}";
-
-	void Replies(int status)
-	{
-		server.SetReply("connector.entryHandler.enter", "{\"code\":\"200\",\"data\":{\"status\":" + status
-			+ ",\"token\":\"tk\",\"player\":{\"playerId\":42,\"nickname\":\"N\",\"level\":3,\"guide\":0}}}");
-		server.SetReply("logic.playerHandler.getPlayer", GetPlayer);
-	}
-
-	LoginAccessView Panel(int platform, params int[] servers)
-	{
-		Unpacked("1.0.0");
-		Servers(servers);
-		Begin("1.0.0", platform);
-		Until(() => Find<LoginAccessView>() != null);
-		Engine.Step();
-		return Find<LoginAccessView>();
-	}
-
 	[Fact]
 	public void DeviceLoginFillsManagersAndGoesHome()
 	{

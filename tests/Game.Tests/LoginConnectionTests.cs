@@ -1,0 +1,43 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LoginConnectionTests : LoginFlow
+{
+	[Fact]
+	public void TimeoutRetriesDropLogsInAgainAndKickReturnsToLogin()
+	{
+		Replies(1);
+		Click(Panel(2, 7, 1).AccessButton);
+		Until(() => Application.loadedLevelName == "newHome");
+
+		// A request without reply: past the timeout the alert's retry sends it again.
+		NetManager.PlayerDataReq.GetInstance().GetPlayerSutras(42, eb => { });
+		Sent("logic.knapsackHandler.getSutras");
+		Until(() => Alert() == CNString.TIME_OUT_REQUEST, 15);
+		Answer(true);
+		Sent("logic.knapsackHandler.getSutras");
+
+		// Dropped while it waits: retry connects, logs in again with cleared caches, then sends it again.
+		server.CloseClients();
+		Until(() => Alert() == CNString.DIS_CONNECT);
+		Answer(true);
+		Sent("connector.entryHandler.enter");
+		Sent("logic.playerHandler.getPlayer");
+		Sent("logic.knapsackHandler.getSutras");
+		Assert.Equal(2, CardDataManager.GetInstance().GetPackageCards().Count);
+		Assert.Equal(3, PropDataManager.GetInstance().GetPackageProps().Single().count);
+		// The pushes registered again reach their handler once.
+		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
+		Until(() => PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP != 10);
+		Assert.Equal(15, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
+
+		server.Push("onKicked", "{\"code\":\"200\",\"data\":{}}");
+		Until(() => Alert() == "您的账号已在其他地方登录");
+		Answer(true);
+		Until(() => Application.loadedLevelName == "login" && Find<LoginManagerController>() != null);
+		Engine.RunFrames(3);
+		Assert.Null(Alert());
+		Until(() => server.ClientCount == 0);
+	}
+}
