@@ -11,7 +11,7 @@ public class EventDispatcher
 {
 	public delegate void EventCallback(EventBase eb);
 
-	private static EventDispatcher instance;
+	private static EventDispatcher instance = new EventDispatcher();
 
 	private readonly object lockObj = new object();
 	private Queue<EventBase> events = new Queue<EventBase>();
@@ -20,10 +20,6 @@ public class EventDispatcher
 
 	public static EventDispatcher GetInstance()
 	{
-		if (instance == null)
-		{
-			instance = new EventDispatcher();
-		}
 		return instance;
 	}
 
@@ -44,11 +40,6 @@ public class EventDispatcher
 			{
 				list = new List<EventCallback>();
 				listeners.Add(eventName, list);
-			}
-			// A push handler registered again (a login after a reconnect) still gets each push once.
-			if (constRoutes.Contains(eventName) && list.Contains(callback))
-			{
-				return;
 			}
 			list.Add(callback);
 		}
