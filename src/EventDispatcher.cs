@@ -11,7 +11,7 @@ public class EventDispatcher
 {
 	public delegate void EventCallback(EventBase eb);
 
-	private static EventDispatcher instance = new EventDispatcher();
+	private static EventDispatcher instance;
 
 	private readonly object lockObj = new object();
 	private Queue<EventBase> events = new Queue<EventBase>();
@@ -20,6 +20,10 @@ public class EventDispatcher
 
 	public static EventDispatcher GetInstance()
 	{
+		if (instance == null)
+		{
+			instance = new EventDispatcher();
+		}
 		return instance;
 	}
 

@@ -39,6 +39,8 @@ public static class FirstScene
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
 		root.AddComponent<EventDispatcherObj>();
+		// Tips show in every scene, and CommonMesgTips' listener stays on its const route: one instance on the root.
+		root.AddComponent<CommonMesgTips>();
 
 		GameObject uiRoot = Child(null, "UI Root (2D)");
 		GameObject ui = Child(uiRoot, "UI");
