@@ -86,10 +86,8 @@ namespace NetManager
 			param [KEY_AREA_SYMBOL] = areaSymbol;
 			param [KEY_GAME_SYMBOL] = gameSymbol;
 			param [KEY_LEVEL] = level;
-			// Both this method and awardFuWen post to settleAccountBan and read AwardfuWen. The
-			// server tells them apart only by which keys are present: area, game and level here,
-			// against activity, schedule and win there.
-			ConnectionManager.GetInstance ().RequestData<AwardfuWen> ("logic.activityHandler.settleAccountBan", param, eventCallback);
+			// The area seal settles on the ban handler (CGNetConst.ROUTE_AWARD_BAN); awardFuWen settles on the activity handler.
+			ConnectionManager.GetInstance ().RequestData<AwardfuWen> ("logic.banHandler.settleAccountBan", param, eventCallback);
 		}
 		/// <summary>
 		/// 符文祭坛封印奖励

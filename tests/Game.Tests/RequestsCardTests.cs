@@ -21,7 +21,7 @@ public class RequestsCardTests : RequestsTest
 		CardDataManager.GetInstance().SetPackageCards(new List<Card> { new Card { cardId = 31 } });
 		BattleData battle = Call<BattleData>("logic.battleFieldHandler.startBattle", "{'winner':1,'player':{'playerId':7,'level':5}}",
 			cb => NetManager.BattleDataReq.GetInstance().GetBattleData(4, 101, 2, cb), out sent);
-		Assert.Equal("{'instanceSymbol':101,'waveNo':2,'fromActivity':0,'activityId':0,'playerCards':[{'cardId':31,'slotNo':1},{'cardId':31,'slotNo':6}],'areaSymbol':4,'playerId':7}", sent);
+		Assert.Equal("{'areaSymbol':4,'playerId':7,'instanceSymbol':101,'waveNo':2,'fromActivity':0,'activityId':0,'playerCards':[{'cardId':31,'slotNo':1},{'cardId':31,'slotNo':6}]}", sent);
 		Assert.Equal(1, battle.winner);
 		Assert.Equal(5, battle.player.level);
 
