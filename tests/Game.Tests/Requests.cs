@@ -53,7 +53,7 @@ public abstract class RequestsTest : GameTest
 		return result.data;
 	}
 
-	static string Reply(string data) { return ("{'code':'200','data':" + data + "}").Replace('\'', '"'); }
+	protected static string Reply(string data) { return ("{'code':'200','data':" + data + "}").Replace('\'', '"'); }
 
 	/// <summary>Registers a push listener, pushes data on route, returns what the listener got.</summary>
 	protected T Push<T>(string route, string data, Action<EventDispatcher.EventCallback> register)
