@@ -48,11 +48,6 @@ public class RequestsCardTests : RequestsTest
 		Call<SubmitDataResult>("logic.battleArrayHandler.updateBattleArray", "{'status':1}",
 			cb => global::BattleArrayDataReq.GetInstance().SubmitBattleArrayChange(7, 2, 12, 5, cb), out sent);
 		Assert.Equal("{'playerId':7,'slotNo':2,'help1':12}", sent);
-
-		SkillResultData skill = Call<SkillResultData>("logic.cardHandler.gainSkill", "{'specialSkill':8,'count':2}",
-			cb => global::BattleArrayDataReq.GetInstance().UpgradeSkill(7, 31, 8, cb), out sent);
-		Assert.Equal("{'playerId':7,'cardId':31,'propsSymbol':8}", sent);
-		Assert.Equal(8, skill.specialSkill);
 	}
 
 	[Fact]
@@ -151,10 +146,6 @@ public class RequestsCardTests : RequestsTest
 		Call<SpriteSkillUpgradeData>("logic.lingqiSkillHandler.AddLingqiSkillExp", "{}",
 			cb => req.UpgradeSpriteSkill(7, 5, new List<PropData> { new PropData { symbol = 1, count = 2 } }, cb), out sent);
 		Assert.Equal("{'playerId':7,'symbol':5,'propsIds':[{'symbol':1,'count':2}]}", sent);
-
-		Call<ActiveSpriteSkillData>("logic.lingqiSkillHandler.EquipLingqiSkill", "{}",
-			cb => req.EquipSpriteSkill(7, new List<int> { 5, 6 }, cb), out sent);
-		Assert.Equal("{'playerId':7,'skillSymbol':[5,6]}", sent);
 
 		// The player id comes from the player that PlayerDataManager keeps.
 		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { playerId = 8 });

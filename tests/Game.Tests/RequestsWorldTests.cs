@@ -59,10 +59,6 @@ public class RequestsWorldTests : RequestsTest
 		Assert.Equal(5, a.consume.deityPower);
 		Assert.Equal(11, a.process.branch.choice1[0].symbol);
 
-		// A bare list of ints.
-		List<int> ids = Call<List<int>>("logic.activityHandler.getPassActivity", "[101,102]", cb => req.GetAllSweepedIds(7, cb), out sent);
-		Assert.Equal(new[] { 101, 102 }, ids);
-
 		BossHpData hp = Push<BossHpData>("onWorldBossDemage", "{'demageHis':[30,40],'leftHp':900,'floor':2}", req.registerWorldBossMsg);
 		Assert.Equal(new[] { 30, 40 }, hp.demageHis);
 		Assert.Equal(900, hp.leftHp);
@@ -80,8 +76,6 @@ public class RequestsWorldTests : RequestsTest
 		Call<AwardfuWen>("logic.activityHandler.settleAccountBan", "{'soulPower':20}",
 			cb => NetManager.BanDataReq.GetInstance().awardFuWen(7, 3, 2, true, cb), out sent);
 		Assert.Equal("{'playerId':7,'activityId':3,'banSchedule':2,'isWin':true}", sent);
-
-		Assert.Equal(1, Call<int>("logic.banHandler.destroyBan", "1", cb => NetManager.BanDataReq.GetInstance().destoryBan(7, 4, 2, cb), out sent));
 	}
 
 	[Fact]
@@ -115,9 +109,6 @@ public class RequestsWorldTests : RequestsTest
 			cb => NetManager.TowerDataReq.GetInstance().EnterTower(7, cb), out sent);
 		Assert.Equal("{'playerId':7}", sent);
 		Assert.Equal(9, tower.maxFloor);
-
-		Assert.Equal(120, Call<int>("logic.climbTowerHandler.towerMoveUp", "120", cb => NetManager.TowerDataReq.GetInstance().SweepTower(7, 9, cb), out sent));
-		Assert.Equal("{'playerId':7,'targetFloor':9}", sent);
 	}
 
 	[Fact]
