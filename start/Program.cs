@@ -3,11 +3,12 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: builds the first scene as its scene file would hold it, registers the
-/// "loading" scene, and runs the player loop until Application.Quit or the frame limit.
+/// "loading" and battle scenes, and runs the player loop until Application.Quit or the frame limit.
 /// </summary>
 public static class FirstScene
 {
 	public const string LOGIN_LEVEL = "login";
+	public const string BATTLE_LEVEL = "Battle";
 
 	static readonly System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
 
@@ -85,10 +86,47 @@ public static class FirstScene
 		Wake();
 	}
 
+	/// <summary>
+	/// A battle scene: the main camera carrying BattleController, the background anchor, both teams,
+	/// and the UI's wave counter, result banner and skip button.
+	/// </summary>
+	public static void BuildBattle()
+	{
+		GameObject camera = Child(null, TagConst.BaseTag.BATTLE_MAIN_CAMERA);
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>().orthographic = true;
+		Child(null, TagConst.BattleBGTag.BATTLE_BG_FLAG).tag = TagConst.BattleBGTag.BATTLE_BG_FLAG;
+		GameObject ui = Child(Child(null, "UI Root (2D)"), "UI");
+		GameObject groundNumGb = Child(ui, "BattleGroundNum");
+		BattleGroundNum groundNum = groundNumGb.AddComponent<BattleGroundNum>();
+		groundNum.battleGroundAnimFSM = groundNumGb.AddComponent<PlayMakerFSM>();
+		groundNum.notificationObject = camera;
+		groundNum.curGroundNumLabel = Child(groundNumGb, "curGroundNum").AddComponent<UILabel>();
+		groundNum.totalGroundNumLabel = Child(groundNumGb, "totalGroundNum").AddComponent<UILabel>();
+		GameObject resultGb = Child(ui, "BattleResult");
+		BattleResultAnim result = resultGb.AddComponent<BattleResultAnim>();
+		result.battleResultFSM = resultGb.AddComponent<PlayMakerFSM>();
+		result.winMojiSprite = Child(resultGb, "winMoji").AddComponent<UISprite>();
+		result.failureMojiSprite = Child(resultGb, "failureMoji").AddComponent<UISprite>();
+		GameObject skipBtn = Child(ui, "SkipBtn");
+		skipBtn.AddComponent<SkipAnimation>();
+
+		BattleController battle = camera.AddComponent<BattleController>();
+		battle.ourTeam = Child(null, "OurTeam").AddComponent<BattleTeam>();
+		battle.enemyTeam = Child(null, "EnemyTeam").AddComponent<BattleTeam>();
+		battle.battleGroundNum = groundNum;
+		battle.battleResultAnim = result;
+		battle.skipBtn = skipBtn;
+		Wake();
+	}
+
 	public static void RegisterScenes()
 	{
 		Engine.RegisterScene(LOGIN_LEVEL, Build);
 		Engine.RegisterScene("loading", BuildLoading);
+		// The battle scene has no name in src; it is named after GameUIConfig.Battle, as SceneSwitch names BattleDemo.
+		Engine.RegisterScene(BATTLE_LEVEL, BuildBattle);
+		Engine.RegisterScene(SceneSwitch.BATTLE_DEMO_LEVEL, BuildBattle);
 	}
 
 	public static int Main(string[] args)

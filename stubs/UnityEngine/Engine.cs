@@ -362,7 +362,7 @@ namespace UnityEngine
 			return new GameObject(name, inScene) { isPlaceholder = true };
 		}
 		static int fillDepth;
-		/// A component on a placeholder gets blank objects in its public GameObject/Component fields that are still null.
+		/// A component on a placeholder gets blank objects in its public GameObject/Component fields that are still null, and empty arrays/lists.
 		internal static void FillPlaceholderFields(Component c)
 		{
 			if (fillDepth > 3) return;
@@ -379,6 +379,9 @@ namespace UnityEngine
 						child.transform.SetParent(c.go.transform, false);
 						f.SetValue(c, ft == typeof(GameObject) ? (object)child : ft == typeof(Transform) ? child.transform : child.AddComponent(ft));
 					}
+					// A prefab's serialized arrays and lists are never null: they come empty.
+					else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
 				}
 			}
 			finally { fillDepth--; }
