@@ -178,4 +178,37 @@ public class BattleTests : GameTest
 		Assert.Empty(playedAE);
 		AssertDropsTotalled();
 	}
+
+	[Fact]
+	public void BattleDemoPlaysFromItsThreeFiles()
+	{
+		LoadConfig();
+		GameObject root = new GameObject("PublicGameObject");
+		root.AddComponent<PublicGameObject>();
+		root.AddComponent<LoadingScene>();
+		BundleManager.isClone = false;
+		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
+		new GameObject("LocalResourceManager").AddComponent<LocalResourceManager>();
+		Directory.CreateDirectory(Path.Combine(Engine.streamingAssetsPath, "AssetBundle"));
+		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "AssetBundle", "BundleConfig.txt"), "[]");
+		string demo = Directory.CreateDirectory(Path.Combine(Engine.persistentDataPath, "BattleDemo")).FullName;
+		// The demo player's card is template 1001 in slot 1; it kills the one monster of the one wave.
+		File.WriteAllText(Path.Combine(demo, "BattleDemoPlayerData.txt"), "{\"cards\":[1001],\"battleBgMark\":2,\"nickName\":\"demo\"}");
+		File.WriteAllText(Path.Combine(demo, "BattleDemoMonsterData.txt"), "[{\"cards\":[{\"monsterId\":901,\"blood\":100,\"slotNo\":1}]}]");
+		File.WriteAllText(Path.Combine(demo, "BattleDemoBattleData.txt"), ("{'winner':1,'battleProcedure':[{'arr':[{'attacker':[{'camp':1,'slot':1}],'attackSkill':11," +
+			"'objects':[{'camp':2,'slot':1,'blood':100,'bloodChange':-100,'surplusBlood':0,'soulStone':4}]}]}]}").Replace('\'', '"'));
+
+		LocalResourceManager.GetInstance().LoadedDocumentRes();
+		Engine.RunUntil(() => BattleDemoManager.battleData != null && BattleDemoManager.battleMonstData != null && BattleDemoManager.battlePlayerData != null, 60);
+		FirstScene.RegisterScenes();
+		SceneSwitch.GetInstance().toBattleDemo();
+		Engine.RunUntil(() => Application.loadedLevelName == SceneSwitch.BATTLE_DEMO_LEVEL, 60);
+		BattleController battle = Object.FindObjectOfType<BattleController>();
+
+		Assert.Equal("ShowWinAnim", RunToResult(battle));
+		Assert.Equal(new[] { "AE_11(Clone)" }, playedAE);
+		Assert.Single(battle.ourTeam.GetComponentsInChildren<CardBattleView>());
+		Assert.Single(battle.enemyTeam.GetComponentsInChildren<CardBattleView>());
+		Assert.Equal(4, BattleAwardManager.GetInstance().GetMagicStone());
+	}
 }
