@@ -4,9 +4,8 @@ using LitJson;
 using ConfigConst;
 
 /// <summary>
-/// The battle scene's controller, on its main camera (the receiver of Camera.main messages): builds the
-/// BattleCards of both teams, replays each wave's BattleData through BattleLogicUtil and BattleAEUtil,
-/// and at the end shows the result. Drops reach BattleAwardManager as the cards that carry them die.
+/// The battle scene's controller, on its main camera: builds the BattleCards of both teams, replays
+/// each wave's BattleData through BattleLogicUtil and BattleAEUtil, and at the end shows the result. Drops reach BattleAwardManager as the cards that carry them die.
 /// </summary>
 public class BattleController : MonoBehaviour, BattleLogicUtil.IBattleLogicMsg, IBattleAEMsg
 {

@@ -95,16 +95,22 @@ public class BattleTests : GameTest
 		return result.Single();
 	}
 
-	BattleController LoadBattle()
+	/// <summary>The config tables, and what the first scene leaves: the persistent root and LocalResourceManager (ResManager loads through it).</summary>
+	void StartGame()
 	{
 		LoadConfig();
-		// Left by the first scene: the persistent root, and LocalResourceManager that ResManager loads through.
 		GameObject root = new GameObject("PublicGameObject");
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
 		BundleManager.isClone = false;
+		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
 		new GameObject("LocalResourceManager").AddComponent<LocalResourceManager>();
 		FirstScene.RegisterScenes();
+	}
+
+	BattleController LoadBattle()
+	{
+		StartGame();
 		SceneSwitch.curUI = ConfigConst.GameUIConfig.Battle;
 		Application.LoadLevel(FirstScene.BATTLE_LEVEL);
 		Engine.Step();
@@ -182,13 +188,8 @@ public class BattleTests : GameTest
 	[Fact]
 	public void BattleDemoPlaysFromItsThreeFiles()
 	{
-		LoadConfig();
-		GameObject root = new GameObject("PublicGameObject");
-		root.AddComponent<PublicGameObject>();
-		root.AddComponent<LoadingScene>();
-		BundleManager.isClone = false;
-		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
-		new GameObject("LocalResourceManager").AddComponent<LocalResourceManager>();
+		StartGame();
+		BattleDemoManager.battleData = BattleDemoManager.battleMonstData = BattleDemoManager.battlePlayerData = null;
 		Directory.CreateDirectory(Path.Combine(Engine.streamingAssetsPath, "AssetBundle"));
 		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "AssetBundle", "BundleConfig.txt"), "[]");
 		string demo = Directory.CreateDirectory(Path.Combine(Engine.persistentDataPath, "BattleDemo")).FullName;
@@ -200,7 +201,6 @@ public class BattleTests : GameTest
 
 		LocalResourceManager.GetInstance().LoadedDocumentRes();
 		Engine.RunUntil(() => BattleDemoManager.battleData != null && BattleDemoManager.battleMonstData != null && BattleDemoManager.battlePlayerData != null, 60);
-		FirstScene.RegisterScenes();
 		SceneSwitch.GetInstance().toBattleDemo();
 		Engine.RunUntil(() => Application.loadedLevelName == SceneSwitch.BATTLE_DEMO_LEVEL, 60);
 		BattleController battle = Object.FindObjectOfType<BattleController>();
