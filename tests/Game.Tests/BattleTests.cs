@@ -1,9 +1,7 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LitJson;
-using Microsoft.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
@@ -32,23 +30,6 @@ public class BattleTests : GameTest
 	static T Json<T>(string json)
 	{
 		return JsonMapper.ToObject<T>(json.Replace('\'', '"'));
-	}
-
-	/// <summary>The config tables the battle reads: skills (AE_ + effectResId, 13 is AOE) and card templates.</summary>
-	void LoadConfig()
-	{
-		string file = Path.Combine(dir, "config.db");
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Pooling=False"))
-		{
-			c.Open();
-			SqliteCommand cmd = c.CreateCommand();
-			cmd.CommandText = "CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood);" +
-				"INSERT INTO Skill VALUES(11,1,0,1,11,0),(12,1,0,1,12,0),(13,1,1,1,13,0),(14,1,0,1,14,0); INSERT INTO cardTemplate VALUES(1001,1000);";
-			cmd.ExecuteNonQuery();
-		}
-		DBDataUtil.getInstance().DBStream = new MemoryStream(File.ReadAllBytes(file));
-		IEnumerator load = SQLiteDataManager.GetInstance().initDbData();
-		while (load.MoveNext()) { }
 	}
 
 	/// <summary>
@@ -95,16 +76,19 @@ public class BattleTests : GameTest
 		return result.Single();
 	}
 
-	/// <summary>The config tables, and what the first scene leaves: the persistent root and LocalResourceManager (ResManager loads through it).</summary>
+	/// <summary>
+	/// The config tables the battle reads (skills: AE_ + effectResId, 13 is AOE; card templates), and
+	/// what the first scene leaves: the persistent root, DownLoadMananger and LocalResourceManager.
+	/// </summary>
 	void StartGame()
 	{
-		LoadConfig();
+		ConfigDb.Load("CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
+			"INSERT INTO Skill VALUES(11,1,0,1,11,0),(12,1,0,1,12,0),(13,1,1,1,13,0),(14,1,0,1,14,0); INSERT INTO cardTemplate VALUES(1001,1000)");
 		GameObject root = new GameObject("PublicGameObject");
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
 		BundleManager.isClone = false;
 		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
-		new GameObject("LocalResourceManager").AddComponent<LocalResourceManager>();
 		FirstScene.RegisterScenes();
 	}
 
