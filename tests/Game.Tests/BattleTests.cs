@@ -87,7 +87,6 @@ public class BattleTests : GameTest
 		GameObject root = new GameObject("PublicGameObject");
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
-		BundleManager.isClone = false;
 		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
 		FirstScene.RegisterScenes();
 	}

@@ -30,16 +30,31 @@ public abstract class GameTest : IDisposable
 	/// <summary>Everything the game logged so far.</summary>
 	protected string Log { get { return log.ToString(); } }
 
-	/// <summary>Clears each static field that holds an instance of its own class (the singletons).</summary>
+	static System.Collections.Generic.Dictionary<FieldInfo, object> firstValues;
+
+	/// <summary>
+	/// Clears each static field that holds an instance of its own class (the singletons), and puts
+	/// the game's static numbers, flags and strings back to their first values.
+	/// </summary>
 	static void ForgetSingletons()
 	{
+		bool first = firstValues == null;
+		if (first)
+			firstValues = new System.Collections.Generic.Dictionary<FieldInfo, object>();
 		foreach (Type t in typeof(GameUtils).Assembly.GetTypes())
 		{
 			if (t.ContainsGenericParameters) continue;
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (f.FieldType == t && !f.IsInitOnly && !f.IsLiteral)
+			{
+				if (f.IsInitOnly || f.IsLiteral) continue;
+				if (f.FieldType == t)
 					f.SetValue(null, null);
+				else if (first && (f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string)))
+					firstValues[f] = f.GetValue(null);
+			}
 		}
+		foreach (var pair in firstValues)
+			pair.Key.SetValue(null, pair.Value);
 	}
 
 	public virtual void Dispose()
