@@ -101,14 +101,14 @@ public class CardLevelUpCalculate
     }
 
     /// <summary>
-    /// Each card adds a tenth of its worth with the fraction dropped, so 57 gives 5 and 9 gives 0.
+    /// Each card adds a tenth of its worth, rounded, so 57 gives 6 and 9 gives 1.
     /// </summary>
     public int CalculateExpendMp(List<Card> waste)
     {
         int mp = 0;
         foreach (Card card in waste)
         {
-            mp += Mathf.RoundToInt((float)(CalculateCardExp(card) / 10));
+            mp += Mathf.RoundToInt(CalculateCardExp(card) / 10f);
         }
         return mp;
     }

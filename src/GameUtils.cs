@@ -375,13 +375,19 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// True when the player can evolve the card now: a rule for its quality, the level, the soul power,
-	/// the item and enough other free cards of its mark at the consumed quality.
+	/// True when the player can evolve the card now: a rule for its quality, below its talent's highest
+	/// quality (CardEvolutionLimite), the level, the soul power, the item and enough other free cards
+	/// of its mark at the consumed quality.
 	/// </summary>
 	public static bool CheckEvolveEnablement(Card card)
 	{
 		EvolveRequire require = CardEvolveCalculalte.GetInstance().CalculateRequirement(card);
 		if (require == null || card.level < require.minLevel)
+		{
+			return false;
+		}
+		CardEvolutionLimite limit = SQLiteDataManager.GetInstance().GetCardEvolutionLimit(card.talent);
+		if (limit != null && card.quality >= limit.maxQuality)
 		{
 			return false;
 		}
