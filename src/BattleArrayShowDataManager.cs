@@ -263,9 +263,8 @@ public class BattleArrayShowDataManager
 		}
 		else
 		{
-			// For another player the full pill list is used without the slotNo filter
-			// GetPillListBySlot applies.
-			pillList = BattleArrayOtherDataManager.GetInstance().otherInfo.pills;
+			// Another player's pills come as one list; only this slot's count.
+			pillList = GetPillListBySlot(currentItem.slotNo);
 		}
 		
 		if (pillList == null)

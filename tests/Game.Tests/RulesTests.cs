@@ -200,4 +200,89 @@ public class RulesTests : GameTest
 		fusion.AddFusionNumber(new FusionData { symbol = 1, count = 1 });
 		Assert.True(tips.GetHasNewMsgFlag(MsgType.FUSION_TYPE));
 	}
+
+	[Fact]
+	public void LineUpSumsPillsSutrasAidsSpriteSkillsAndFormation()
+	{
+		Db("CREATE TABLE cardTemplate(symbol, mark, quality); INSERT INTO cardTemplate VALUES (101,10,3),(201,20,2),(301,30,2)",
+			"CREATE TABLE CardEvolutionRule(currentQuality, quality, maxPillLevel); INSERT INTO CardEvolutionRule VALUES (2,3,2)",
+			"CREATE TABLE propsTemplate(symbol, attrKey, attrValue); INSERT INTO propsTemplate VALUES (8001,'1|2','50|5'),(8002,'1','999')",
+			"CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (24,'30',1)",
+			"CREATE TABLE formTemplate(symbol, formType, position1); INSERT INTO formTemplate VALUES (1,0,2)",
+			"CREATE TABLE formUpgrade(symbol, level, baseEffect, PE, PEIndex); INSERT INTO formUpgrade VALUES (1,1,71,72,2)",
+			"CREATE TABLE Buff(symbol, actionType, changeValue); INSERT INTO Buff VALUES (71,2,10),(72,1,50)",
+			"CREATE TABLE Skill(symbol, level, skillType); INSERT INTO Skill VALUES (9101,1,2)",
+			"CREATE TABLE lingqiSkill(symbol, blood, atk, phydef, magicdef); INSERT INTO lingqiSkill VALUES (9101,20,2,3,4)",
+			"CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1'),(310,'甲','2')");
+		string cards = "'cards':[{'cardId':1,'symbol':101,'mark':10,'quality':3,'blood':1000,'atk':200,'phyDef':100,'magicDef':50,'critRate':10,'critMultiple':1500,'opposeCrit':20},"
+			+ "{'cardId':2,'symbol':201,'mark':20,'quality':2,'blood':800,'atk':80,'critMultiple':1200},{'cardId':3,'symbol':301,'mark':30,'quality':2,'blood':1000,'atk':100,'phyDef':10}],"
+			+ "'sutras':[{'sutraId':11,'symbol':300,'blood':100,'atk':40,'critRate':5,'part':[1]},{'sutraId':12,'symbol':310,'phyDef':30,'opposeCrit':4,'part':[2]}],"
+			+ "'pills':[{'slotNo':1,'propsSymbol':8001,'level':1},{'slotNo':1,'propsSymbol':8002,'level':3},{'slotNo':2,'propsSymbol':8001,'level':1}]";
+		Login("{'playerId':1,'level':30,'lastForm':1}", cards + ",'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11,'armor':12,'help1':3},{'slotNo':2,'cardId':2}],"
+			+ "'forms':[{'symbol':1,'type':1,'pos1':1,'pos2':2,'pos3':3,'pos4':4,'pos5':5,'pos6':6,'level':1}],'lingqiSkill':[{'symbol':9101}]");
+		BattleArrayShowDataManager show = BattleArrayShowDataManager.GetInstance();
+		List<BattleArrayItem> items = show.GetAllBattleArrayItems();
+
+		// slot 1: pill 8001 (8002 is above the max pill level 2 of quality 3), sutras 11 and 12, 30% of
+		// aid card 3, sprite skill 9101, formation base buff (atk 10) and PE buff (blood 50: position1 = PEIndex 2)
+		BattleArrayPropertySum sum = show.GetPropertySumExceptCard(items[0]);
+		Assert.Equal(new double[] { 520, 87, 36, 4, 5, 0, 4 }, new double[] { sum.blood, sum.attack, sum.phyDef, sum.magicDef, sum.critRate, sum.critMultiple, sum.opposeCrit });
+		sum = show.GetAllPropertySum(items[0]);
+		Assert.Equal(new double[] { 1520, 287, 136, 54, 15, 1500, 24 }, new double[] { sum.blood, sum.attack, sum.phyDef, sum.magicDef, sum.critRate, sum.critMultiple, sum.opposeCrit });
+		// card: 1000 + 200 + 100 + 50 + 10 + 20 + 300 + 300 = 1980; the rest: 520 + 87 + 36 + 4 + 5 + 4
+		Assert.Equal(2636, show.GetFightPower(items[0]));
+		// slot 2: pill 8001 (quality 2 has no rule: max pill level 1), sprite skill, base buff only;
+		// card 800 + 80 + 300
+		Assert.Equal(1180 + 70 + 17 + 3 + 4, show.GetFightPower(items[1]));
+		Assert.Equal(1, BattleArrayDataManager.GetInstance().GetSutraOwner(12).cardId);
+
+		// another player's line-up (logic.friendHandler.getFriendBattleArray): pills of its slot only,
+		// no sprite skill or formation
+		FriendBattleArray other = JsonMapper.ToObject<CommonResult<FriendBattleArray>>(J("{'code':'200','data':{'player':{'level':20},"
+			+ "'battleArray':[{'slotNo':2,'cardId':52},{'slotNo':1,'cardId':51,'weapon':61}],'cards':[{'cardId':51,'symbol':101,'quality':3,'blood':500,'atk':100,'critMultiple':1200},{'cardId':52}],"
+			+ "'sutras':[{'sutraId':61,'symbol':300,'blood':100}],'pills':[{'slotNo':1,'propsSymbol':8001,'level':1},{'slotNo':2,'propsSymbol':8001,'level':1}]}}")).data;
+		BattleArrayOtherDataManager.GetInstance().otherInfo = other;
+		BattleArrayOtherDataManager.GetInstance().setPlayer(other.player);
+		BattleArrayShowDataManager.isShowMySelfBattleArray = false;
+		Assert.Equal(20, show.GetPlayerLevel());
+		Assert.Equal(51, show.GetCardByIndex(0).cardId);
+		Assert.Equal("剑", show.GetSutraBySutraId(61).name);
+		// 500 + 100 + 300, pill 50 + 5, sutra 100
+		Assert.Equal(1055, show.GetFightPower(show.GetBattleArrayItemByCardId(51)));
+		BattleArrayShowDataManager.isShowMySelfBattleArray = true;
+	}
+
+	[Fact]
+	public void SutrasFillSlotsByPartAndMoveBetweenSlots()
+	{
+		Db("CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1'),(320,'符','1|3')",
+			"CREATE TABLE SutraUpgradeRule(level, playerLevel); INSERT INTO SutraUpgradeRule VALUES (10,20),(12,20),(11,20),(15,30)");
+		Login("{'playerId':1,'level':20}", "'cards':[{'cardId':1,'symbol':101}],'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11}],"
+			+ "'sutras':[{'sutraId':11,'symbol':300,'quality':2,'part':[1]},{'sutraId':13,'symbol':320,'quality':3,'part':[1,3]},{'sutraId':14,'symbol':320,'quality':1,'part':[1,3]}]");
+		SutraDataManager sutras = SutraDataManager.GetInstance();
+		BattleArrayDataManager array = BattleArrayDataManager.GetInstance();
+		System.Func<List<Sutra>, int[]> ids = list => list.ConvertAll(s => s.sutraId).ToArray();
+
+		Assert.Equal("符", sutras.GetSutraById(13).name);
+		Assert.Equal(new[] { 13, 11, 14 }, ids(sutras.GetWeapons()));
+		Assert.Equal(new[] { 13, 14 }, ids(sutras.GetAssists()));
+		Assert.Equal(new[] { 13, 14 }, ids(sutras.GetSutrasExcludeBattleArray(true)));
+		Assert.True(array.HasCanEquipSutra(4));
+		Assert.False(array.HasCanEquipSutra(2));
+
+		array.ChangeSutraInBattleArray(sutras.GetSutraById(13), 0, 3);
+		array.ChangeSutraInBattleArray(sutras.GetSutraById(14), 0, 4);
+		Assert.False(array.HasCanEquipSutra(3));
+		Assert.Equal(new[] { 11, 13, 14 }, ids(array.GetSutraByCard(1)));
+		// 13 moves to the weapon slot: 11 comes off, slot 3 empties
+		array.ChangeSutraInBattleArray(sutras.GetSutraById(13), 0, 1);
+		BattleArrayItem item = array.GetBattleArrayItemByIndex(0);
+		Assert.Equal(new[] { 13, 0, 14 }, new[] { item.weapon, item.assist1, item.assist2 });
+		Assert.False(sutras.GetSutraById(11).isInBattleArray);
+		Assert.Equal(1, array.GetSutraOwner(13).cardId);
+		Assert.Null(array.GetSutraPosInBattleArray(11));
+
+		// the highest sutra level a player level allows
+		Assert.Equal(12, SQLiteDataManager.GetInstance().getSutraMaxUpgradeInfo(20).level);
+	}
 }
