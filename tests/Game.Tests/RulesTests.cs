@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using LitJson;
-using Microsoft.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
@@ -9,35 +7,6 @@ using Xunit;
 // with SQL as the game loads it, and fills the managers from a login reply as the login does.
 public class RulesTests : GameTest
 {
-	// Until the shared ConfigDb helper lands: writes cardgame_temp.dx (one leading byte) and loads it
-	// through SQLiteDataInit and SQLiteDataManager.initDbData.
-	static void Db(params string[] sql)
-	{
-		string file = Path.GetTempFileName();
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Pooling=False"))
-		{
-			c.Open();
-			foreach (string s in sql)
-			{
-				SqliteCommand cmd = c.CreateCommand();
-				cmd.CommandText = s;
-				cmd.ExecuteNonQuery();
-			}
-		}
-		byte[] db = File.ReadAllBytes(file);
-		File.Delete(file);
-		byte[] dx = new byte[db.Length + 1];
-		db.CopyTo(dx, 1);
-		File.WriteAllBytes(Path.Combine(GameUtils.GetDocumentsPath(), SQLiteDataInit.DBEncodeFileName), dx);
-		GameObject go = new GameObject("Db");
-		go.AddComponent<LocalResourceManager>();
-		go.AddComponent<SQLiteDataInit>();
-		bool done = false;
-		SQLiteDataManager.GetInstance().finishCallback = () => done = true;
-		SQLiteDataInit.GetInstance().InitSQLiteData();
-		Assert.True(Engine.RunUntil(() => done, 200));
-	}
-
 	static string J(string s)
 	{
 		return s.Replace('\'', '"');
@@ -76,7 +45,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void CardAttributesAddAttrSkillsAndBondsAndMakeFightPower()
 	{
-		Db("CREATE TABLE cardTemplate(symbol, mark, quality); INSERT INTO cardTemplate VALUES (101,10,3),(201,20,2)",
+		ConfigDb.Load("CREATE TABLE cardTemplate(symbol, mark, quality); INSERT INTO cardTemplate VALUES (101,10,3),(201,20,2)",
 			"CREATE TABLE Skill(symbol, fightingPower); INSERT INTO Skill VALUES (7001,500)",
 			"CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1')",
 			// attrs 501 (from quality 2) and 503 (1) apply to quality 3; 502 needs 4
@@ -113,7 +82,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void LevelUpAddsTheWasteCardsWorthUpToTheQualitysMaxLevel()
 	{
-		Db("CREATE TABLE CardUpgradeRule(level, quality3); INSERT INTO CardUpgradeRule VALUES (1,100),(2,200),(3,300),(4,400)",
+		ConfigDb.Load("CREATE TABLE CardUpgradeRule(level, quality3); INSERT INTO CardUpgradeRule VALUES (1,100),(2,200),(3,300),(4,400)",
 			"CREATE TABLE CardQualityRule(quality, maxLevel); INSERT INTO CardQualityRule VALUES (3,4)",
 			"CREATE TABLE cardTemplate(symbol, quality, baseExp, baseBlood, bloodLength, baseAtk, atkLength, basePhyDef, phyDefLength, baseMagicDef, magicDefLength);"
 				+ " INSERT INTO cardTemplate VALUES (101,3,0,100,10,50,5,40,4,30,3),(102,3,50,0,0,0,0,0,0,0,0),(103,3,80,0,0,0,0,0,0,0,0),(104,3,1000,0,0,0,0,0,0,0,0)");
@@ -140,7 +109,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void EvolutionNeedsLevelSoulPowerPropsAndASpareCardBelowTheTalentsLimit()
 	{
-		Db("CREATE TABLE cardTemplate(symbol, mark, quality, talent, resourceId, baseBlood, bloodLength); INSERT INTO cardTemplate VALUES"
+		ConfigDb.Load("CREATE TABLE cardTemplate(symbol, mark, quality, talent, resourceId, baseBlood, bloodLength); INSERT INTO cardTemplate VALUES"
 				+ " (101,10,3,2,0,100,10),(102,10,3,1,0,100,10),(111,10,4,2,1110,300,30)",
 			"CREATE TABLE CardEvolutionRule(currentQuality, quality, minLevel, consumeQuality, cardNo, prop, propNo, soulPower); INSERT INTO CardEvolutionRule VALUES (3,4,10,3,1,9001,2,500)",
 			"CREATE TABLE CardEvolutionLimite(talent, maxQuality); INSERT INTO CardEvolutionLimite VALUES (2,4),(1,3)");
@@ -184,7 +153,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void FusionFlagsShowWhenEnoughPiecesAreHeld()
 	{
-		Db("CREATE TABLE fusionTemplate(symbol, type, count); INSERT INTO fusionTemplate VALUES (1,1,10),(2,2,5),(3,3,3)");
+		ConfigDb.Load("CREATE TABLE fusionTemplate(symbol, type, count); INSERT INTO fusionTemplate VALUES (1,1,10),(2,2,5),(3,3,3)");
 		Login("{'playerId':1}", "'fusions':[{'symbol':1,'count':9},{'symbol':2,'count':5},{'symbol':3,'count':2}]");
 		FusionDataManager fusion = FusionDataManager.GetInstance();
 		HomeTipsManager tips = HomeTipsManager.GetInstance();
@@ -204,7 +173,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void LineUpSumsPillsSutrasAidsSpriteSkillsAndFormation()
 	{
-		Db("CREATE TABLE cardTemplate(symbol, mark, quality); INSERT INTO cardTemplate VALUES (101,10,3),(201,20,2),(301,30,2)",
+		ConfigDb.Load("CREATE TABLE cardTemplate(symbol, mark, quality); INSERT INTO cardTemplate VALUES (101,10,3),(201,20,2),(301,30,2)",
 			"CREATE TABLE CardEvolutionRule(currentQuality, quality, maxPillLevel); INSERT INTO CardEvolutionRule VALUES (2,3,2)",
 			"CREATE TABLE propsTemplate(symbol, attrKey, attrValue); INSERT INTO propsTemplate VALUES (8001,'1|2','50|5'),(8002,'1','999')",
 			"CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (24,'30',1)",
@@ -255,7 +224,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void SutrasFillSlotsByPartAndMoveBetweenSlots()
 	{
-		Db("CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1'),(320,'符','1|3')",
+		ConfigDb.Load("CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1'),(320,'符','1|3')",
 			"CREATE TABLE SutraUpgradeRule(level, playerLevel); INSERT INTO SutraUpgradeRule VALUES (10,20),(12,20),(11,20),(15,30)");
 		Login("{'playerId':1,'level':20}", "'cards':[{'cardId':1,'symbol':101}],'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11}],"
 			+ "'sutras':[{'sutraId':11,'symbol':300,'quality':2,'part':[1]},{'sutraId':13,'symbol':320,'quality':3,'part':[1,3]},{'sutraId':14,'symbol':320,'quality':1,'part':[1,3]}]");
