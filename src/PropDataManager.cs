@@ -225,8 +225,8 @@ public class PropDataManager
     {
         PackageData pd = PlayerDataManager.GetInstance().GetPackageData();
         List<PropData> propList = GetPackageProps();
-        // Starts from total capacity and subtracts the grids each entry uses. count /
-        // superposition is integer division, so 25 items with stacks of 10 give 2.
+        // Starts from total capacity and subtracts the grids each entry uses: 25 items with
+        // stacks of 10 take 3.
         int schedule = pd.propsTotal;//占用格子的数量
 
         for (int i = 0; i < propList.Count; i++)
@@ -246,7 +246,7 @@ public class PropDataManager
             }
             else
             {
-                schedule -= Mathf.CeilToInt((pd1.count / prop.superposition));
+                schedule -= Mathf.CeilToInt((float)pd1.count / prop.superposition);
 
             }
         }

@@ -247,6 +247,10 @@ public class SQLiteDataManager
         dblist.Add(new SQLiteBaseDBManager<ScrollContent>(new ScrollContent(), scrollCtxList, "scrollcontent"));
 
         dblist.Add(new SQLiteBaseDBManager<FindDragonDBData>(new FindDragonDBData(), findDragonList, "xun_long_jue_config"));
+
+        dblist.Add(new SQLiteBaseDBManager<CardLevelRule>(new CardLevelRule(), cardLevelList, null));
+
+        dblist.Add(new SQLiteBaseDBManager<Novel>(new Novel(), novelList, null));
     }
 	
 

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -14,14 +16,14 @@ public class RulesTests : GameTest
 
 	// The enter reply's player and the getPlayer reply mapped by LitJson as ConnectionManager maps
 	// them, then handed to the managers as LoginController.loginSuccess and InitData4Player do.
-	static void Login(string player, string data)
+	static void Login(string player, string data = null)
 	{
 		PropDataManager.GetInstance().ClearAll(); // static maps outlive the singletons
 		PillDataManager.GetInstance().ClearAll();
 		BattleArrayShowDataManager.isShowMySelfBattleArray = true;
 		PlayerDataManager.GetInstance().SetPlayerInfo(JsonMapper.ToObject<Player>(J(player)));
 		PlayerInfoWhenLogin d = JsonMapper.ToObject<CommonResult<PlayerInfoWhenLogin>>(J("{'code':'200','data':{'pills':[],'orderedBattleArray':[],"
-			+ "'cards':[],'sutras':[],'props':[],'fusions':[],'forms':[],'knapsack':{},'taskReward':{},'lingqiSkill':[],'equipLingqiSkill':[]," + data + "}}")).data;
+			+ "'cards':[],'sutras':[],'props':[],'fusions':[],'forms':[],'knapsack':{},'taskReward':{},'lingqiSkill':[],'equipLingqiSkill':[]" + (data == null ? "" : "," + data) + "}}")).data;
 		PillDataManager.GetInstance().SetPillDataList(d.pills);
 		BattleArrayDataManager.GetInstance().SetOrderedBattleArray(d.orderedBattleArray);
 		CardDataManager.GetInstance().SetPackageCards(d.cards);
@@ -253,5 +255,122 @@ public class RulesTests : GameTest
 
 		// the highest sutra level a player level allows
 		Assert.Equal(12, SQLiteDataManager.GetInstance().getSutraMaxUpgradeInfo(20).level);
+	}
+
+	[Fact]
+	public void PackageGridsCountStacksOfPropsAndExpCards()
+	{
+		ConfigDb.Load("CREATE TABLE propsTemplate(symbol, type, allowSell, superposition); INSERT INTO propsTemplate VALUES (8001,1,1,10),(8002,2,0,0)",
+			"CREATE TABLE cardTemplate(symbol, vocation, superposition); INSERT INTO cardTemplate VALUES (101,1,1),(401,5,10)",
+			"CREATE TABLE Sutra(symbol, name); INSERT INTO Sutra VALUES (300,'剑')");
+		Login("{'playerId':1}", "'knapsack':{'cardTotal':10,'sutraTotal':5,'propsTotal':10},'props':[{'symbol':8001,'count':25},{'symbol':8002,'count':3}],"
+			+ "'cards':[{'cardId':1,'symbol':101}],'expCards':[{'symbol':401,'count':25}],'sutras':[{'sutraId':11,'symbol':300}]");
+		PlayerDataManager player = PlayerDataManager.GetInstance();
+		PropDataManager props = PropDataManager.GetInstance();
+
+		// cards: 1 + 25 exp cards in stacks of 10 (3); sutras: 1; props: 25 in stacks of 10 (3) + 1 unstacked
+		Assert.Equal(new[] { 6, 4, 6 }, new[] { player.getLeftSpaceInPackage(1), player.getLeftSpaceInPackage(2), player.getLeftSpaceInPackage(3) });
+		CardDataManager.GetInstance().AddExpCardInPackage(new ExpCardData(401, 6));
+		Assert.Equal(5, player.getLeftSpaceInPackage(1));
+
+		// soul power (24001) is no prop
+		props.AddPackagProps(new List<PropData> { new PropData { symbol = 24001, count = 100 }, new PropData { symbol = 8001, count = 5 } });
+		Assert.Equal(new[] { 30, 0 }, new[] { props.GetPropTotalNumberBySymbol(8001), props.GetPropTotalNumberBySymbol(24001) });
+		Assert.Equal(6, player.getLeftSpaceInPackage(3));
+		props.RemovePropsFromPackage(8002, 3);
+		Assert.Null(props.FindPropInPackage(8002));
+		Assert.Equal(7, player.getLeftSpaceInPackage(3));
+		Assert.True(props.HasCanUseProp());
+		Assert.Equal(8001, props.GetPackagePropsCanSell().Single().symbol);
+	}
+
+	[Fact]
+	public void LevelUpOpensTheFunctionsOfTheNewLevel()
+	{
+		ConfigDb.Load("CREATE TABLE FunctionLevel(symbol, openLevel); INSERT INTO FunctionLevel VALUES (1,10),(3,12),(27,15)");
+		Login("{'playerId':1,'level':10}");
+		FunctionOpenMngr functions = FunctionOpenMngr.GetInstance();
+		Assert.True(GameUtils.checkShowTips(OpenFunConstant.CARD_EVOLUTION));
+		Assert.False(GameUtils.checkShowTips(OpenFunConstant.SIGN_IN));
+		Assert.False(functions.GetFunctionState(OpenFunConstant.CARD_EVOLUTION));
+
+		// level 12 opens sign-in (3): its dot shows
+		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 12 });
+		Assert.True(functions.GetFunctionState(OpenFunConstant.SIGN_IN));
+		Assert.False(functions.GetFunctionState(OpenFunConstant.CARD_EVOLUTION));
+		Assert.True(HomeTipsManager.GetInstance().GetHasNewMsgFlag(MsgType.SIGN_TYPE));
+		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 13 });
+		Assert.False(functions.GetFunctionState(OpenFunConstant.SIGN_IN));
+		Assert.False(HomeTipsManager.GetInstance().GetHasNewMsgFlag(MsgType.SIGN_TYPE));
+	}
+
+	[Fact]
+	public void MidasTouchCostsFollowTheUsesOfTheDay()
+	{
+		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
+		FirstScene.Build();
+		Engine.Step();
+		ConfigDb.Load("CREATE TABLE costRule(times, midasTouch); INSERT INTO costRule VALUES (1,10),(2,20),(3,40)",
+			"CREATE TABLE vipRule(level, midasTimes); INSERT INTO vipRule VALUES (0,2),(1,3)");
+		Login("{'playerId':1,'level':30,'vipLevel':0,'soulStone':15}", "'taskReward':{'midasTimes':1}");
+		MidasTouchController.GetInstance().PopUpMidasWindow();
+		Engine.Step();
+		MidasTouchComponent midas = Object.FindObjectOfType<MidasTouchComponent>();
+		// one of 2 used; the second costs 20 stones; silver 20000 + 30 * 100
+		Assert.Equal(new[] { "（今日可用1/2）", "20", "23000" }, new[] { midas.remainLabel.text, midas.stoneLabel.text, midas.moneyLabel.text });
+
+		GameObject button = midas.midasButton.gameObject;
+		UIEventListener.Get(button).onClick(button);
+		Assert.Equal(2, GameObject.Find("UI Root (2D)").GetComponentsInChildren<MaskPanel>(true).Length); // the stone recharge window
+		PlayerDataManager.GetInstance().GetTaskAwardData().midasTimes = 2;
+		UIEventListener.Get(button).onClick(button);
+		Engine.Step();
+		Assert.Equal("次数不足！", PublicGameObject.publicGameObj.GetComponentsInChildren<MsgTipsItem>(true).Single().label.text);
+	}
+
+	[Fact]
+	public void ConstantsGiveLevelGiftsAndTheSoulForceCap()
+	{
+		ConfigDb.Load("CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (9,'100',1),(21,'10_1|20_2',4),(30,'1|2|3',3)");
+		Login("{'playerId':1,'level':15,'soulForce':90}");
+		PlayerDataManager player = PlayerDataManager.GetInstance();
+		Assert.Equal(new[] { 1, 2, 3 }, SQLiteDataManager.GetInstance().GetConstInts(30, ConstType.IntArrayType));
+
+		// no gift to take: the next gift level above 15 is 20, and past the last it stays 20
+		player.SetLevelGfitStatus(0);
+		Assert.Equal(new[] { 20, 0 }, new[] { player.levelGiveGift.type, player.levelGiveGift.status });
+		player.GetPlayerInfo().level = 25;
+		player.SetLevelGfitStatus(0);
+		Assert.Equal(20, player.levelGiveGift.type);
+		player.SetLevelGfitStatus(10);
+		Assert.Equal(new[] { 10, 1 }, new[] { player.levelGiveGift.type, player.levelGiveGift.status });
+
+		// soul force stops at constant 9
+		player.AddSoulForce(20);
+		Assert.Equal(100, player.GetPlayerInfo().soulForce);
+	}
+
+	[Fact]
+	public void RankAwardsPlotsNamesAndKeyWordsComeFromTheirTables()
+	{
+		SQLiteDataManager db = ConfigDb.Load("CREATE TABLE pvpRankRule(lowRank, highRank, reputation); INSERT INTO pvpRankRule VALUES (10,1,100),(20,11,50)",
+			"CREATE TABLE Plot(symbol, ploatAtomSymbol, sequence); INSERT INTO Plot VALUES (5,52,2),(5,51,1),(5,59,3),(6,61,1)",
+			"CREATE TABLE plotAtom(symbol, name); INSERT INTO plotAtom VALUES (51,'a'),(52,'b'),(61,'c')",
+			"CREATE TABLE KeyWordsFilter(symbol, keyWords); INSERT INTO KeyWordsFilter VALUES (1,'坏')",
+			"CREATE TABLE NameLib(symbol, lastName, firstName); INSERT INTO NameLib VALUES (1,'李','白')",
+			"CREATE TABLE Novel(novelId, name); INSERT INTO Novel VALUES (3,'书')",
+			"CREATE TABLE CardLevelRule(symbol, level, name); INSERT INTO CardLevelRule VALUES (1,2,'筑基')",
+			"CREATE TABLE QualityMaxLimit(quality, skillMaxLevel, sutraRefineLevel); INSERT INTO QualityMaxLimit VALUES (3,5,6)");
+
+		// bands 1-10 and 11-20
+		System.Func<int, int> award = rank => db.GetRankingAwardData(rank) == null ? -1 : db.GetRankingAwardData(rank).reputation;
+		Assert.Equal(new[] { -1, 100, 100, 50, 50, -1 }, new[] { award(0), award(1), award(10), award(11), award(20), award(21) });
+		// plot 5 in sequence order; atom 59 is missing
+		Assert.Equal(new[] { "a", "b" }, db.getStoryItems(5).ConvertAll(item => item.name).ToArray());
+		Assert.Equal("坏", db.GetKeyWords(1).keyWords);
+		Assert.Equal("李白", db.GetNameLib(1).lastName + db.GetNameLib(1).firstName);
+		Assert.Equal("书", db.GetNovelName(3));
+		Assert.Equal("筑基", db.GetCardStateName(2));
+		Assert.Equal(5, db.GetQualityMaxLimit(3).skillMaxLevel);
 	}
 }
