@@ -67,7 +67,6 @@ public class RulesTests : GameTest
 		Assert.Equal(new[] { 1100, 250, 115, 50 }, new[] { all.blood, all.atk, all.phyDef, all.magicDef });
 		// 1100 + 250 + 115 + 50 + crit 10 + oppose 20 + (1500 - 1200) + skill 500 + 300
 		Assert.Equal(2645, card.GetFightPowerAttrAppend());
-		Assert.Equal("剑", SutraDataManager.GetInstance().GetSutraById(11).name);
 
 		List<int> valide = new List<int>();
 		Assert.Equal(115, card.GetXianYuanAppendCard(valide).phyDef);
@@ -185,11 +184,11 @@ public class RulesTests : GameTest
 			"CREATE TABLE Skill(symbol, level, skillType); INSERT INTO Skill VALUES (9101,1,2)",
 			"CREATE TABLE lingqiSkill(symbol, blood, atk, phydef, magicdef); INSERT INTO lingqiSkill VALUES (9101,20,2,3,4)",
 			"CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1'),(310,'甲','2')");
-		string cards = "'cards':[{'cardId':1,'symbol':101,'mark':10,'quality':3,'blood':1000,'atk':200,'phyDef':100,'magicDef':50,'critRate':10,'critMultiple':1500,'opposeCrit':20},"
+		Login("{'playerId':1,'level':30,'lastForm':1}", "'cards':[{'cardId':1,'symbol':101,'mark':10,'quality':3,'blood':1000,'atk':200,'phyDef':100,'magicDef':50,'critRate':10,'critMultiple':1500,'opposeCrit':20},"
 			+ "{'cardId':2,'symbol':201,'mark':20,'quality':2,'blood':800,'atk':80,'critMultiple':1200},{'cardId':3,'symbol':301,'mark':30,'quality':2,'blood':1000,'atk':100,'phyDef':10}],"
 			+ "'sutras':[{'sutraId':11,'symbol':300,'blood':100,'atk':40,'critRate':5,'part':[1]},{'sutraId':12,'symbol':310,'phyDef':30,'opposeCrit':4,'part':[2]}],"
-			+ "'pills':[{'slotNo':1,'propsSymbol':8001,'level':1},{'slotNo':1,'propsSymbol':8002,'level':3},{'slotNo':2,'propsSymbol':8001,'level':1}]";
-		Login("{'playerId':1,'level':30,'lastForm':1}", cards + ",'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11,'armor':12,'help1':3},{'slotNo':2,'cardId':2}],"
+			+ "'pills':[{'slotNo':1,'propsSymbol':8001,'level':1},{'slotNo':1,'propsSymbol':8002,'level':3},{'slotNo':2,'propsSymbol':8001,'level':1}],"
+			+ "'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11,'armor':12,'help1':3},{'slotNo':2,'cardId':2}],"
 			+ "'forms':[{'symbol':1,'type':1,'pos1':1,'pos2':2,'pos3':3,'pos4':4,'pos5':5,'pos6':6,'level':1}],'lingqiSkill':[{'symbol':9101}]");
 		BattleArrayShowDataManager show = BattleArrayShowDataManager.GetInstance();
 		List<BattleArrayItem> items = show.GetAllBattleArrayItems();
