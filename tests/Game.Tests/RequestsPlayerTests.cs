@@ -35,14 +35,7 @@ public class RequestsPlayerTests : RequestsTest
 		// Logging in again sends the user id of the player already loaded in place of the one given.
 		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { playerId = 7, userId = "u9" });
 		GlobalConfig.isRelogin = true;
-		try
-		{
-			Call<LoginData>("connector.entryHandler.enter", "{'status':1}", cb => req.GetLoginInf("105", 1, "t", "u0", cb), out sent);
-		}
-		finally
-		{
-			GlobalConfig.isRelogin = false;
-		}
+		Call<LoginData>("connector.entryHandler.enter", "{'status':1}", cb => req.GetLoginInf("105", 1, "t", "u0", cb), out sent);
 		Assert.Equal("{" + Device + ",'platFormId':'105','serverId':1,'token':'t','uid':'u9','relogin':true}", sent);
 	}
 
