@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -30,6 +31,8 @@ public class ConnectionManager
     private volatile bool connected;
     // The request that a drop or a timeout left unanswered, for ReRequest.
     private ReRequestData reRequestData;
+    // Push routes registered on this connection: each login registers its own, so a new connection drops them.
+    private List<string> pushRoutes = new List<string>();
     private Timer timeoutTimer;
 
     private ConnectionManager()
@@ -111,6 +114,7 @@ public class ConnectionManager
         GLogger.Log("ReceivePushMsg " + route);
         EventDispatcher.GetInstance().RegistConstRoute(route);
         EventDispatcher.GetInstance().RegistEventListener(route, callback);
+        pushRoutes.Add(route);
         pclient.on(route, delegate(JsonObject data) { DispatchResult<T>(route, data); });
     }
 
@@ -131,6 +135,9 @@ public class ConnectionManager
         {
             if (data.type == 1)
             {
+                // request() added the signature fields to this message: it is signed anew.
+                data.jsonData.Remove("random");
+                data.jsonData.Remove("mm");
                 client.request(data.route, data.jsonData, data.eventCallback);
             }
             else
@@ -153,6 +160,11 @@ public class ConnectionManager
     private void Disconnect()
     {
         connected = false;
+        foreach (string route in pushRoutes)
+        {
+            EventDispatcher.GetInstance().RemoveEventListener(route);
+        }
+        pushRoutes.Clear();
         PomeloClient client = pclient;
         if (client != null)
         {

@@ -11,7 +11,7 @@ public class EventDispatcher
 {
 	public delegate void EventCallback(EventBase eb);
 
-	private static EventDispatcher instance = new EventDispatcher();
+	private static EventDispatcher instance;
 
 	private readonly object lockObj = new object();
 	private Queue<EventBase> events = new Queue<EventBase>();
@@ -20,6 +20,10 @@ public class EventDispatcher
 
 	public static EventDispatcher GetInstance()
 	{
+		if (instance == null)
+		{
+			instance = new EventDispatcher();
+		}
 		return instance;
 	}
 
@@ -42,6 +46,15 @@ public class EventDispatcher
 				listeners.Add(eventName, list);
 			}
 			list.Add(callback);
+		}
+	}
+
+	// Forgets every listener of the event: the push routes of a connection that is closed.
+	public void RemoveEventListener(string eventName)
+	{
+		lock (lockObj)
+		{
+			listeners.Remove(eventName);
 		}
 	}
 

@@ -199,8 +199,9 @@ namespace GameServer
 						case PKG_HANDSHAKE:
 							Record(MessageKind.Handshake, "handshake", 0, Encoding.UTF8.GetString(body), false);
 							string reply = "{\"code\":200,\"sys\":{\"heartbeat\":" + heartbeat + "}}";
-							Send(c, Package(PKG_HANDSHAKE, Encoding.UTF8.GetBytes(reply)));
+							// Ready before the reply leaves, so a push sent once the client has its reply reaches it.
 							c.ready = true;
+							Send(c, Package(PKG_HANDSHAKE, Encoding.UTF8.GetBytes(reply)));
 							break;
 						case PKG_HEARTBEAT:
 							Interlocked.Increment(ref HeartbeatCount);
