@@ -16,17 +16,21 @@ using Xunit;
 /// </summary>
 public class NetworkTests : GameTest
 {
-	const string LIST = "area.areaHandler.queryAreaList", PLAYER = "logic.playerHandler.getPlayer", ENTER = "connector.entryHandler.enter";
+	const string LIST = "area.areaHandler.queryAreaList", PLAYER = "logic.playerHandler.getPlayer", ENTER = "connector.entryHandler.enter",
+		SA_CONFIG = "logic.specialActivityHandler.getSAConfig";
 
 	readonly Server server = new Server("""
 		{"routes": {
 		  "area.areaHandler.queryAreaList": {"code":"200","data":[
 		    {"serverId":7,"name":"S7","host":"127.0.0.1","port":0,"status":2},{"serverId":8,"name":"S8","host":"127.0.0.1","port":0,"status":1}]},
-		  "logic.playerHandler.getPlayer": {"code":"200","data":{"HSDTimes":2,"props":[{"symbol":20001,"count":3}]}},
+		  "logic.playerHandler.getPlayer": {"code":"200","data":{"HSDTimes":2,"props":[{"symbol":20001,"count":3}],"levelGiveGift":1,"onlineGift":[0,0],
+		    "pills":[],"orderedBattleArray":[],"cards":[],"expCards":[],"sutras":[],"fusions":[],"forms":[],"knapsack":{},"taskReward":{},
+		    "lingqiSkill":[],"equipLingqiSkill":[],"mails":[]}},
 		  "connector.entryHandler.enter": {"code":"200","data":{"status":1,"token":"",
 		    "player":{"playerId":1001,"nickname":"T","level":5,"deityPower":30,"remainderDP":10}}}}}
 		""");
 	readonly List<EventBase> got = new List<EventBase>();
+	readonly int loginPlatform = GlobalConfig.loginPlatform;
 
 	public NetworkTests()
 	{
@@ -48,6 +52,8 @@ public class NetworkTests : GameTest
 		// Closed on purpose first, so no disconnect event of this test reaches the next one.
 		ConnectionManager.GetInstance().ReLoginAndDisconnect();
 		server.Dispose();
+		ServerList.clearAll();
+		GlobalConfig.loginPlatform = loginPlatform;
 		base.Dispose();
 	}
 
@@ -219,7 +225,8 @@ public class NetworkTests : GameTest
 		LoginController login = new GameObject("Login").AddComponent<LoginController>();
 		Engine.Step();
 		login.LoginServerByPriviviaAccount("u", "p");
-		Assert.True(Frames(() => server.Messages.Any(m => m.Route == PLAYER)));
+		// The player data's last request (the activity config) has no reply when the connection drops.
+		Assert.True(Frames(() => server.Messages.Any(m => m.Route == SA_CONFIG)));
 		Assert.Equal(10, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
 
 		// The drop, logged in: the alert offers a retry, which connects and logs in again.
@@ -227,7 +234,8 @@ public class NetworkTests : GameTest
 		ConfirmWindow window = Alert();
 		Assert.True(window.cancelBtn.gameObject.activeSelf);
 		UIEventListener.Get(window.confirmBtn.gameObject).onClick(window.confirmBtn.gameObject);
-		Assert.True(Frames(() => server.Messages.Count(m => m.Route == PLAYER) == 2));
+		// The login's own request of it, then the unanswered one sent again (ReRequest).
+		Assert.True(Frames(() => server.Messages.Count(m => m.Route == SA_CONFIG) == 3));
 		Assert.Equal(2, server.Messages.Count(m => m.Route == ENTER));
 
 		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
