@@ -49,6 +49,15 @@ public class EventDispatcher
 		}
 	}
 
+	// Forgets every listener of the event: the push routes of a connection that is closed.
+	public void RemoveEventListener(string eventName)
+	{
+		lock (lockObj)
+		{
+			listeners.Remove(eventName);
+		}
+	}
+
 	public void DispatchEvent(string eventName, object eventValue)
 	{
 		lock (lockObj)
