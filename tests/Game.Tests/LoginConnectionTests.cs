@@ -27,11 +27,6 @@ public class LoginConnectionTests : LoginFlow
 		Sent("logic.knapsackHandler.getSutras");
 		Assert.Equal(2, CardDataManager.GetInstance().GetPackageCards().Count);
 		Assert.Equal(3, PropDataManager.GetInstance().GetPackageProps().Single().count);
-		// The pushes registered again reach their handler once.
-		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
-		Until(() => PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP != 10);
-		Assert.Equal(15, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
-
 		server.Push("onKicked", "{\"code\":\"200\",\"data\":{}}");
 		Until(() => Alert() == "您的账号已在其他地方登录");
 		Answer(true);

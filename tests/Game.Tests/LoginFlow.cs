@@ -20,12 +20,9 @@ public abstract class LoginFlow : GameTest
 
 	protected LoginFlow()
 	{
-		// Statics that outlive a scene in the game but not a test.
-		typeof(LocalResourceManager).GetField("isFinish", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-		BundleManager.isClone = false;
+		// Static lists that outlive a scene in the game but not a test.
 		PropDataManager.GetInstance().ClearAll();
 		PillDataManager.GetInstance().ClearAll();
-		GlobalConfig.version = "1.0.0";
 		server = new Server("{\"files\":\"http\"}", dir);
 		server.Start();
 		Engine.hostMap["res.example"] = Engine.hostMap["www.teldalor.example"] = "127.0.0.1:" + server.HttpPort;
@@ -43,6 +40,7 @@ public abstract class LoginFlow : GameTest
 	{
 		ConnectionManager.GetInstance().ReLoginAndDisconnect();
 		server.Stop();
+		ServerList.clearAll();
 		Engine.hostMap.Remove("res.example");
 		Engine.hostMap.Remove("www.teldalor.example");
 		base.Dispose();
@@ -52,25 +50,6 @@ public abstract class LoginFlow : GameTest
 	{
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		File.WriteAllText(path, text);
-	}
-
-	/// <summary>A config database as the documents folder holds it (cardgame_temp.dx: one skipped byte, then SQLite).</summary>
-	protected static byte[] Db(params string[] sql)
-	{
-		string file = Path.GetTempFileName();
-		using (var c = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + file + ";Pooling=False"))
-		{
-			c.Open();
-			foreach (string q in sql)
-			{
-				var cmd = c.CreateCommand();
-				cmd.CommandText = q;
-				cmd.ExecuteNonQuery();
-			}
-		}
-		byte[] db = File.ReadAllBytes(file);
-		File.Delete(file);
-		return new byte[] { 0 }.Concat(db).ToArray();
 	}
 
 	/// <summary>What InitData4Player reads: the level-gift tiers (constants row 21) and sutra 2001.</summary>
@@ -84,7 +63,7 @@ public abstract class LoginFlow : GameTest
 	protected void Unpacked(string version)
 	{
 		Write(docs + "/version.txt", version);
-		File.WriteAllBytes(docs + "/cardgame_temp.dx", Db(LoginDb));
+		ConfigDb.Write(docs, LoginDb);
 	}
 
 	/// <summary>Servers (id, status) on the stand-in's own port, as queryAreaList replies.</summary>
