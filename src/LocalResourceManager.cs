@@ -84,7 +84,8 @@ public class LocalResourceManager : MonoBehaviour
 			string[] oldUpdateArray = oldUpdate.Split('\n');
 			for (int i = 0; i < oldUpdateArray.Length; i++)
 			{
-				if (oldUpdateArray[i] != string.Empty)
+				// An updated bundle is already in the list (from the documents folder): loaded once.
+				if (oldUpdateArray[i] != string.Empty && !loadResource.Contains(LOCAL_RES_PATH + oldUpdateArray[i]))
 				{
 					loadResource.Add(LOCAL_RES_PATH + oldUpdateArray[i]);
 					GLogger.Log("LocalResourceManager LoadBundleCfgFinish path:" + LOCAL_RES_PATH + oldUpdateArray[i]);

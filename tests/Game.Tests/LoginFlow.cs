@@ -18,12 +18,13 @@ public abstract class LoginFlow : GameTest
 	protected readonly List<string> tips = new List<string>();
 	protected string docs { get { return Engine.persistentDataPath; } }
 
-	protected LoginFlow()
+	/// <param name="data">The stand-in's data file; its files are under dir/http.</param>
+	protected LoginFlow(string data = "{}")
 	{
 		// Static lists that outlive a scene in the game but not a test.
 		PropDataManager.GetInstance().ClearAll();
 		PillDataManager.GetInstance().ClearAll();
-		server = new Server("{\"files\":\"http\"}", dir);
+		server = new Server(data, dir);
 		server.Start();
 		Engine.hostMap["res.example"] = Engine.hostMap["www.teldalor.example"] = "127.0.0.1:" + server.HttpPort;
 		Write(Engine.streamingAssetsPath + "/Config_Local.txt", "encoded");
@@ -157,7 +158,12 @@ public abstract class LoginFlow : GameTest
 
 	protected static void Click(Component c)
 	{
-		UIEventListener.Get(c.gameObject).onClick(c.gameObject);
+		Click(c.gameObject);
+	}
+
+	protected static void Click(GameObject go)
+	{
+		UIEventListener.Get(go).onClick(go);
 	}
 
 	/// <summary>The open alert's message.</summary>
