@@ -137,7 +137,8 @@ public abstract class LoginFlow : GameTest
 		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
 		while (!cond())
 		{
-			Assert.True(DateTime.UtcNow < end, "timed out; log:\n" + Log);
+			if (DateTime.UtcNow > end)
+				Assert.Fail("timed out; log:\n" + Log);
 			Engine.Step();
 			Thread.Sleep(2);
 		}
