@@ -105,22 +105,24 @@ public abstract class LoginFlow : GameTest
 		return login;
 	}
 
-	/// <summary>Login replies: enter with this status (player 42, guide 0, token tk), then getPlayer.</summary>
+	/// <summary>The login's player data: two cards, a prop, a pill, a sutra, a fusion, a line-up, a form.</summary>
 	protected const string GetPlayer = "{\"code\":\"200\",\"data\":{\"cards\":[{\"cardId\":11,\"symbol\":1001,\"level\":5},{\"cardId\":12,\"symbol\":1002}],"
 		+ "\"props\":[{\"symbol\":30001,\"count\":3}],\"pills\":[{\"slotNo\":2,\"propsSymbol\":40001,\"level\":1}],"
 		+ "\"sutras\":[{\"sutraId\":21,\"symbol\":2001}],\"fusions\":[{\"symbol\":50001,\"count\":4}],"
 		+ "\"orderedBattleArray\":[{\"slotNo\":1,\"cardId\":11,\"weapon\":21}],\"forms\":[{\"symbol\":601,\"type\":1}],"
 		+ "\"knapsack\":{\"cardTotal\":100},\"taskReward\":{\"score\":7},\"hasNewFightReport\":1,\"levelGiveGift\":0}}";
 
+	/// <summary>Login replies: enter with this status (player 42, guide 0, token tk), then the player data.</summary>
 	protected void Replies(int status)
 	{
 		server.SetReply("connector.entryHandler.enter", "{\"code\":\"200\",\"data\":{\"status\":" + status
-			+ ",\"token\":\"tk\",\"player\":{\"playerId\":42,\"nickname\":\"N\",\"level\":3,\"guide\":0,\"deityPower\":100,\"remainderDP\":10}}}");
+			+ ",\"token\":\"tk\",\"player\":{\"playerId\":42,\"nickname\":\"N\",\"level\":3,\"guide\":0}}}");
 		server.SetReply("logic.playerHandler.getPlayer", GetPlayer);
 		server.SetReply("logic.illustrationHandler.getPlayerIllustration", "{\"code\":\"200\",\"data\":{\"cardHistory\":[],\"sutraHistory\":[]}}");
 		server.SetReply("logic.specialActivityHandler.getSAConfig", "{\"code\":\"200\",\"data\":{\"openRule\":[],\"award\":[]}}");
 	}
 
+	/// <summary>Resources in place at 1.0.0 and these servers (id, status): the login panel, started.</summary>
 	protected LoginAccessView Panel(int platform, params int[] servers)
 	{
 		Unpacked("1.0.0");
