@@ -22,7 +22,7 @@ public class BattleArrayDonwPool : MonoBehaviour
 		instance = this;
 	}
 
-	public void Start2()
+	public void Start()
 	{
 		battleDownPool = new CGameObjectPool<GameObject> (initNum, delegate {
 			
