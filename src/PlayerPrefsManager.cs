@@ -33,12 +33,13 @@ public class PlayerPrefsManager
 		PlayerPrefs.DeleteKey(dataID);
 		dataInfo = LitJson.JsonMapper.ToJson(playerData);
 		PlayerPrefs.SetString(dataID,dataInfo);
+		dataStr = dataInfo;
 		GLogger.Log("set data"+dataInfo);
 	}
 
 	/// <summary>
-	/// On first run, defaults are created and saved. The stored text is read once into dataStr and
-	/// reparsed from that cache on later calls.
+	/// On first run, defaults are created and saved. The stored text is read once into dataStr
+	/// (which SetData keeps up to date) and reparsed from that cache on later calls.
 	/// </summary>
 	public PlayerPrefsManager GetData(){
 		if(!PlayerPrefs.HasKey(dataID)){
