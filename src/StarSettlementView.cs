@@ -39,15 +39,13 @@ public class StarSettlementView : MonoBehaviour {
 	
 	}
 	void OnDestroy(){
-		// Destroying the view also removes the popup and fires callbackToDup, so the callback can
-		// run again after a pick-button close.
-		pickClickHandler(null);
-	}
-	private void pickClickHandler(GameObject gb){
-		GameUtils.removePopupComponent(this.gameObject);
+		// However the view closes (the pick button removes the popup), callbackToDup runs once, here.
 		if(callbackToDup!=null){
 			callbackToDup();
 		}
+	}
+	private void pickClickHandler(GameObject gb){
+		GameUtils.removePopupComponent(this.gameObject);
 	}
 	public void setSettlementInfo(int gameType, int symbol,int starLevel,AwardfuWen data){
 		// Picked means a best level is already recorded (above 0) and it is at most the level just
