@@ -375,13 +375,19 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// True when the player can evolve the card now: a rule for its quality, the level, the soul power,
-	/// the item and enough other free cards of its mark at the consumed quality.
+	/// True when the player can evolve the card now: a rule for its quality, below its talent's highest
+	/// quality (CardEvolutionLimite), the level, the soul power, the item and enough other free cards
+	/// of its mark at the consumed quality.
 	/// </summary>
 	public static bool CheckEvolveEnablement(Card card)
 	{
 		EvolveRequire require = CardEvolveCalculalte.GetInstance().CalculateRequirement(card);
 		if (require == null || card.level < require.minLevel)
+		{
+			return false;
+		}
+		CardEvolutionLimite limit = SQLiteDataManager.GetInstance().GetCardEvolutionLimit(card.talent);
+		if (limit != null && card.quality >= limit.maxQuality)
 		{
 			return false;
 		}
@@ -498,12 +504,14 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// Would put the gift's contents in the player's package; BoxGiftData carries no fields in src
-	/// (no caller reads one), so there is nothing to add. isAdd: the one caller passes true.
+	/// Puts a level-up gift's contents in the player's package (the one caller passes isAdd true).
 	/// </summary>
 	public static void AddAwardToPackge(BoxGiftData gift, bool isAdd)
 	{
-		GLogger.Log("AddAwardToPackge: BoxGiftData holds no contents");
+		if (gift.cards != null) CardDataManager.GetInstance().AddCardsInPackage(gift.cards);
+		if (gift.sutras != null) SutraDataManager.GetInstance().AddSutrasInPackage(gift.sutras);
+		if (gift.props != null) PropDataManager.GetInstance().AddPackagProps(gift.props);
+		if (gift.fusions != null) FusionDataManager.GetInstance().AddFusionNumber(gift.fusions);
 	}
 
 	/// <summary>
