@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 // What the first scene leaves for the screens: the persistent root (PublicGameObject, LoadingScene,
@@ -8,9 +7,6 @@ static class PersistentRoot
 {
 	public static GameObject Make()
 	{
-		// GameTest forgets EventDispatcher's eager instance too, and GetInstance does not make a new one.
-		FieldInfo dispatcher = typeof(EventDispatcher).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
-		if (dispatcher.GetValue(null) == null) dispatcher.SetValue(null, new EventDispatcher());
 		GameObject root = new GameObject("PublicGameObject");
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
