@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GuideTests : GameTest
+public class GuideTests : RequestsTest
 {
 	const string GuideTable = "CREATE TABLE GuideData (guideId INTEGER, nextGuideId INTEGER, saveGuideId INTEGER, skipHomeGuideId INTEGER, viewId INTEGER, guideType INTEGER, guidePrefabId INTEGER, guideObjectName TEXT, needlevel INTEGER, startStoryIds TEXT, endStoryIds TEXT)";
 
@@ -132,6 +132,52 @@ public class GuideTests : GameTest
 		Assert.Equal(302, MyApp.GetInstance().currGuideId);
 		Assert.True(GuideObject().activeSelf);
 		Assert.Single(root.GetComponentsInChildren<StoryStandIn>(true));
+	}
+
+	[Fact]
+	public void FirstStepsGoThroughTheDemoBattleAndTheNameToHomeSavingOnTheServer()
+	{
+		// 501 the demo battle and 502 the name popup save the step after them; 503 is on the home screen (1).
+		Start("(501, 502, 1, 0, 3, 4, 0, NULL, 1, NULL, NULL), (502, 503, 1, 0, 3, 5, 0, NULL, 1, NULL, NULL), "
+			+ "(503, 504, 0, 0, 1, 0, 0, 'homeBtn', 1, NULL, NULL)");
+		// The card of the first draw, in the package and the line-up; the save's reply takes it back.
+		CardDataManager.GetInstance().AddCardInPackage(new Card { cardId = 55 });
+		BattleArrayItem slot = new BattleArrayItem { cardId = 55 };
+		BattleArrayDataManager.GetInstance().SetOrderedBattleArray(new List<BattleArrayItem> { slot });
+		server.SetReply("logic.playerHandler.updateGuide", Reply("{'status':1,'cardId':55}"));
+		MyApp.GetInstance().currGuideId = 501;
+		GuideController.GetInstance().curViewId = 3;
+
+		GuideController.GetInstance().showGuide(501, Finished);
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == SceneSwitch.BATTLE_DEMO_LEVEL, 10));
+		Assert.Null(GuideObject());
+		// After the demo the empty scene goes on from the next step, which is saved, and opens the name popup.
+		new GameObject("EmptyScene").AddComponent<OnlyShowGuideController>();
+		Engine.Step();
+		Assert.Equal("{'playerId':7,'guide':502}", Sent("logic.playerHandler.updateGuide"));
+		Assert.True(Wait(() => CardDataManager.GetInstance().FindCardInPackage(55) == null));
+		Assert.Equal(0, slot.cardId);
+		Assert.NotNull(GameObject.Find("InputPlayerName(Clone)").transform.parent.GetComponent<MaskPanel>());
+
+		// The popup, once the name is taken, moves the guide on: saved, and the next step is at home.
+		GuideController.GetInstance().nextGuide();
+		Assert.Equal("{'playerId':7,'guide':503}", Sent("logic.playerHandler.updateGuide"));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == SceneSwitch.HOME_LEVEL, 10));
+		Assert.Equal(503, MyApp.GetInstance().currGuideId);
+		// The home screen shows the step once it is up.
+		Button("homeBtn");
+		GuideController.GetInstance().curViewId = 1;
+		GuideController.GetInstance().delayTriggerGuild(1);
+		Assert.True(GuideObject().activeSelf);
+		Assert.Equal(0, finished);
+	}
+
+	// The body of the next message on route, without its signature.
+	string Sent(string route)
+	{
+		GameServer.Received m = server.WaitFor(route);
+		Assert.NotNull(m);
+		return System.Text.RegularExpressions.Regex.Replace(m.Json, ",?\"random\":\"\\d+\",\"mm\":\"[0-9A-F]{32}\"", "").Replace('"', '\'');
 	}
 
 	public override void Dispose()

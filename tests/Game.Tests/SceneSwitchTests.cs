@@ -7,18 +7,15 @@ public class SceneSwitchTests : GameTest
 	public void LoadingSceneLeadsToTargetKeepingPoolAndHomeBackground()
 	{
 		GameObject root = PersistentRoot.Make();
-		// The pool and the cache sit on the persistent root, as the scene holds them.
-		GameObject poolGo = new GameObject("BattleArrayDonwPool");
-		poolGo.transform.parent = root.transform;
-		poolGo.AddComponent<IBaseView>();
-		BattleArrayDonwPool pool = poolGo.AddComponent<BattleArrayDonwPool>();
-		HomeBGCache cache = new GameObject("HomeBGCache").AddComponent<HomeBGCache>();
-		cache.transform.parent = root.transform;
-		cache.gb = new GameObject("HomeBG");
-		Engine.RunFrames(1);
+		BattleArrayDonwPool pool = BattleArrayDonwPool.GetInstance();
+		HomeBGCache cache = HomeBGCache.GetInstance();
+		Engine.Step();
+		// The line-up screen takes an item from the pool, and the home screen shows the background.
 		GameObject item = pool.GetBattleDownItem();
 		item.transform.parent = null;
 		item.SetActive(true);
+		cache.gb.transform.parent = new GameObject("HomeUI").transform;
+		cache.gb.SetActive(true);
 
 		SceneSwitch.GetInstance().toBattleDemo();
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "loading", 5));
@@ -30,7 +27,7 @@ public class SceneSwitchTests : GameTest
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "BattleDemo", 5));
 
 		Assert.True(loading == null);
-		Assert.Same(poolGo.transform, item.transform.parent);
+		Assert.Same(pool.transform, item.transform.parent);
 		Assert.False(item.activeSelf);
 		Assert.Same(cache.transform, cache.gb.transform.parent);
 		Assert.False(cache.gb.activeSelf);
@@ -41,5 +38,6 @@ public class SceneSwitchTests : GameTest
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "newHome", 10));
 		Assert.Same(cache.transform, cache.gb.transform.parent);
 		Assert.True(pool != null);
+		Assert.DoesNotContain("Error", Log);
 	}
 }
