@@ -118,8 +118,8 @@ public class MidasTouchComponent : MonoBehaviour
 	}
 
     /// <summary>
-    /// Null data only re-allows clicks. A status other than 1 changes nothing. The local use count
-    /// goes up only after the server confirms, and then both labels are refreshed.
+    /// Null data only re-allows clicks and the button. A status other than 1 changes nothing. The
+    /// local use count goes up only after the server confirms, and then both labels are refreshed.
     /// </summary>
     private void GetEnshrinementListResultCallBack(EventBase eb)
     {
@@ -129,6 +129,7 @@ public class MidasTouchComponent : MonoBehaviour
             CommonResult<MidasTouchData> enshrinementData = (CommonResult<MidasTouchData>)content;
 			if (enshrinementData.data == null) {
 				canClick = true;
+				midasButton.isEnabled = true;
 				return;
 			}
 			MidasTouchData midasData = enshrinementData.data;
@@ -155,5 +156,6 @@ public class MidasTouchComponent : MonoBehaviour
             }
         }
 		canClick = true;
+		midasButton.isEnabled = true;
     }
 }
