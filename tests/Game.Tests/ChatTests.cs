@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class ChatTests : GameTest
+public class ChatTests : RequestsTest
 {
 	// Stands in for the picker that Prefab/Chat/FaceSelect carries (not in src): one face per name.
 	class FacePicker : IBaseView
@@ -24,7 +24,7 @@ public class ChatTests : GameTest
 	static void Click(GameObject go) { UIEventListener.Get(go).onClick(go); }
 
 	[Fact]
-	public void InputBarCountsToTheLimitAddsFacesAndPutsThePrivateHead()
+	public void InputBarCountsToTheLimitAddsFacesAndSendsPrivateTextWithoutItsHead()
 	{
 		GameObject root = PersistentRoot.Make();
 		List<string> tips = new List<string>();
@@ -67,7 +67,11 @@ public class ChatTests : GameTest
 		Assert.Equal("[你]对[Bob]说:", bar.inputText.value);
 		Assert.Equal(61, bar.inputText.maxChars);
 		bar.inputText.value += "hi";
-		Assert.Equal("hi", bar.getContent());
+		// The chat screen sends the content to the one the head names.
+		ChatData msg = new ChatData { type = bar.currentChanel, target = bar.getPrivateObject().from, msg = bar.getContent() };
+		string sent;
+		Call<int>("chat.chatHandler.send", "1", cb => NetManager.ChatDataReq.GetInstance().sendChatMsg(msg, cb), out sent);
+		Assert.Equal("{'type':4,'from':null,'target':{'playerId':0,'factionId':0,'name':'Bob','title':''},'msg':'hi','link':0}", sent);
 		bar.resetContent();
 		Assert.Equal("[你]对[Bob]说:", bar.inputText.value);
 

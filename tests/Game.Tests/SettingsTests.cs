@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class SettingsTests : GameTest
+public class SettingsTests : RequestsTest
 {
 	static void Click(Component c) { UIEventListener.Get(c.gameObject).onClick(c.gameObject); }
 
@@ -58,5 +58,12 @@ public class SettingsTests : GameTest
 		Engine.Step();
 		Assert.Equal(new[] { true, false }, answers);
 		Assert.Equal(new[] { "分享成功", "分享失败" }, tips);
+
+		// The share result the Android side reports earns the share score.
+		PersistentRoot.Player(10);
+		server.SetReply("logic.taskHandler.getShareScore", Reply("{'code':'200','data':{}}"));
+		share.gameObject.AddComponent<shareResult>().allShareResults("1");
+		Assert.Contains("\"playerId\":7", server.WaitFor("logic.taskHandler.getShareScore").Json);
+		Assert.True(Wait(() => Log.Contains("share success in u3d !")));
 	}
 }
