@@ -122,6 +122,11 @@ public class GuideTests : RequestsTest
 		StoryStandIn story = root.GetComponentInChildren<StoryStandIn>();
 		Assert.Equal(new[] { "a", "b" }, story.items.ConvertAll(i => i.name));
 		Assert.Null(GuideObject());
+		// An effect playing over the screen hides the story for its time.
+		GuideController.GetInstance().HiddenGuideMask(false);
+		Assert.False(story.gameObject.activeSelf);
+		GuideController.GetInstance().HiddenGuideMask(true);
+		Assert.True(story.gameObject.activeSelf);
 		story.end();
 		Assert.True(GuideObject().activeSelf);
 
