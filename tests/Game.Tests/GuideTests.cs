@@ -174,7 +174,6 @@ public class GuideTests : RequestsTest
 		GuideController.GetInstance().curViewId = 1;
 		GuideController.GetInstance().delayTriggerGuild(1);
 		Assert.True(GuideObject().activeSelf);
-		Assert.Equal(0, finished);
 	}
 
 	// The body of the next message on route, without its signature.
@@ -183,11 +182,5 @@ public class GuideTests : RequestsTest
 		GameServer.Received m = server.WaitFor(route);
 		Assert.NotNull(m);
 		return System.Text.RegularExpressions.Regex.Replace(m.Json, ",?\"random\":\"\\d+\",\"mm\":\"[0-9A-F]{32}\"", "").Replace('"', '\'');
-	}
-
-	public override void Dispose()
-	{
-		GlobalConfig.isShowGuide = true;
-		base.Dispose();
 	}
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class StoryTests : GameTest
+public class StoryTests : RequestsTest
 {
 	// A dialog label as the story prefabs hold it: a font, a collider for the skip tap, and the typewriter.
 	static TypewriteEffect_EX Typewriter(GameObject go)
@@ -126,6 +126,12 @@ public class StoryTests : GameTest
 		Assert.Equal(1, reply);
 		Assert.True(lineUp.activeSelf);
 		Assert.False(go.activeSelf);
+		// The activity screen sends the reply chosen.
+		string sent;
+		ActivityGiveStoneGet got = Call<ActivityGiveStoneGet>("logic.activityHandler.replyActivity", "{'status':0,'remainderDP':40}",
+			cb => NetManager.ActivityDataReq.GetInstance().replyActivity(7, 3, reply, cb), out sent);
+		Assert.Equal("{'playerId':7,'activityId':3,'replyCode':1}", sent);
+		Assert.Equal(40, got.remainderDP);
 	}
 
 	static void Click(GameObject go) { UIEventListener.Get(go).onClick(go); }
