@@ -98,8 +98,12 @@ public class SdkAndroidTests : SdkTest
 		sdk.gameObject.SendMessage("InitCallback", "true");
 		Assert.Equal(new[] { false, true }, inits);
 		sdk.SDKLogin();
+		// A refused login tells the player, and the listener stays for the retry.
+		sdk.gameObject.SendMessage("SDKLoginCallBack", "false#sid9");
+		Engine.Step();
+		Assert.Equal("登录失败", PublicGameObject.publicGameObj.GetComponentInChildren<MsgTipsItem>().label.text);
 		sdk.gameObject.SendMessage("SDKLoginCallBack", "true#sid9");
-		Assert.Equal(new[] { true }, logins);
+		Assert.Equal(new[] { false, true }, logins);
 		Assert.Equal("gotoInit() gotoLogin()", Native());
 
 		// The access button's login: LoginController sends the adapter's own request; the player of
