@@ -88,7 +88,6 @@ public class SdkAndroidTests : SdkTest
 		Assert.Equal("{'platFormId':'1292','serverId':1,'qq':'wtk'}", wx);
 	}
 
-
 	[Fact]
 	public void UcLoginEntersTheGameAndSubmitsTheRole()
 	{

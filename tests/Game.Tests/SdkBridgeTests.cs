@@ -8,6 +8,15 @@ public class SdkBridgeTests : SdkTest
 	[Fact]
 	public void OldLoginBridgesLogInAndPay()
 	{
+		// Without a network the bridge only offers to quit.
+		Engine.internetReachability = NetworkReachability.NotReachable;
+		new GameObject("KDPlatform").AddComponent<KDPlatform>();
+		ConfirmWindow alert = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
+		Assert.Equal("无法连接到网络，请查看网络设置！", alert.msgLabel.text);
+		UIEventListener.Get(alert.confirmBtn.gameObject).onClick(alert.confirmBtn.gameObject);
+		Assert.True(Engine.quitRequested);
+		Engine.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+
 		// UC and KD look up the scene's shown UCBtn, hide it, and take its click.
 		LoginManagerController loginStart = Object.FindObjectOfType<LoginManagerController>();
 		GameObject ucBtn = loginStart.ucBtn;

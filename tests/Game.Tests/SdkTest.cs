@@ -33,7 +33,6 @@ public abstract class SdkTest : GameTest
 		PlayerPrefsManager.GetInstance().GetData();
 		PlayerPrefsManager.GetInstance().playerData.serverId = 1;
 		PlayerPrefsManager.GetInstance().playerData.servername = "S1";
-		GlobalConfig.isRelogin = false;
 		ConnectionManager.GetInstance().SetServerNumber(1, true);
 		bool? ok = null;
 		ConnectionManager.GetInstance().Connect(r => ok = r);
