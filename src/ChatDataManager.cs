@@ -84,6 +84,7 @@ public class ChatDataManager
 		// chatList must exist before handlers register, because receiveChatMsg ignores pushes
 		// while it is null.
 		ChatDataReq.GetInstance ().registerReceiveMsg (this.receiveChatMsg);
+		registerSystemScrollMsg ();
 	}
 
 	//接受系统滚动公告信息

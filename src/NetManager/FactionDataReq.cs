@@ -257,8 +257,7 @@ namespace NetManager
 		{
 			JsonObject param = new JsonObject();
 			param[KEY_FACTION_ID] = factionId;
-			// Only the faction id is sent. The same route name is also registered as a push in
-			// RegisterReceiveFactionDismiss.
+			// Only the faction id is sent.
 			ConnectionManager.GetInstance().RequestData<FactionStatusData>("logic.factionHandler.removeFactionInfo", param, eventCallback);
 		}
 		/// <summary>
@@ -312,9 +311,8 @@ namespace NetManager
 		#region
 		public void RegisterReceiveFactionDismiss(EventCallback eventCallback)
 		{
-			// Pushes for this route are handled by the callback registered here; the request of
-			// the same name is sent from DismissFactionMember.
-			ConnectionManager.GetInstance().ReceivePushMsg<FactionStatusData>("logic.factionHandler.removeFactionInfo", eventCallback);
+			// The dismiss push arrives on CGNetConst.ROUTE_FACTION_DISMISS_RECEIVE, not on the request route of DismissFactionMember.
+			ConnectionManager.GetInstance().ReceivePushMsg<FactionStatusData>("onRemoveFaction", eventCallback);
 		}
 		/// <summary>
 		/// Registers the faction message.
