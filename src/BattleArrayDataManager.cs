@@ -666,7 +666,7 @@ public class BattleArrayDataManager
 	{
 		// Scans the six lineup indexes and needs all six items present. Returns true when a filled
 		// slot has an empty treasure slot with a free treasure of that kind, or an unlocked
-		// support slot that is empty.
+		// support slot that is empty with a card free for it.
 		for (int i = 0; i < 6; i++) {
 
 			BattleArrayItem item = GetBattleArrayItemByIndex(i);
@@ -683,16 +683,14 @@ public class BattleArrayDataManager
 			//援助
 			if (GameUtils.checkOpenFunction(27,false, "该功能{0}级开放！")){
 				Card card = GetAidInfoByItemIndex(i, 5);
-				if (card == null) {
-					// Returns right away on the first empty support slot, so later heroes are not
-					// checked for treasure gaps once this is false.
-					return HasCanEquipAid();
+				if (card == null && HasCanEquipAid()) {
+					return true;
 				}
 			}
 			if (GameUtils.checkOpenFunction(28,false, "该功能{0}级开放！")){
 				Card card1 = GetAidInfoByItemIndex(i, 6);
-				if (card1 == null) {
-					return HasCanEquipAid();
+				if (card1 == null && HasCanEquipAid()) {
+					return true;
 				}
 			}
 		}

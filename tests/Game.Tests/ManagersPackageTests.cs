@@ -116,24 +116,27 @@ public class ManagersPackageTests : ManagersTest
 		Config(Cards, "CREATE TABLE Sutra(symbol, name, part); INSERT INTO Sutra VALUES (300,'剑','1')",
 			"CREATE TABLE FunctionLevel(symbol, openLevel); INSERT INTO FunctionLevel VALUES (27,10),(28,30)");
 		Login("{'playerId':1,'level':20}", "'cards':[{'cardId':1,'symbol':101,'mark':10},{'cardId':2,'symbol':102,'mark':20},{'cardId':3,'symbol':103,'mark':30},"
-			+ "{'cardId':4,'symbol':104,'mark':40}],'sutras':[{'sutraId':11,'symbol':300,'part':[1]}],"
-			+ "'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11,'help1':3},{'slotNo':2,'cardId':2},{'slotNo':3},{'slotNo':4},{'slotNo':5},{'slotNo':6}]");
+			+ "{'cardId':4,'symbol':104,'mark':10}],'sutras':[{'sutraId':11,'symbol':300,'part':[1]},{'sutraId':12,'symbol':300,'part':[1]}],"
+			+ "'orderedBattleArray':[{'slotNo':1,'cardId':1,'weapon':11},{'slotNo':2,'cardId':2,'help1':3},{'slotNo':3},{'slotNo':4},{'slotNo':5},{'slotNo':6}]");
 		BattleArrayDataManager array = BattleArrayDataManager.GetInstance();
 		CardDataManager cards = CardDataManager.GetInstance();
-		// 1 in the line-up, 3 aids it
+		// 1 and 2 in the line-up, 3 aids 2
 		Assert.Equal(new[] { 1, 1, 2, 0 }, new[] { 1, 2, 3, 4 }.Select(id => cards.GetCardById(id).isInBattleArray));
 		Assert.Equal(new[] { 1, 2 }, Ids(array.GetBattleArrayCards()));
-		// card 2 has an aid slot open (function 27 at level 10; 28 opens at 30) and card 4 is free for it
+		// card 1's aid slot (function 27 opens at 10, 28 at 30) has no card for it (4 has 1's mark),
+		// but card 2's weapon slot has sutra 12
 		Assert.True(array.GetEmptyEquipmentSlot());
-		cards.GetCardById(4).mark = 10;
+		array.ChangeSutraInBattleArray(SutraDataManager.GetInstance().GetSutraById(12), 1, 1);
 		Assert.False(array.GetEmptyEquipmentSlot());
+		cards.GetCardById(4).mark = 40;
+		Assert.True(array.GetEmptyEquipmentSlot());
 
 		array.currentItemIndex = 1;
 		array.ChangeCurrentBattleArrayItemCard(cards.GetCardById(4));
-		array.ChangeAidByItemIndex(cards.GetCardById(2), 0, 5);
+		array.ChangeAidByItemIndex(cards.GetCardById(2), 1, 5);
 		Assert.Equal(new[] { 1, 2, 0, 1 }, new[] { 1, 2, 3, 4 }.Select(id => cards.GetCardById(id).isInBattleArray));
 		Assert.Equal(new[] { 1, -1 }, new[] { array.GetCardPosInBattleArray(4), array.GetCardPosInBattleArray(2) });
-		Assert.Equal(2, array.GetBattleArrayItemByIndex(0).help1);
+		Assert.Equal(2, array.GetBattleArrayItemByIndex(1).help1);
 		array.DeleteCardInBattleArray(4);
 		Assert.Equal(new[] { 1 }, Ids(array.GetBattleArrayCards()));
 
