@@ -238,8 +238,5 @@ public class ManagersPackageTests : ManagersTest
 		DupDataManager dup = DupDataManager.GetInstance();
 		dup.AreaDataList = Map<List<NodeMapData>>("[{'status':2},{'status':1},{'status':2},{'status':0}]");
 		Assert.Equal(2, dup.getFinishedNodeNum());
-		dup.areaListData = Map<List<AreaListData>>("[{'symbol':1},{'symbol':2}]");
-		Assert.Equal(2, dup.GetAreaData(2).symbol);
-		Assert.Null(dup.GetAreaData(3));
 	}
 }

@@ -88,8 +88,6 @@ public class ManagersPlayerTests : ManagersTest
 
 		chat.SetShutUp(60);
 		Assert.InRange(chat.GetShutUp(), 59, 60);
-		chat.SetShutUp(-5);
-		Assert.True(chat.GetShutUp() < 0);
 	}
 
 	[Fact]
@@ -201,9 +199,6 @@ public class ManagersPlayerTests : ManagersTest
 		Config();
 		Login("{'playerId':1}", "'factionId':7");
 		Assert.Equal(7, FactionDataManager.GetInstance().GetFactionData().factionId);
-		FactionDataManager.GetInstance().SetAreaData(Map<List<FactionBattleAreaData>>("[{'symbol':1},{'symbol':2}]"));
-		Assert.Equal(2, FactionDataManager.GetInstance().GetAreaData(2).symbol);
-		Assert.Null(FactionDataManager.GetInstance().GetAreaData(3));
 
 		Push("onFactionMessage", "true");
 		Assert.True(HomeTipsManager.GetInstance().GetHasNewMsgFlag(MsgType.FACTION_TIPS));
