@@ -43,7 +43,6 @@ public abstract class ManagersTest : GameTest
 	{
 		ConnectionManager.GetInstance().ReLoginAndDisconnect();
 		server.Dispose();
-		SceneSwitch.curUI = ConfigConst.GameUIConfig.None; // the login went home
 		base.Dispose();
 	}
 
