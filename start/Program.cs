@@ -40,6 +40,8 @@ public static class FirstScene
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
 		root.AddComponent<EventDispatcherObj>();
+		// The store SDKs answer the adapter on this object in every level, so it lives with the persistent root.
+		root.AddComponent<SDKPlatformFactory>();
 		// Tips show in every scene, and CommonMesgTips' listener stays on its const route: one instance on the root.
 		root.AddComponent<CommonMesgTips>();
 
@@ -65,7 +67,6 @@ public static class FirstScene
 		login.weixinBtn = Child(btnList, "weixinBtn");
 		login.platformSelected = Child(btnList, "platformSelected");
 
-		Child(uiRoot, "SDKPlatformFactory").AddComponent<SDKPlatformFactory>();
 		Child(uiRoot, "SQLiteDataInit").AddComponent<SQLiteDataInit>().loginControl = login;
 		Child(uiRoot, "LocalResourceManager").AddComponent<LocalResourceManager>();
 		Child(uiRoot, "DownLoadMananger").AddComponent<DownLoadMananger>();
