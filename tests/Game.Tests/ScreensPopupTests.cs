@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ScreensPopupTests : GameTest
+{
+	[Fact]
+	public void AlertsShowOneAtATimeAndAnswerTheirCallbacks()
+	{
+		GameObject root = Screens.Root();
+		List<string> answers = new List<string>();
+		AlertConfirmController.GetInstance().pushAlertMsg("first", ok => answers.Add("first " + ok), "好", null, true, "注意");
+		AlertConfirmController.GetInstance().pushAlertMsg("second", ok => answers.Add("second " + ok));
+		Engine.Step();
+
+		ConfirmWindow w = root.GetComponentsInChildren<ConfirmWindow>(true).Single();
+		Assert.Equal("first", w.msgLabel.text);
+		Assert.Equal("好", w.confirmLabel.text);
+		Assert.Equal("取消", w.cancelLabel.text);
+		Assert.Equal("注意", w.titleLabel.text);
+		Assert.False(w.cancelBtn.gameObject.activeSelf);
+		Assert.Equal(0f, w.confirmBtn.transform.localPosition.x);
+
+		Screens.Click(w.confirmBtn);
+		Engine.Step();
+		Assert.Equal(new[] { "first True" }, answers);
+		ConfirmWindow w2 = root.GetComponentsInChildren<ConfirmWindow>(true).Single();
+		Assert.Equal("second", w2.msgLabel.text);
+		Assert.Equal("提示", w2.titleLabel.text);
+		Assert.True(w2.cancelBtn.gameObject.activeSelf);
+		Assert.Equal(110f, w2.confirmBtn.transform.localPosition.x);
+
+		Screens.Click(w2.cancelBtn);
+		Engine.Step();
+		Assert.Equal(new[] { "first True", "second False" }, answers);
+		Assert.Empty(root.GetComponentsInChildren<ConfirmWindow>(true));
+	}
+
+	[Fact]
+	public void TwoMessageWindowShowsBothLinesAndCloses()
+	{
+		GameObject root = Screens.Root();
+		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(BaseRes.RES_CONFIRM_WINDOW_TWO_MSG_PREFAB));
+		ConfirmWindowTwoMsg w = obj.GetComponent<ConfirmWindowTwoMsg>();
+		bool? answer = null;
+		w.StartShowMsg(new ConfirmWindowTwoMsg.ConfirmWindowDataTwoMsg("line 1", "line 2", null, null, "不要", ok => answer = ok));
+		Engine.Step();
+		Assert.Same(root.transform, obj.transform.parent);
+		Assert.Equal("line 1", w.msgLabel.text);
+		Assert.Equal("line 2", w.msgLabel2.text);
+		Assert.Equal("不要", w.cancelLabel.text);
+
+		w.CancelBtnClick();
+		Engine.Step();
+		Assert.False(answer);
+		Assert.True(obj == null);
+	}
+
+	[Fact]
+	public void TipItemShownAgainTypesTheWaitText()
+	{
+		GameObject go = new GameObject("MsgTips");
+		UILabel label = new GameObject("label").AddComponent<UILabel>();
+		label.transform.parent = go.transform;
+		label.font = label.gameObject.AddComponent<UIFont>();
+		TypewriteEffect_EX typer = label.gameObject.AddComponent<TypewriteEffect_EX>();
+		typer.maxWordPerLine = 15;
+		typer.maxLinesPerPages = 3;
+		MsgTipsItem item = go.AddComponent<MsgTipsItem>();
+		item.label = label;
+		Engine.Step();
+
+		go.SetActive(false);
+		go.SetActive(true);
+		Assert.Equal("努力加载中，请哥哥稍候...", label.text);
+		Assert.False(typer.enabled);
+		// After half a second it is typed out again, a character at a time.
+		Engine.RunFrames(18);
+		Assert.True(typer.enabled);
+		Assert.StartsWith("努", label.text);
+		Assert.NotEqual("努力加载中，请哥哥稍候...", label.text);
+		Engine.RunFrames(60);
+		Assert.Equal("努力加载中，请哥哥稍候...", label.text);
+	}
+
+	[Fact]
+	public void MaskClosesOnClickOnlyWhenAllowed()
+	{
+		GameObject root = Screens.Root();
+		GameObject a = new GameObject("a"), b = new GameObject("b");
+		PopupTools.PopupComponent(a, null, false);
+		Screens.Click(a.transform.parent.gameObject);
+		Engine.Step();
+		Assert.Same(root.transform, a.transform.parent.parent);
+
+		PopupTools.PopupComponent(b);
+		Screens.Click(b.transform.parent.gameObject);
+		Engine.Step();
+		Assert.True(b == null);
+		Assert.True(a != null);
+	}
+
+	[Fact]
+	public void LoadingMaskStaysUntilEveryRequestEnds()
+	{
+		GameObject root = Screens.Root();
+		NetDataRequestTip.removeLoading(); // forgets counts left by earlier tests
+		NetDataRequestTip.showLoading();
+		NetDataRequestTip.showLoading();
+		Transform mask = root.transform.GetChild(0);
+		Assert.Equal(1, root.transform.childCount);
+		NetDataRequestTip.removeLoading();
+		Engine.Step();
+		Assert.True(mask != null);
+		NetDataRequestTip.removeLoading();
+		Engine.Step();
+		Assert.True(mask == null);
+		Assert.Equal(0, root.transform.childCount);
+	}
+}
