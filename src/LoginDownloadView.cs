@@ -26,12 +26,12 @@ public class LoginDownloadView : MonoBehaviour
 
     void ConfirmButtonHandler(GameObject gb){
         clickDownloadDelegate.Invoke();
-        Destroy(transform.parent.gameObject);
+        GameUtils.removePopupComponent(gameObject);
     }
 
     void CancelButtonHandler(GameObject gb){
         Application.Quit ();
-        Destroy(transform.parent.gameObject);
+        GameUtils.removePopupComponent(gameObject);
     }
 
     #region delegates
