@@ -65,6 +65,10 @@ public class ResManager
         case TagConst.ResTypeTag.PROPS:
             basePath = "Art/Props/";
             break;
+        // The full-screen card prefabs of the home background (HomeBGEffect); src names no folder, so the card-show art's name is used.
+        case TagConst.ResTypeTag.CARD_SHOW_PREFAB:
+            basePath = "Prefab/Cards/CardShow/CD_B_";
+            break;
         default:
                 GLogger.Log("资源类型不正确，注意检查!");
                 break;

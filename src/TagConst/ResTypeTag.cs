@@ -1,8 +1,7 @@
 namespace TagConst
 {
     /// <summary>
-    /// Resource kinds of ResManager.LoadRes / LoadSpriteRes, in the order of its switch;
-    /// CARD_SHOW_PREFAB has no case there.
+    /// Resource kinds of ResManager.LoadRes / LoadSpriteRes, in the order of its switch.
     /// </summary>
     public enum ResTypeTag
     {

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ScreensHomeTests : GameTest
+{
+	static HomeNewTipsController Badge(int type)
+	{
+		GameObject button = new GameObject("button" + type);
+		button.SetActive(false);
+		HomeNewTipsController badge = button.AddComponent<HomeNewTipsController>();
+		badge.type = type;
+		badge.tips = new GameObject("tips");
+		badge.tips.transform.parent = button.transform;
+		badge.tips.SetActive(false);
+		button.SetActive(true);
+		return badge;
+	}
+
+	[Fact]
+	public void BadgesFollowTheirFlagsWithinASecond()
+	{
+		HomeTipsManager tips = HomeTipsManager.GetInstance();
+		HomeNewTipsController package = Badge(MsgType.PACKAGE_TYPE), propTab = Badge(MsgType.PACKAGE_TYPE_PROP);
+		HomeNewTipsController market = Badge(MsgType.MARKET_TYPE), activity = Badge(MsgType.ACTIVITY_TYPE);
+		Engine.Step();
+		Assert.False(package.tips.activeSelf);
+
+		// A sub-tab lights its parent; the prop tab itself never shows a dot.
+		tips.SetHasNewMsgFlag(MsgType.PACKAGE_TYPE_PROP, true);
+		// The market dot is on for a VIP gift as for a free draw.
+		tips.SetHasNewMsgFlag(MsgType.BUB_VIP_GIFT_TYPE, true);
+		tips.SetHasNewMsgFlag(MsgType.ACTIVITY_TYPE, true);
+		Engine.RunFrames(31);
+		Assert.True(package.tips.activeSelf);
+		Assert.False(propTab.tips.activeSelf);
+		Assert.True(market.tips.activeSelf);
+		Assert.Equal(1, PlayerDataManager.GetInstance().vipGiftStatus);
+		Assert.True(activity.tips.activeSelf);
+
+		// Once the player is known, the activity dot follows the player's activity status.
+		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { activityStatus = 0 });
+		tips.SetHasNewMsgFlag(MsgType.PACKAGE_TYPE_PROP, false);
+		tips.SetHasNewMsgFlag(MsgType.BUB_VIP_GIFT_TYPE, false);
+		Engine.RunFrames(31);
+		Assert.False(activity.tips.activeSelf);
+		Assert.False(package.tips.activeSelf);
+		Assert.False(market.tips.activeSelf);
+	}
+
+	[Fact]
+	public void MenuButtonFoldsAsSavedAndKeepsTheChoice()
+	{
+		// The last session folded the menu; the guide is over.
+		PlayerPrefsManager.GetInstance().GetData().playerData.showHomeBtn = false;
+		PlayerPrefsManager.GetInstance().SetData();
+		MyApp.GetInstance().currGuideId = -1;
+		PlayerDataManager.GetInstance().SetTaskAwardData(new TaskAwardData());
+		HomeTipsManager.GetInstance().SetHasNewMsgFlag(MsgType.FRIEND_RECEIVE_TYPE, true);
+
+		GameObject obj = (GameObject)Object.Instantiate(Resources.Load("Prefab/Home/HomeShowButton"));
+		HomeShowButton button = obj.GetComponent<HomeShowButton>();
+		button.target_1.to = new Vector3(0, -300, 0);
+		Engine.RunFrames(2);
+		Assert.False(button.isOpen);
+		Assert.False(button.toggle.value);
+		Assert.Equal(-300f, button.target_1.transform.localPosition.y);
+		// Folded, it shows a dot for what the hidden buttons hold.
+		Assert.True(button.tip.activeSelf);
+
+		Screens.Click(obj);
+		Engine.Step();
+		Assert.True(button.isOpen);
+		Assert.True(button.toggle.value);
+		Assert.Equal(0f, button.target_1.transform.localPosition.y);
+		Assert.False(button.tip.activeSelf);
+		Assert.Contains("\"showHomeBtn\":true", PlayerPrefs.GetString("GameData"));
+	}
+
+	[Fact]
+	public void BackgroundCrossFadesTheLineUpCards()
+	{
+		Screens.Root();
+		Card a = new Card { cardId = 1, ResourceId = 7 }, b = new Card { cardId = 2, ResourceId = 8 };
+		CardDataManager.GetInstance().SetPackageCards(new List<Card> { a, b });
+		BattleArrayDataManager.GetInstance().SetOrderedBattleArray(new List<BattleArrayItem> {
+			new BattleArrayItem { cardId = 1 }, new BattleArrayItem { cardId = 2 }, new BattleArrayItem { cardId = 3 } });
+
+		// The card prefabs: a person with its glow, and a background.
+		foreach (int res in new[] { 7, 8 })
+		{
+			GameObject glow = new GameObject("AE_bg");
+			glow.AddComponent<MeshRenderer>();
+			glow.transform.parent = ((GameObject)Resources.Load("Prefab/Cards/CardShow/CD_B_" + res)).transform.Find("personImg");
+		}
+
+		GameObject home = new GameObject("HomeBG");
+		home.AddComponent<HomeBGEffect>();
+		CardFullScreenView first = home.GetComponentsInChildren<CardFullScreenView>().Single();
+		Transform person = first.transform.Find("personImg");
+		Assert.Equal(1f, person.GetComponent<SpriteRenderer>().material.GetFloat("_Progress"));
+		Assert.Equal(1f, person.Find("AE_bg").renderer.material.GetFloat("_Progress"));
+		Assert.Contains("breath", person.GetComponent<PlayMakerFSM>().sentEvents);
+
+		// Every 8 seconds the next card fades in and the shown one fades out and goes.
+		Engine.RunFrames(8 * 30 + 2);
+		CardFullScreenView second = home.GetComponentsInChildren<CardFullScreenView>().Single();
+		Assert.True(first == null);
+		Assert.NotEqual(first.name, second.name);
+		Assert.Equal(1f, second.transform.Find("bgImg").GetComponent<SpriteRenderer>().material.GetFloat("_Progress"));
+		Engine.RunFrames(8 * 30);
+		Assert.Equal(first.name, home.GetComponentsInChildren<CardFullScreenView>().Single().name);
+
+		// The cache holding the background removes it on demand.
+		HomeBGCache cache = new GameObject("HomeBGCache").AddComponent<HomeBGCache>();
+		cache.gb = home;
+		HomeBGCache.GetInstance().DestoryGb();
+		Engine.Step();
+		Assert.True(home == null);
+	}
+}
