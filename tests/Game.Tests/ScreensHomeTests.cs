@@ -119,4 +119,72 @@ public class ScreensHomeTests : GameTest
 		Engine.Step();
 		Assert.True(home == null);
 	}
+
+	[Fact]
+	public void NoticeScrollsATextFromTheTableOnTheTimer()
+	{
+		Screens.Root();
+		ConfigDb.Load(
+			"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
+			"INSERT INTO constants VALUES (25, '10', 1)",
+			"CREATE TABLE scrollcontent (symbol INTEGER, content TEXT)",
+			"INSERT INTO scrollcontent VALUES (1, '欢迎来到仙界')");
+		GameObject panel = new GameObject("notice");
+		UIPanel uiPanel = panel.AddComponent<UIPanel>();
+		GameObject text = new GameObject("text");
+		text.transform.parent = panel.transform;
+		UILabel label = text.AddComponent<UILabel>();
+		FontMoveHComponent notice = text.AddComponent<FontMoveHComponent>();
+		Assert.Equal(0f, uiPanel.alpha);
+
+		// Due every 10 s; not on the login screen (curUI 0).
+		SceneSwitch.curUI = 0;
+		FontMoveHComponent.getInstance().StartScroll();
+		Engine.RunFrames(310);
+		Assert.Equal("", label.text);
+		Assert.Equal(new Vector3(0, -404, 0), panel.transform.localPosition);
+
+		// On the home screen: shown at the top, faded in, moving left from x = 225.
+		SceneSwitch.curUI = 9;
+		Engine.RunFrames(305);
+		Assert.Equal("欢迎来到仙界", label.text);
+		Assert.Equal(new Vector3(0, 464, 0), panel.transform.localPosition);
+		Assert.Equal(1f, uiPanel.alpha);
+		Assert.InRange(text.transform.localPosition.x, 150f, 224f);
+
+		// It ends at x = -(225 + 100 (label width) + 5), after 555 at 40 a second (13.9 s), and fades out;
+		// the turn due meanwhile is skipped, the next one shows it again.
+		Engine.RunFrames(450);
+		Assert.Equal(0f, uiPanel.alpha);
+		Assert.InRange(text.transform.localPosition.x, -331.4f, -330f);
+		Engine.RunFrames(150);
+		Assert.Equal(1f, uiPanel.alpha);
+		Assert.InRange(text.transform.localPosition.x, 150f, 224f);
+	}
+
+	[Fact]
+	public void FunctionsOpeningAtANewLevelLightTheirDot()
+	{
+		Screens.Root();
+		ConfigDb.Load(
+			"CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
+			"INSERT INTO FunctionLevel VALUES (3, 3, 10, 'sign'), (5, 5, 12, 'b')");
+		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
+		HomeNewTipsController sign = Badge(MsgType.SIGN_TYPE);
+		Engine.Step();
+		Assert.False(sign.tips.activeSelf);
+		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(3));
+
+		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 10 });
+		Engine.RunFrames(31);
+		Assert.True(FunctionOpenMngr.GetInstance().GetFunctionState(3));
+		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(5));
+		Assert.True(sign.tips.activeSelf);
+
+		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 12 });
+		Engine.RunFrames(31);
+		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(3));
+		Assert.True(FunctionOpenMngr.GetInstance().GetFunctionState(5));
+		Assert.False(sign.tips.activeSelf);
+	}
 }
