@@ -118,4 +118,44 @@ public class ScreensPopupTests : GameTest
 		Assert.True(mask == null);
 		Assert.Equal(0, root.transform.childCount);
 	}
+
+	[Fact]
+	public void GameTipsListStarRewardsAndHideEmptyRows()
+	{
+		Screens.Root();
+		ConfigDb.Load(
+			"CREATE TABLE minGame (symbol INTEGER, type INTEGER, gameLevel TEXT, ruleDescription TEXT, oneStar INTEGER, twoStar INTEGER, threeStar INTEGER, oneStartCondition INTEGER, twoStartCondition INTEGER, threeStartCondition INTEGER)",
+			"INSERT INTO minGame VALUES (2, 1, '1', 'slide', 101, 102, 0, 30, 20, 10), (6, 2, '1', 'stroke', 103, 0, 0, 5, 4, 3)",
+			"CREATE TABLE Gift (symbol INTEGER, giftAtomSymbol INTEGER)",
+			"INSERT INTO Gift VALUES (101, 1), (101, 2), (102, 3), (103, 2)",
+			"CREATE TABLE GiftAtom (symbol INTEGER, type INTEGER, goodsSymbol INTEGER, amount INTEGER)",
+			"INSERT INTO GiftAtom VALUES (1, 1, 24002, 10), (2, 1, 24001, 500), (3, 1, 24002, 20)");
+		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(BaseRes.RES_SMALL_GAME_TIPS));
+		GameTipsView view = obj.GetComponent<GameTipsView>();
+		// Each star's title, money and stone sit in one row.
+		GameObject[] rows = new GameObject[3];
+		UILabel[][] rowLabels = {
+			new[] { view.oneStarTitle, view.oneMoneyLabel, view.oneStoneLabel },
+			new[] { view.twoStarTitle, view.twoMoneyLabel, view.twoStoneLabel },
+			new[] { view.threeStarTitle, view.threeMoneyLabel, view.threeStoneLabel } };
+		for (int i = 0; i < 3; i++)
+		{
+			rows[i] = obj.transform.Find("row" + i).gameObject;
+			foreach (UILabel l in rowLabels[i]) l.transform.parent = rows[i].transform;
+		}
+
+		view.setTipsViewInfo(1, 2);
+		Assert.Equal("slide", view.tipsDesc.text);
+		Assert.Equal("一星：30步以内\n二星：20步以内", view.conditionDesc.text);
+		Assert.Equal(new[] { "一星：30步以内", "500", "10" }, rowLabels[0].Select(l => l.text));
+		Assert.Equal(new[] { "二星：20步以内", "0", "20" }, rowLabels[1].Select(l => l.text));
+		Assert.Equal(new[] { true, true, false }, rows.Select(r => r.activeSelf));
+
+		// Type 2 (game 1 is row 6) shows its one reward in the middle row.
+		view.setTipsViewInfo(2, 1);
+		Assert.Equal("stroke", view.tipsDesc.text);
+		Assert.Equal("一星：5步以内", view.conditionDesc.text);
+		Assert.Equal(new[] { "500", "0" }, rowLabels[1].Skip(1).Select(l => l.text));
+		Assert.Equal(new[] { false, true, false }, rows.Select(r => r.activeSelf));
+	}
 }
