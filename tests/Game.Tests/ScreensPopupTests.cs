@@ -105,7 +105,6 @@ public class ScreensPopupTests : GameTest
 	public void LoadingMaskStaysUntilEveryRequestEnds()
 	{
 		GameObject root = Screens.Root();
-		NetDataRequestTip.removeLoading(); // forgets counts left by earlier tests
 		NetDataRequestTip.showLoading();
 		NetDataRequestTip.showLoading();
 		Transform mask = root.transform.GetChild(0);
