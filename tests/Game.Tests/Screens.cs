@@ -23,4 +23,38 @@ public static class Screens
 	{
 		Click(c.gameObject);
 	}
+
+	// The placeholder prefab at path (as ResManager.LoadRes gives it) made to carry T, as the real prefab does.
+	public static T Prefab<T>(string path) where T : Component
+	{
+		return ((GameObject)Resources.Load(path)).GetComponent<T>();
+	}
+
+	// After this, the prefab at path carries only the components it was given (its children still grow).
+	public static void Seal(string path)
+	{
+		((GameObject)Resources.Load(path)).isPlaceholder = false;
+	}
+
+	// The full-screen card art (bundle config symbol 1, "CD_B_" + mark) as the login's resource load sets it.
+	public static void CardBundle(string assetDir)
+	{
+		BundleManager.GetInstance().SetConfigData("[{\"symbol\":1,\"type\":1,\"bundleName\":\"FullCards\",\"assetPrefix\":\"CD_B_\"}]");
+		string file = System.IO.Path.Combine(assetDir, "FullCards.unity3d");
+		System.IO.File.WriteAllBytes(file, new byte[] { 1 });
+		WWW www = new WWW("file://" + file);
+		Engine.RunUntil(() => www.isDone, 10);
+		BundleManager.GetInstance().SetBoundle("FullCards.unity3d", www);
+	}
+
+	// An image at path, for code that loads it untyped (Resources.Load(path)) and casts it as Unity allows:
+	// the stand-in cannot tell an untyped asset's kind and would give a GameObject.
+	public static Texture2D Texture(string path)
+	{
+		Texture2D tex = new Texture2D(2, 2) { name = System.IO.Path.GetFileName(path) };
+		var cache = (System.Collections.Generic.Dictionary<string, Object>)typeof(Resources)
+			.GetField("cache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		cache[path + "|" + typeof(Object).FullName] = tex;
+		return tex;
+	}
 }

@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ScreensCardTests : GameTest
+{
+	const string CardTable = "CREATE TABLE cardTemplate (symbol INTEGER, mark INTEGER, resourceId INTEGER, name TEXT, vocation INTEGER, source TEXT, description TEXT, baseHitRate REAL, baseDodgeRate REAL, normalSkill INTEGER, majorSkill INTEGER)";
+
+	// Card 301 (mark 30, art 7, fire) and card 302 (a pile card, vocation 5).
+	static void Cards(params string[] more)
+	{
+		ConfigDb.Load(new[] { CardTable,
+			"INSERT INTO cardTemplate VALUES (301, 30, 7, '云中君', 2, '商城,副本', '仙人', 0.5, 0.25, 11, 12), (302, 31, 8, '灵石', 5, NULL, NULL, 0, 0, 0, 0)" }.Concat(more).ToArray());
+	}
+
+	[Fact]
+	public void CardPortraitShowsTheCard()
+	{
+		Screens.Root();
+		Cards();
+		Screens.CardBundle(Engine.dataPath);
+		// The prefab carries the view with its widgets set, and no GetCommponent.
+		Screens.Prefab<CardShowView>("Prefab/Card/CardShow");
+		Screens.Seal("Prefab/Card/CardShow");
+		Screens.Texture("Art/Cards/BigCardsBorder/UI_B_4");
+		CardShowView show = ((GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardShow"))).GetComponent<CardShowView>();
+		show.SetCard(new Card { symbol = 301, level = 12, quality = 4 });
+		Assert.Equal("云中君", show.roleName.text);
+		Assert.Equal("12", show.cardLevel.text);
+		Assert.Equal("CD_B_7", show.roleImg.mainTexture.name);
+		Assert.Equal("UI_Job_2", show.roleProfession.spriteName);
+		Assert.Equal("UI_B_4", show.cardBoard.mainTexture.name);
+		show.SetCard(null);
+		Assert.False(show.gameObject.activeSelf);
+	}
+
+	static GameObject Icon()
+	{
+		// The icon prefab carries PackageIcon and CardIconView with their widgets set.
+		Screens.Prefab<PackageIcon>("Prefab/Card/CardIcon");
+		Screens.Prefab<CardIconView>("Prefab/Card/CardIcon");
+		Screens.Seal("Prefab/Card/CardIcon");
+		return (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardIcon"));
+	}
+
+	[Fact]
+	public void CardIconShowsPilesTagsAndSkills()
+	{
+		Screens.Root();
+		Cards();
+		CardIconView icon = Icon().GetComponent<CardIconView>();
+		PackageIcon pi = icon.GetComponent<PackageIcon>();
+
+		// A pile of four of card 302 (vocation 5 shows its count).
+		icon.SetCard(new Card { cardId = 5, symbol = 302, level = 3, quality = 2 }, true, false, -1, 4);
+		Assert.Equal("4", pi.countLabel.text);
+		Assert.True(pi.countLabel.gameObject.activeSelf);
+		Assert.Equal("LV.3", pi.level.text);
+		Assert.True(pi.level.gameObject.activeSelf);
+		Assert.Equal("CD_S_8", pi.cardImg.spriteName);
+		Assert.Equal("UI_S_2", pi.border.spriteName);
+		Assert.Equal("UI_C_2", pi.professionBoard.spriteName);
+		Assert.Equal("UI_Job_5", pi.professionIcon.spriteName);
+		Assert.Equal("灵石", pi.cardName.text);
+		Assert.False(pi.battleTag.gameObject.activeSelf);
+		Assert.Equal(4, icon.GetCardPileInfo().total);
+		Assert.Equal(302, icon.GetCardPileInfo().symbol);
+
+		// A substitute in the line-up with a special skill: the tag hides the skill mark.
+		Card card = new Card { cardId = 6, symbol = 301, level = 9, quality = 4, isInBattleArray = 2, specialSkill = 77 };
+		icon.SetCard(card, false, true);
+		Assert.True(pi.battleTag.gameObject.activeSelf);
+		Assert.Equal("UI_Beibao30_D", pi.battleTag.spriteName);
+		Assert.False(pi.jueSkillIcon.activeSelf);
+		Assert.False(pi.countLabel.gameObject.activeSelf);
+		Assert.False(pi.level.gameObject.activeSelf);
+		Assert.Equal(1, icon.GetCardPileInfo().total);
+		icon.ShowBattleTag(false);
+		icon.updateSkillIcon();
+		Assert.True(pi.jueSkillIcon.activeSelf);
+
+		icon.SetCardIconDark();
+		Assert.True(pi.grayGb.activeSelf);
+		Assert.Equal(Color.gray, pi.cardName.color);
+		icon.transform.localScale = Vector3.zero;
+		icon.ShowInitAnim();
+		Engine.Step();
+		Assert.Equal(Vector3.one, icon.transform.localScale);
+		icon.SetCard(null);
+		Assert.False(icon.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void PackageSlotsShowWhatTheirKindNeeds()
+	{
+		Screens.Root();
+		PackageIcon pi = Icon().GetComponent<PackageIcon>();
+		GameObject[] parts = { pi.border.gameObject, pi.border2.gameObject, pi.level.gameObject, pi.countLabel.gameObject,
+			pi.cardImg.gameObject, pi.cardName.gameObject, pi.emptyGridBg, pi.lockedGridBg };
+
+		pi.ResetIcon((int)CARD_TYPE.SUTRA);
+		Assert.Equal(new[] { false, true, false, true, true, true, false, false }, parts.Select(p => p.activeSelf));
+		pi.ResetIcon(-1);
+		Assert.Equal(new[] { false, false, false, false, false, false, true, false }, parts.Select(p => p.activeSelf));
+
+		// The sutra effect is made once from quality 4 up, and hidden below it or on reset.
+		pi.ShowSutraAnimation(5);
+		pi.ShowSutraAnimation(4);
+		Transform ani = pi.transform.Find("SutraAnimation(Clone)");
+		Assert.True(ani.gameObject.activeSelf);
+		Assert.Single(pi.GetComponentsInChildren<Transform>(true), t => t.name == "SutraAnimation(Clone)");
+		pi.ShowSutraAnimation(3);
+		Assert.False(ani.gameObject.activeSelf);
+		pi.ShowSutraAnimation();
+		Assert.True(ani.gameObject.activeSelf);
+
+		GameObject mark = new GameObject("multipleMark(Clone)");
+		mark.transform.parent = pi.transform;
+		pi.GrayBg(true);
+		pi.InitGameObject(-2);
+		Engine.Step();
+		Assert.True(mark == null);
+		Assert.False(ani.gameObject.activeSelf);
+		Assert.False(pi.grayGb.activeSelf);
+		Assert.Equal(new[] { false, false, false, false, false, false, false, true }, parts.Select(p => p.activeSelf));
+	}
+}
