@@ -47,14 +47,15 @@ public static class Screens
 		BundleManager.GetInstance().SetBoundle("FullCards.unity3d", www);
 	}
 
-	// An image at path, for code that loads it untyped (Resources.Load(path)) and casts it as Unity allows:
-	// the stand-in cannot tell an untyped asset's kind and would give a GameObject.
-	public static Texture2D Texture(string path)
+	// An asset (an image, a sound) at path, for code that loads it untyped (Resources.Load(path)) and casts it
+	// as Unity allows: the stand-in cannot tell an untyped asset's kind and would give a GameObject.
+	public static T Asset<T>(string path) where T : Object
 	{
-		Texture2D tex = new Texture2D(2, 2) { name = System.IO.Path.GetFileName(path) };
+		T asset = (T)System.Activator.CreateInstance(typeof(T), true);
+		asset.name = System.IO.Path.GetFileName(path);
 		var cache = (System.Collections.Generic.Dictionary<string, Object>)typeof(Resources)
 			.GetField("cache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-		cache[path + "|" + typeof(Object).FullName] = tex;
-		return tex;
+		cache[path + "|" + typeof(Object).FullName] = asset;
+		return asset;
 	}
 }

@@ -23,7 +23,7 @@ public class ScreensCardTests : GameTest
 		// The prefab carries the view with its widgets set, and no GetCommponent.
 		Screens.Prefab<CardShowView>("Prefab/Card/CardShow");
 		Screens.Seal("Prefab/Card/CardShow");
-		Screens.Texture("Art/Cards/BigCardsBorder/UI_B_4");
+		Screens.Asset<Texture2D>("Art/Cards/BigCardsBorder/UI_B_4");
 		CardShowView show = ((GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardShow"))).GetComponent<CardShowView>();
 		show.SetCard(new Card { symbol = 301, level = 12, quality = 4 });
 		Assert.Equal("云中君", show.roleName.text);
@@ -124,5 +124,53 @@ public class ScreensCardTests : GameTest
 		Assert.False(ani.gameObject.activeSelf);
 		Assert.False(pi.grayGb.activeSelf);
 		Assert.Equal(new[] { false, false, false, false, false, false, false, true }, parts.Select(p => p.activeSelf));
+	}
+
+	[Fact]
+	public void FullScreenSkillShowsTheAttackerAndSkillName()
+	{
+		Screens.Root();
+		Screens.CardBundle(Engine.dataPath);
+		Screens.Asset<Texture2D>("Art/Battle/Skillname/AE_5");
+		// The scene's audio player, as the first scene holds it.
+		AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
+		audio.bgEffect = audio.gameObject.AddComponent<AudioSource>();
+		AudioClip sound = Screens.Asset<AudioClip>("Audio/Sound_Skill_QuanPing");
+
+		// As BattleAEUtil.ReleaseAE plays skill effect 5 of an attacker with card art 7.
+		GameObject ae = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Battle/AE/AE_5"));
+		FullSkillComponent full = ae.GetComponent<FullSkillComponent>();
+		full.setFullSkillRes(7, 5);
+		Assert.Equal("CD_B_7", full.cardImg.mainTexture.name);
+		Assert.Equal("AE_5", full.skillName.mainTexture.name);
+		// The effect's animation calls for the full-screen sound.
+		ae.SendMessage("PlayFullSkillAudio");
+		Assert.Same(sound, audio.bgEffect.clip);
+		Assert.True(audio.bgEffect.isPlaying);
+		Assert.False(audio.bgEffect.loop);
+	}
+
+	[Fact]
+	public void SutraInfoShowsItsStatsAndClearsOldOnes()
+	{
+		GameObject obj = (GameObject)Object.Instantiate(Resources.Load("Prefab/Sutra/SutraBasicInfo"));
+		SutraBasicInfoView view = obj.GetComponent<SutraBasicInfoView>();
+		view.sutraProperty = new UILabel[3];
+		for (int i = 0; i < 3; i++) view.sutraProperty[i] = obj.transform.Find("prop" + i).GetComponent<UILabel>();
+		Engine.Step();
+		Assert.False(obj.activeSelf);
+
+		view.SetSutra(new Sutra { name = "青锋剑", quality = 4, level = 3, part = new[] { 1, 3 }, blood = 120, atk = 50, critRate = 7 });
+		Assert.True(obj.activeSelf);
+		Assert.Equal("青锋剑", view.sutraName.text);
+		Assert.Equal(ResourcesDictionary.qualityColor[4], view.sutraName.color);
+		Assert.Equal("+3", view.sutraLevel.text);
+		Assert.Equal("武器 辅助", view.sutraPart.text);
+		Assert.Equal(new[] { "[e9c602]精血[-] +120", "[e9c602]攻击[-] +50", CNString.PropString.PROP_TITLE[6] + " +7" }, view.sutraProperty.Select(l => l.text));
+
+		view.SetSutra(new Sutra { name = "木盾", quality = 1, part = new int[0], phyDef = 30 });
+		Assert.Equal("", view.sutraLevel.text);
+		Assert.Equal("", view.sutraPart.text);
+		Assert.Equal(new[] { "[e9c602]武防[-] +30", "", "" }, view.sutraProperty.Select(l => l.text));
 	}
 }
