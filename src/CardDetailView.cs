@@ -127,8 +127,9 @@ public class CardDetailView : IBaseView
 		if(curCard != null){
 			curCard.specialSkill = id;
 		}
-		// Skill rows are instantiated again without clearing the old children of skillTable, so
-		// each refresh adds to the existing rows.
+		// The old skill rows go before the rows are made again.
+		GameUtils.ClearContainer (skillTable.gameObject);
+		GameUtils.ClearContainer (attrSkillTable.gameObject);
 		SetCardSkillInfo (curCard);//刷新技能界面
 		SetViewMode (CardDetailViewMode.NO_CHANGE_CARD_BUTTON);
 		if (updateClickIconView != null) {

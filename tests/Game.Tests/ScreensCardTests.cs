@@ -173,4 +173,138 @@ public class ScreensCardTests : GameTest
 		Assert.Equal("", view.sutraPart.text);
 		Assert.Equal(new[] { "[e9c602]武防[-] +30", "", "" }, view.sutraProperty.Select(l => l.text));
 	}
+
+	// The script of a prefab that src does not hold (a screen or tips it opens): keeps what it is given.
+	public class ViewStub : IBaseView
+	{
+		public object[] info;
+		public override void SetViewInfo(object info) { this.info = new[] { info }; }
+		public override void SetViewInfo(object info, object callback) { this.info = new[] { info, callback }; }
+		public override void SetViewInfo(object info, object objects, object callback) { this.info = new[] { info, objects, callback }; }
+	}
+
+	static GameObject uiRoot, lineUp;
+
+	// A card detail popup opened as the line-up screen opens it.
+	static CardDetailView OpenDetail(Card card, CardDetailViewMode mode, List<string> calls)
+	{
+		Screens.Prefab<CardShowView>("Prefab/Card/CardShow");
+		Screens.Seal("Prefab/Card/CardShow");
+		Screens.Prefab<CardDetailView>("Prefab/Card/CardDetail");
+		Screens.Asset<Texture2D>("Art/Cards/BigCardsBorder/UI_B_" + card.quality);
+		foreach (string path in new[] { "Prefab/Card/SkillDisplyaDescItem", "Prefab/Card/UICardLevelUp", "Prefab/Card/UICardEvolve", "Prefab/BattleArray/Skill/SpecialSkillTips" })
+			Screens.Prefab<ViewStub>(path);
+		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardDetail"));
+		GameUtils.PopupComponent(obj, null, true, 1000);
+		CardDetailView view = obj.GetComponent<CardDetailView>();
+		view.triggerParent = lineUp;
+		view.changeCard = () => calls.Add("change");
+		view.HiddenParent = shown => calls.Add("parent " + shown);
+		view.refreshParent = () => calls.Add("refresh");
+		view.Init(card, mode);
+		Engine.Step();
+		return view;
+	}
+
+	static string[] Rows(UITable table)
+	{
+		return table.GetComponentsInChildren<ViewStub>().Select(v => string.Join(",", v.info)).ToArray();
+	}
+
+	[Fact]
+	public void CardDetailShowsTheCardAndItsButtonsOpenTheirScreens()
+	{
+		GameObject root = Screens.Root();
+		root.AddComponent<CommonMesgTips>();
+		uiRoot = new GameObject("UI Root (2D)");
+		lineUp = new GameObject("lineUp");
+		Cards("CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
+			"INSERT INTO FunctionLevel VALUES (1, 1, 10, 'evolve')");
+		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
+		MyApp.GetInstance().currGuideId = -1;
+		List<string> calls = new List<string>();
+		Card card = new Card { cardId = 4, symbol = 301, level = 12, quality = 3, blood = 900, atk = 150, phyDef = 40, magicDef = 30, hitRate = 0.75, dodgeRate = 0.5 };
+
+		CardDetailView view = OpenDetail(card, CardDetailViewMode.ALL_BUTTON, calls);
+		Assert.Equal("云中君", view.cardName.text);
+		Assert.Equal(ResourcesDictionary.qualityColor[3], view.cardName.color);
+		Assert.Equal("12", view.cardLevel.text);
+		Assert.Equal("火", view.cardProfession.text);
+		Assert.Equal("900", view.cardHp.text);
+		Assert.Equal("150", view.cardAttack.text);
+		// Hit and dodge: the base rate in thousandths plus the gain over it.
+		Assert.Equal("500.25", view.cardhit.text);
+		Assert.Equal("250.25", view.carddodge.text);
+		Assert.Equal("仙人", view.cardDetail.text);
+		Assert.Equal("商城\r\n副本", view.cardObtain.text);
+		Assert.Equal("云中君", view.CardShowNode.GetComponentInChildren<CardShowView>().roleName.text);
+		Assert.Equal(new[] { "0,11,1", "1,12,1" }, Rows(view.skillTable));
+		Assert.True(view.levelUpButton.gameObject.activeSelf && view.evolveButton.gameObject.activeSelf && view.changeCardButton.gameObject.activeSelf);
+		Assert.False(view.equipButton.gameObject.activeSelf);
+		Assert.False(view.setHeadiCOBtn.activeSelf);
+
+		// Evolving opens at level 10: a tip, and the detail stays.
+		Screens.Click(view.evolveButton);
+		Engine.Step();
+		Assert.Equal("该功能10级开放！", root.GetComponentInChildren<MsgTipsItem>().label.text);
+		Assert.True(view != null);
+
+		// Level-up: the detail closes, the line-up hides, the level-up screen opens on the line-up with the card.
+		GameObject mask = view.transform.parent.gameObject;
+		Screens.Click(view.levelUpButton);
+		Engine.Step();
+		Assert.True(view == null && mask == null);
+		ViewStub levelUp = lineUp.GetComponentInChildren<ViewStub>();
+		Assert.Equal("UICardLevelUp(Clone)", levelUp.name);
+		Assert.Same(card, levelUp.info[0]);
+		((CardDetailView.VoidDelegate)levelUp.info[1])();
+		Assert.Equal(new[] { "parent False", "refresh" }, calls);
+
+		// Change: closes and asks the line-up for another card.
+		calls.Clear();
+		view = OpenDetail(card, CardDetailViewMode.ALL_BUTTON, calls);
+		Screens.Click(view.changeCardButton);
+		Engine.Step();
+		Assert.True(view == null);
+		Assert.Equal(new[] { "parent False", "change" }, calls);
+
+		// At level 10 evolving opens its screen.
+		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 10 });
+		view = OpenDetail(card, CardDetailViewMode.ALL_BUTTON, calls);
+		Screens.Click(view.evolveButton);
+		Engine.Step();
+		Assert.True(view == null);
+		Assert.Equal("UICardEvolve(Clone)", lineUp.GetComponentsInChildren<ViewStub>()[1].name);
+	}
+
+	[Fact]
+	public void CardDetailSkillChoiceRefreshesTheSkills()
+	{
+		Screens.Root();
+		uiRoot = new GameObject("UI Root (2D)");
+		lineUp = new GameObject("lineUp");
+		Cards();
+		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
+		// Not in the line-up.
+		Card card = new Card { cardId = 4, symbol = 301, specialSkill = 70 };
+		CardDataManager.GetInstance().SetPackageCards(new List<Card> { card });
+		BattleArrayDataManager.GetInstance().SetOrderedBattleArray(new List<BattleArrayItem>());
+		BattleArrayDataManager.GetInstance().InitBattleArrayData();
+		CardDetailView view = OpenDetail(card, CardDetailViewMode.NO_CHANGE_CARD_BUTTON, new List<string>());
+		Assert.True(view.skillBtn.gameObject.activeSelf);
+		Assert.False(view.changeCardButton.gameObject.activeSelf);
+		Assert.Equal(new[] { "0,11,1", "1,12,1", "2,70,1" }, Rows(view.skillTable));
+		int iconUpdates = 0;
+		view.updateClickIconView = () => iconUpdates++;
+
+		Screens.Click(view.skillBtn);
+		ViewStub tips = uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "SpecialSkillTips(Clone)");
+		Assert.Equal(70, tips.info[0]);
+		Assert.Same(card, tips.info[1]);
+		// The tips report the chosen skill back.
+		((System.Action<object>)tips.info[2])(71);
+		Assert.Equal(71, card.specialSkill);
+		Assert.Equal(1, iconUpdates);
+		Assert.Equal(new[] { "0,11,1", "1,12,1", "2,71,1" }, Rows(view.skillTable));
+	}
 }
