@@ -186,14 +186,21 @@ public class ScreensCardTests : GameTest
 	static GameObject uiRoot, lineUp;
 
 	// A card detail popup opened as the line-up screen opens it.
-	static CardDetailView OpenDetail(Card card, CardDetailViewMode mode, List<string> calls)
+	// The card detail prefab and those it opens; the frame of a card of that quality.
+	static void DetailPrefabs(int quality)
 	{
 		Screens.Prefab<CardShowView>("Prefab/Card/CardShow");
 		Screens.Seal("Prefab/Card/CardShow");
 		Screens.Prefab<CardDetailView>("Prefab/Card/CardDetail");
-		Screens.Asset<Texture2D>("Art/Cards/BigCardsBorder/UI_B_" + card.quality);
-		foreach (string path in new[] { "Prefab/Card/SkillDisplyaDescItem", "Prefab/Card/UICardLevelUp", "Prefab/Card/UICardEvolve", "Prefab/BattleArray/Skill/SpecialSkillTips" })
+		Screens.Asset<Texture2D>("Art/Cards/BigCardsBorder/UI_B_" + quality);
+		foreach (string path in new[] { "Prefab/Card/SkillDisplyaDescItem", "Prefab/Card/UICardLevelUp", "Prefab/Card/UICardEvolve",
+			"Prefab/BattleArray/Skill/SpecialSkillTips", "Prefab/Prop/PropInfoDetail", "Prefab/Sutra/SutraDetail" })
 			Screens.Prefab<ViewStub>(path);
+	}
+
+	static CardDetailView OpenDetail(Card card, CardDetailViewMode mode, List<string> calls)
+	{
+		DetailPrefabs(card.quality);
 		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardDetail"));
 		GameUtils.PopupComponent(obj, null, true, 1000);
 		CardDetailView view = obj.GetComponent<CardDetailView>();
@@ -306,5 +313,91 @@ public class ScreensCardTests : GameTest
 		Assert.Equal(71, card.specialSkill);
 		Assert.Equal(1, iconUpdates);
 		Assert.Equal(new[] { "0,11,1", "1,12,1", "2,71,1" }, Rows(view.skillTable));
+	}
+
+	[Fact]
+	public void IconClickOpensTheDetailOfWhatItShows()
+	{
+		Screens.Root();
+		uiRoot = new GameObject("UI Root (2D)");
+		Cards();
+		DetailPrefabs(2);
+		Screens.Prefab<ClickIconShowDetailView>("Prefab/Card/CardIcon");
+		GameObject icon = Icon();
+		ClickIconShowDetailView detail = icon.GetComponent<ClickIconShowDetailView>();
+		Assert.False(detail.enabled);
+
+		// A card: its detail, without action buttons.
+		detail.SetCardDetailInfo(new Card { cardId = -1, symbol = 301, quality = 2 });
+		Assert.True(detail.enabled);
+		Screens.Click(icon);
+		CardDetailView view = uiRoot.GetComponentInChildren<CardDetailView>();
+		Assert.NotNull(view.transform.parent.GetComponent<MaskPanel>());
+		Assert.Equal("云中君", view.cardName.text);
+		Assert.False(view.levelUpButton.gameObject.activeSelf || view.evolveButton.gameObject.activeSelf || view.changeCardButton.gameObject.activeSelf);
+
+		// The last Set*DetailInfo decides: a prop with its count, a sutra.
+		Prop prop = new Prop { symbol = 801 };
+		detail.SetPropDetailInfo(prop, 3);
+		Screens.Click(icon);
+		ViewStub propView = uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)");
+		Assert.Equal(new object[] { prop, 3 }, propView.info);
+		Sutra sutra = new Sutra { symbol = 901 };
+		detail.SetSutraDetailInfo(sutra);
+		Screens.Click(icon);
+		Assert.Same(sutra, uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "SutraDetail(Clone)").info[0]);
+	}
+
+	[Fact]
+	public void VipItemListsItsGiftPackWithClickableIcons()
+	{
+		Screens.Root();
+		uiRoot = new GameObject("UI Root (2D)");
+		Cards("CREATE TABLE vipRule (level INTEGER, description TEXT, vipGiftBox INTEGER)",
+			"INSERT INTO vipRule VALUES (0, 'none', 0), (1, 'more', 9001)",
+			"CREATE TABLE Goods (symbol INTEGER, goodsSymbol INTEGER, type INTEGER, price INTEGER, listPrice INTEGER)",
+			"INSERT INTO Goods VALUES (1, 9001, 1, 300, 600)",
+			"CREATE TABLE propsTemplate (symbol INTEGER, name TEXT, mark INTEGER, quality INTEGER)",
+			"INSERT INTO propsTemplate VALUES (9001, 'VIP1礼包', 90, 4), (801, '仙丹', 66, 3)",
+			"CREATE TABLE Gift (symbol INTEGER, giftAtomSymbol INTEGER)",
+			"INSERT INTO Gift VALUES (9001, 51), (9001, 52)",
+			"CREATE TABLE GiftAtom (symbol INTEGER, type INTEGER, goodsSymbol INTEGER, amount INTEGER)",
+			"INSERT INTO GiftAtom VALUES (51, 1, 301, 1), (52, 3, 801, 5)");
+		DetailPrefabs(0);
+		List<VIPRule> rules = SQLiteDataManager.GetInstance().GetAllVipLevelData();
+
+		// The VIP screen makes one item a level; the gift area holds the grid.
+		VIPServiceItemComponent[] items = new VIPServiceItemComponent[2];
+		for (int lv = 0; lv < 2; lv++)
+		{
+			GameObject obj = (GameObject)Object.Instantiate(Resources.Load("Prefab/VIP/VIPServiceItem"));
+			items[lv] = obj.GetComponent<VIPServiceItemComponent>();
+			items[lv].grid.transform.parent = obj.transform.Find("giftArea");
+			items[lv].setData(rules[lv]);
+		}
+		Assert.Equal("VIP0", items[0].vipLevel.text);
+		Assert.False(items[0].grid.transform.parent.gameObject.activeSelf);
+
+		VIPServiceItemComponent item = items[1];
+		Assert.Equal("more", item.vipDesc.text);
+		Assert.Equal("VIP1", item.vipLevel.text);
+		Assert.Equal("VIP1", item.title.text);
+		Assert.Equal("600", item.oldPrice.text);
+		Assert.Equal("300", item.curPrice.text);
+		Assert.Equal(106f, item.getMaxHeight());
+		GiftIconComponent[] gifts = item.grid.GetComponentsInChildren<GiftIconComponent>();
+		Assert.Equal(2, gifts.Length);
+		Assert.Equal(new[] { "云中君", "CD_S_7", "1" }, new[] { gifts[0].pname.text, gifts[0].icon.spriteName, gifts[0].count.text });
+		Assert.True(gifts[0].border2.gameObject.activeSelf);
+		Assert.False(gifts[0].border.gameObject.activeSelf);
+		Assert.Equal(new[] { "仙丹", "66", "5", "UI_S_3" }, new[] { gifts[1].pname.text, gifts[1].icon.spriteName, gifts[1].count.text, gifts[1].border.spriteName });
+		Assert.True(gifts[1].border.gameObject.activeSelf && gifts[1].count.gameObject.activeSelf);
+		Assert.Equal(new Vector3(200, 0, 0), gifts[1].transform.localPosition);
+
+		// Each icon opens its own detail.
+		Screens.Click(gifts[0]);
+		Assert.Equal("云中君", uiRoot.GetComponentInChildren<CardDetailView>().cardName.text);
+		Screens.Click(gifts[1]);
+		Assert.Equal(801, ((Prop)uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)").info[0]).symbol);
 	}
 }
