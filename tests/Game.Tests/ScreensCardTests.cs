@@ -8,7 +8,7 @@ public class ScreensCardTests : GameTest
 	const string CardTable = "CREATE TABLE cardTemplate (symbol INTEGER, mark INTEGER, resourceId INTEGER, name TEXT, vocation INTEGER, source TEXT, description TEXT, baseHitRate REAL, baseDodgeRate REAL, normalSkill INTEGER, majorSkill INTEGER)";
 
 	// Card 301 (mark 30, art 7, fire) and card 302 (a pile card, vocation 5).
-	static void Cards(params string[] more)
+	internal static void Cards(params string[] more)
 	{
 		ConfigDb.Load(new[] { CardTable,
 			"INSERT INTO cardTemplate VALUES (301, 30, 7, '云中君', 2, '商城,副本', '仙人', 0.5, 0.25, 11, 12), (302, 31, 8, '灵石', 5, NULL, NULL, 0, 0, 0, 0)" }.Concat(more).ToArray());
@@ -183,7 +183,7 @@ public class ScreensCardTests : GameTest
 		public override void SetViewInfo(object info, object objects, object callback) { this.info = new[] { info, objects, callback }; }
 	}
 
-	static GameObject uiRoot, lineUp;
+	internal static GameObject uiRoot, lineUp;
 
 	// A card detail popup opened as the line-up screen opens it.
 	// The card detail prefab and those it opens; the frame of a card of that quality.
@@ -198,7 +198,7 @@ public class ScreensCardTests : GameTest
 			Screens.Prefab<ViewStub>(path);
 	}
 
-	static CardDetailView OpenDetail(Card card, CardDetailViewMode mode, List<string> calls)
+	internal static CardDetailView OpenDetail(Card card, CardDetailViewMode mode, List<string> calls)
 	{
 		DetailPrefabs(card.quality);
 		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardDetail"));
@@ -399,5 +399,39 @@ public class ScreensCardTests : GameTest
 		Assert.Equal("云中君", uiRoot.GetComponentInChildren<CardDetailView>().cardName.text);
 		Screens.Click(gifts[1]);
 		Assert.Equal(801, ((Prop)uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)").info[0]).symbol);
+	}
+}
+
+public class ScreensCardAvatarTests : RequestsTest
+{
+	[Fact]
+	public void AvatarButtonSetsAKnownCardAsTheHead()
+	{
+		GameObject root = Screens.Root();
+		root.AddComponent<CommonMesgTips>();
+		ScreensCardTests.uiRoot = new GameObject("UI Root (2D)");
+		ScreensCardTests.Cards();
+		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { playerId = 77 });
+		PlayerDataManager.GetInstance().SetCardHistory(new List<int> { 301 });
+		// The illustration screen (curUI 12) shows the button.
+		SceneSwitch.curUI = 12;
+
+		// A card never owned: a tip, nothing sent.
+		CardDetailView view = ScreensCardTests.OpenDetail(new Card { symbol = 302 }, CardDetailViewMode.NO_BUTTON, new List<string>());
+		Assert.True(view.setHeadiCOBtn.activeSelf);
+		Screens.Click(view.setHeadiCOBtn);
+		Engine.Step();
+		Assert.Equal("请先激活此图鉴!", root.GetComponentInChildren<MsgTipsItem>().label.text);
+		Object.Destroy(view.transform.parent.gameObject);
+
+		server.SetReply("logic.playerHandler.setHeadImg", Reply("1"));
+		view = ScreensCardTests.OpenDetail(new Card { symbol = 301 }, CardDetailViewMode.NO_BUTTON, new List<string>());
+		Screens.Click(view.setHeadiCOBtn);
+		GameServer.Received sent = server.WaitFor("logic.playerHandler.setHeadImg");
+		Assert.Equal(77, sent.Body.GetProperty("playerId").GetInt32());
+		Assert.Equal(301, sent.Body.GetProperty("symbol").GetInt32());
+		Assert.True(Wait(() => view == null));
+		Assert.Equal(301, PlayerDataManager.GetInstance().GetPlayerInfo().headImg);
+		Assert.Contains("设置头像成功", root.GetComponentsInChildren<MsgTipsItem>().Select(t => t.label.text));
 	}
 }
