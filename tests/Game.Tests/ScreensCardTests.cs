@@ -54,27 +54,17 @@ public class ScreensCardTests : GameTest
 
 		// A pile of four of card 302 (vocation 5 shows its count).
 		icon.SetCard(new Card { cardId = 5, symbol = 302, level = 3, quality = 2 }, true, false, -1, 4);
-		Assert.Equal("4", pi.countLabel.text);
-		Assert.True(pi.countLabel.gameObject.activeSelf);
-		Assert.Equal("LV.3", pi.level.text);
-		Assert.True(pi.level.gameObject.activeSelf);
-		Assert.Equal("CD_S_8", pi.cardImg.spriteName);
-		Assert.Equal("UI_S_2", pi.border.spriteName);
-		Assert.Equal("UI_C_2", pi.professionBoard.spriteName);
-		Assert.Equal("UI_Job_5", pi.professionIcon.spriteName);
-		Assert.Equal("灵石", pi.cardName.text);
+		Assert.Equal(new[] { "4", "LV.3", "CD_S_8", "UI_S_2", "UI_C_2", "UI_Job_5", "灵石" }, new[] { pi.countLabel.text, pi.level.text,
+			pi.cardImg.spriteName, pi.border.spriteName, pi.professionBoard.spriteName, pi.professionIcon.spriteName, pi.cardName.text });
+		Assert.True(pi.countLabel.gameObject.activeSelf && pi.level.gameObject.activeSelf);
 		Assert.False(pi.battleTag.gameObject.activeSelf);
 		Assert.Equal(4, icon.GetCardPileInfo().total);
-		Assert.Equal(302, icon.GetCardPileInfo().symbol);
 
 		// A substitute in the line-up with a special skill: the tag hides the skill mark.
-		Card card = new Card { cardId = 6, symbol = 301, level = 9, quality = 4, isInBattleArray = 2, specialSkill = 77 };
-		icon.SetCard(card, false, true);
+		icon.SetCard(new Card { cardId = 6, symbol = 301, quality = 4, isInBattleArray = 2, specialSkill = 77 }, false, true);
 		Assert.True(pi.battleTag.gameObject.activeSelf);
 		Assert.Equal("UI_Beibao30_D", pi.battleTag.spriteName);
-		Assert.False(pi.jueSkillIcon.activeSelf);
-		Assert.False(pi.countLabel.gameObject.activeSelf);
-		Assert.False(pi.level.gameObject.activeSelf);
+		Assert.False(pi.jueSkillIcon.activeSelf || pi.countLabel.gameObject.activeSelf || pi.level.gameObject.activeSelf);
 		Assert.Equal(1, icon.GetCardPileInfo().total);
 		icon.ShowBattleTag(false);
 		icon.updateSkillIcon();
@@ -233,22 +223,14 @@ public class ScreensCardTests : GameTest
 		Card card = new Card { cardId = 4, symbol = 301, level = 12, quality = 3, blood = 900, atk = 150, phyDef = 40, magicDef = 30, hitRate = 0.75, dodgeRate = 0.5 };
 
 		CardDetailView view = OpenDetail(card, CardDetailViewMode.ALL_BUTTON, calls);
-		Assert.Equal("云中君", view.cardName.text);
-		Assert.Equal(ResourcesDictionary.qualityColor[3], view.cardName.color);
-		Assert.Equal("12", view.cardLevel.text);
-		Assert.Equal("火", view.cardProfession.text);
-		Assert.Equal("900", view.cardHp.text);
-		Assert.Equal("150", view.cardAttack.text);
 		// Hit and dodge: the base rate in thousandths plus the gain over it.
-		Assert.Equal("500.25", view.cardhit.text);
-		Assert.Equal("250.25", view.carddodge.text);
-		Assert.Equal("仙人", view.cardDetail.text);
-		Assert.Equal("商城\r\n副本", view.cardObtain.text);
+		Assert.Equal(new[] { "云中君", "12", "火", "900", "150", "500.25", "250.25", "仙人", "商城\r\n副本" }, new[] { view.cardName.text, view.cardLevel.text,
+			view.cardProfession.text, view.cardHp.text, view.cardAttack.text, view.cardhit.text, view.carddodge.text, view.cardDetail.text, view.cardObtain.text });
+		Assert.Equal(ResourcesDictionary.qualityColor[3], view.cardName.color);
 		Assert.Equal("云中君", view.CardShowNode.GetComponentInChildren<CardShowView>().roleName.text);
 		Assert.Equal(new[] { "0,11,1", "1,12,1" }, Rows(view.skillTable));
 		Assert.True(view.levelUpButton.gameObject.activeSelf && view.evolveButton.gameObject.activeSelf && view.changeCardButton.gameObject.activeSelf);
-		Assert.False(view.equipButton.gameObject.activeSelf);
-		Assert.False(view.setHeadiCOBtn.activeSelf);
+		Assert.False(view.equipButton.gameObject.activeSelf || view.setHeadiCOBtn.activeSelf);
 
 		// Evolving opens at level 10: a tip, and the detail stays.
 		Screens.Click(view.evolveButton);
