@@ -169,13 +169,13 @@ public class ConfirmWindow : MonoBehaviour
 	private void Close()
 	{   
 		
-		// The follow-up runs before this dialog is removed, and after the button callback.
+		// This dialog and its mask are removed first, so the next one's mask is the top of the stack.
+		GameUtils.removePopupComponent(gameObject);
+
 		if (showNextconfirm != null)
 		{
 			showNextconfirm();	
 		}
-		
-		GameUtils.removePopupComponent(gameObject);
 
 	}
 }

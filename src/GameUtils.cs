@@ -189,32 +189,12 @@ public static class GameUtils
 	#region popups and tips
 
 	/// <summary>
-	/// Shows popup under parent (null: the scene's UI root). With showMask it is put in a MaskPanel
-	/// through PopupTools; depth is given to the popup's panel.
+	/// Shows popup on a mask (PopupTools) at the given panel depth; isModel: whether a click on the
+	/// mask closes it.
 	/// </summary>
-	public static void PopupComponent(GameObject popup, GameObject parent = null, bool showMask = true, int depth = 1000)
+	public static void PopupComponent(GameObject popup, GameObject parent = null, bool isModel = true, int depth = 1000)
 	{
-		if (parent == null)
-		{
-			parent = GameObject.Find("UI Root (2D)");
-			if (parent == null)
-			{
-				parent = PublicGameObject.publicGameObj;
-			}
-		}
-		if (showMask)
-		{
-			// false: a click on the mask does not close it; the popup closes itself.
-			PopupTools.PopupComponent(popup, parent, false);
-		}
-		else
-		{
-			popup.transform.parent = parent.transform;
-			popup.transform.localPosition = Vector3.zero;
-			popup.transform.localRotation = Quaternion.identity;
-			popup.transform.localScale = Vector3.one;
-			popup.layer = parent.layer;
-		}
+		PopupTools.PopupComponent(popup, parent, isModel);
 		UIPanel panel = popup.GetComponent<UIPanel>();
 		if (panel != null)
 		{
@@ -223,19 +203,11 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// Removes a popup shown by PopupComponent, with its mask when it has one.
+	/// Removes a popup shown by PopupComponent, with its mask.
 	/// </summary>
 	public static void removePopupComponent(GameObject popup)
 	{
-		Transform parent = popup.transform.parent;
-		if (parent != null && parent.GetComponent<MaskPanel>() != null)
-		{
-			PopupTools.removePopupComponent(popup);
-		}
-		else
-		{
-			GameObject.Destroy(popup);
-		}
+		PopupTools.removePopupComponent(popup);
 	}
 
 	/// <summary>

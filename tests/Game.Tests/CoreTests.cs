@@ -24,7 +24,7 @@ public class CoreTests : GameTest
 	public void PopupsStackUnderMasksAndClose()
 	{
 		StartScene();
-		GameObject uiRoot = GameObject.Find("UI Root (2D)");
+		GameObject uiRoot = PublicGameObject.publicGameObj;
 
 		RechargeManager.GetInstance().PopUpStoneWindow();
 		RechargeManager.GetInstance().PopUpSilverWindow();
@@ -44,11 +44,13 @@ public class CoreTests : GameTest
 		Engine.Step();
 		Assert.Empty(uiRoot.GetComponentsInChildren<MaskPanel>(true));
 
-		// Without a mask (the alert window): put under the given parent, closed by its button.
+		// The alert window: on a mask that a click does not close, closed by its button.
 		bool? answer = null;
 		AlertConfirmController.GetInstance().pushAlertMsg("msg", ok => answer = ok);
 		ConfirmWindow window = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
 		Assert.Equal(2000, window.GetComponent<UIPanel>().depth);
+		window.transform.parent.gameObject.SendMessage("OnClick");
+		Assert.True(window != null);
 		UIEventListener.Get(window.cancelBtn.gameObject).onClick(window.cancelBtn.gameObject);
 		Engine.Step();
 		Assert.False(answer.Value);

@@ -320,7 +320,7 @@ public class RulesTests : GameTest
 
 		GameObject button = midas.midasButton.gameObject;
 		UIEventListener.Get(button).onClick(button);
-		Assert.Equal(2, GameObject.Find("UI Root (2D)").GetComponentsInChildren<MaskPanel>(true).Length); // the stone recharge window
+		Assert.Equal(2, PublicGameObject.publicGameObj.GetComponentsInChildren<MaskPanel>(true).Length); // the stone recharge window
 		PlayerDataManager.GetInstance().GetTaskAwardData().midasTimes = 2;
 		UIEventListener.Get(button).onClick(button);
 		Engine.Step();

@@ -287,7 +287,7 @@ public class ScreensCardTests : GameTest
 		view.updateClickIconView = () => iconUpdates++;
 
 		Screens.Click(view.skillBtn);
-		ViewStub tips = uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "SpecialSkillTips(Clone)");
+		ViewStub tips = PublicGameObject.publicGameObj.GetComponentsInChildren<ViewStub>().Single(v => v.name == "SpecialSkillTips(Clone)");
 		Assert.Equal(70, tips.info[0]);
 		Assert.Same(card, tips.info[1]);
 		// The tips report the chosen skill back.
@@ -313,7 +313,7 @@ public class ScreensCardTests : GameTest
 		detail.SetCardDetailInfo(new Card { cardId = -1, symbol = 301, quality = 2 });
 		Assert.True(detail.enabled);
 		Screens.Click(icon);
-		CardDetailView view = uiRoot.GetComponentInChildren<CardDetailView>();
+		CardDetailView view = PublicGameObject.publicGameObj.GetComponentInChildren<CardDetailView>();
 		Assert.NotNull(view.transform.parent.GetComponent<MaskPanel>());
 		Assert.Equal("云中君", view.cardName.text);
 		Assert.False(view.levelUpButton.gameObject.activeSelf || view.evolveButton.gameObject.activeSelf || view.changeCardButton.gameObject.activeSelf);
@@ -322,12 +322,12 @@ public class ScreensCardTests : GameTest
 		Prop prop = new Prop { symbol = 801 };
 		detail.SetPropDetailInfo(prop, 3);
 		Screens.Click(icon);
-		ViewStub propView = uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)");
+		ViewStub propView = PublicGameObject.publicGameObj.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)");
 		Assert.Equal(new object[] { prop, 3 }, propView.info);
 		Sutra sutra = new Sutra { symbol = 901 };
 		detail.SetSutraDetailInfo(sutra);
 		Screens.Click(icon);
-		Assert.Same(sutra, uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "SutraDetail(Clone)").info[0]);
+		Assert.Same(sutra, PublicGameObject.publicGameObj.GetComponentsInChildren<ViewStub>().Single(v => v.name == "SutraDetail(Clone)").info[0]);
 	}
 
 	[Fact]
@@ -378,9 +378,9 @@ public class ScreensCardTests : GameTest
 
 		// Each icon opens its own detail.
 		Screens.Click(gifts[0]);
-		Assert.Equal("云中君", uiRoot.GetComponentInChildren<CardDetailView>().cardName.text);
+		Assert.Equal("云中君", PublicGameObject.publicGameObj.GetComponentInChildren<CardDetailView>().cardName.text);
 		Screens.Click(gifts[1]);
-		Assert.Equal(801, ((Prop)uiRoot.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)").info[0]).symbol);
+		Assert.Equal(801, ((Prop)PublicGameObject.publicGameObj.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)").info[0]).symbol);
 	}
 }
 

@@ -46,7 +46,7 @@ public class ScreensPopupTests : GameTest
 		bool? answer = null;
 		w.StartShowMsg(new ConfirmWindowTwoMsg.ConfirmWindowDataTwoMsg("line 1", "line 2", null, null, "不要", ok => answer = ok));
 		Engine.Step();
-		Assert.Same(root.transform, obj.transform.parent);
+		Assert.Same(root.transform, obj.transform.parent.parent);
 		Assert.Equal("line 1", w.msgLabel.text);
 		Assert.Equal("line 2", w.msgLabel2.text);
 		Assert.Equal("不要", w.cancelLabel.text);

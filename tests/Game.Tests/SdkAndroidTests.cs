@@ -168,12 +168,13 @@ public class SdkAndroidTests : SdkTest
 		// The base asks first: one alert for each of 101, 103, 105, 119 and 120; the base logout
 		// (105) opened the setting screen's back-to-login window.
 		Assert.NotNull(GameObject.Find("SettingMenuToLogin(Clone)"));
-		ConfirmWindow alert = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
+		// Under the newer back-to-login popup, the alert's mask waits hidden.
+		ConfirmWindow alert = PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true)[0];
 		Assert.Equal("是否退出游戏！", alert.msgLabel.text);
 		UIEventListener.Get(alert.cancelBtn.gameObject).onClick(alert.cancelBtn.gameObject);
 		Engine.Step();
 		Assert.False(Engine.quitRequested);
-		alert = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
+		alert = PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true).Single(w => w != alert);
 		UIEventListener.Get(alert.confirmBtn.gameObject).onClick(alert.confirmBtn.gameObject);
 		Assert.True(Engine.quitRequested);
 
