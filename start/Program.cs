@@ -44,6 +44,12 @@ public static class FirstScene
 		root.AddComponent<SDKPlatformFactory>();
 		// Tips show in every scene, and CommonMesgTips' listener stays on its const route: one instance on the root.
 		root.AddComponent<CommonMesgTips>();
+		// Kept across levels with the root: the line-up pool (with its view) and the home background cache.
+		GameObject pool = Child(root, "BattleArrayDonwPool");
+		pool.AddComponent<IBaseView>();
+		pool.AddComponent<BattleArrayDonwPool>();
+		HomeBGCache cache = Child(root, "HomeBGCache").AddComponent<HomeBGCache>();
+		cache.gb = Child(cache.gameObject, "HomeBG");
 
 		GameObject uiRoot = Child(null, "UI Root (2D)");
 		GameObject ui = Child(uiRoot, "UI");

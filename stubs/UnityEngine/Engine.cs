@@ -60,6 +60,12 @@ namespace UnityEngine
 		}
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
+		/// Places an asset at a Resources path, so that untyped and typed loads of it give this asset (assets are not written).
+		public static void PutAsset(string path, Object asset)
+		{
+			Resources.cache[path + "|" + typeof(Object).FullName] = asset;
+			Resources.cache[path + "|" + asset.GetType().FullName] = asset;
+		}
 
 		/// Runs one frame: Start, Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, destroys, level load.
 		public static void Step()

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,8 +7,7 @@ public class AudioTests : GameTest
 	static AudioClip Clip(string name)
 	{
 		AudioClip clip = Resources.Load<AudioClip>("Audio/" + name);
-		var cache = (Dictionary<string, Object>)typeof(Resources).GetField("cache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-		cache["Audio/" + name + "|UnityEngine.Object"] = clip;
+		Engine.PutAsset("Audio/" + name, clip);
 		return clip;
 	}
 

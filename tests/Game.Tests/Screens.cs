@@ -53,9 +53,7 @@ public static class Screens
 	{
 		T asset = (T)System.Activator.CreateInstance(typeof(T), true);
 		asset.name = System.IO.Path.GetFileName(path);
-		var cache = (System.Collections.Generic.Dictionary<string, Object>)typeof(Resources)
-			.GetField("cache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-		cache[path + "|" + typeof(Object).FullName] = asset;
+		Engine.PutAsset(path, asset);
 		return asset;
 	}
 }
