@@ -7,7 +7,6 @@ using UnityEngine;
 /// </summary>
 public static class FirstScene
 {
-	public const string LOGIN_LEVEL = "login";
 	public const string BATTLE_LEVEL = "Battle";
 
 	static readonly System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
@@ -131,7 +130,7 @@ public static class FirstScene
 
 	public static void RegisterScenes()
 	{
-		Engine.RegisterScene(LOGIN_LEVEL, Build);
+		Engine.RegisterScene(SceneSwitch.LOGIN_LEVEL, Build);
 		Engine.RegisterScene("loading", BuildLoading);
 		// The battle scene has no name in src; it is named after GameUIConfig.Battle, as SceneSwitch names BattleDemo.
 		Engine.RegisterScene(BATTLE_LEVEL, BuildBattle);
@@ -153,7 +152,7 @@ public static class FirstScene
 		}
 		System.IO.Directory.CreateDirectory(Engine.persistentDataPath);
 		RegisterScenes();
-		Application.LoadLevel(LOGIN_LEVEL);
+		Application.LoadLevel(SceneSwitch.LOGIN_LEVEL);
 		int ran = Engine.Run(frames);
 		Debug.Log("start: " + ran + " frames, " + (Engine.quitRequested ? "quit" : "frame limit"));
 		return 0;

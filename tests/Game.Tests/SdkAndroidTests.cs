@@ -216,7 +216,7 @@ public class SdkAndroidTests : SdkTest
 		SetPlayer();
 		sdk.ChangeAccountCallBack();
 		Engine.Step();
-		Assert.Equal(FirstScene.LOGIN_LEVEL, Application.loadedLevelName);
+		Assert.Equal(SceneSwitch.LOGIN_LEVEL, Application.loadedLevelName);
 		Assert.Null(PlayerDataManager.GetInstance().GetPlayerInfo());
 		Assert.True(PublicGameObject.publicGameObj == null);
 	}

@@ -66,7 +66,7 @@ public class SdkIosTests : SdkTest
 		SetPlayer();
 		sdk.gameObject.SendMessage("SDKExitCallback4IOS", "");
 		Engine.Step();
-		Assert.Equal(FirstScene.LOGIN_LEVEL, Application.loadedLevelName);
+		Assert.Equal(SceneSwitch.LOGIN_LEVEL, Application.loadedLevelName);
 		Assert.Null(PlayerDataManager.GetInstance().GetPlayerInfo());
 	}
 }
