@@ -154,6 +154,10 @@ public static class FirstScene
 		RegisterScenes();
 		Application.LoadLevel(SceneSwitch.LOGIN_LEVEL);
 		int ran = Engine.Run(frames);
+		// What the screen shows at the end: the texts of the labels in view.
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+			if (label.gameObject.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+				Debug.Log("on screen: " + label.text);
 		Debug.Log("start: " + ran + " frames, " + (Engine.quitRequested ? "quit" : "frame limit"));
 		return 0;
 	}
