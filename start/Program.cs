@@ -7,7 +7,6 @@ using UnityEngine;
 /// </summary>
 public static class FirstScene
 {
-	public const string LOGIN_LEVEL = "login";
 	public const string BATTLE_LEVEL = "Battle";
 
 	static readonly System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
@@ -40,8 +39,16 @@ public static class FirstScene
 		root.AddComponent<PublicGameObject>();
 		root.AddComponent<LoadingScene>();
 		root.AddComponent<EventDispatcherObj>();
+		// The store SDKs answer the adapter on this object in every level, so it lives with the persistent root.
+		root.AddComponent<SDKPlatformFactory>();
 		// Tips show in every scene, and CommonMesgTips' listener stays on its const route: one instance on the root.
 		root.AddComponent<CommonMesgTips>();
+		// Kept across levels with the root: the line-up pool (with its view) and the home background cache.
+		GameObject pool = Child(root, "BattleArrayDonwPool");
+		pool.AddComponent<IBaseView>();
+		pool.AddComponent<BattleArrayDonwPool>();
+		HomeBGCache cache = Child(root, "HomeBGCache").AddComponent<HomeBGCache>();
+		cache.gb = Child(cache.gameObject, "HomeBG");
 
 		GameObject uiRoot = Child(null, "UI Root (2D)");
 		GameObject ui = Child(uiRoot, "UI");
@@ -65,7 +72,6 @@ public static class FirstScene
 		login.weixinBtn = Child(btnList, "weixinBtn");
 		login.platformSelected = Child(btnList, "platformSelected");
 
-		Child(uiRoot, "SDKPlatformFactory").AddComponent<SDKPlatformFactory>();
 		Child(uiRoot, "SQLiteDataInit").AddComponent<SQLiteDataInit>().loginControl = login;
 		Child(uiRoot, "LocalResourceManager").AddComponent<LocalResourceManager>();
 		Child(uiRoot, "DownLoadMananger").AddComponent<DownLoadMananger>();
@@ -124,7 +130,7 @@ public static class FirstScene
 
 	public static void RegisterScenes()
 	{
-		Engine.RegisterScene(LOGIN_LEVEL, Build);
+		Engine.RegisterScene(SceneSwitch.LOGIN_LEVEL, Build);
 		Engine.RegisterScene("loading", BuildLoading);
 		// The battle scene has no name in src; it is named after GameUIConfig.Battle, as SceneSwitch names BattleDemo.
 		Engine.RegisterScene(BATTLE_LEVEL, BuildBattle);
@@ -146,8 +152,12 @@ public static class FirstScene
 		}
 		System.IO.Directory.CreateDirectory(Engine.persistentDataPath);
 		RegisterScenes();
-		Application.LoadLevel(LOGIN_LEVEL);
+		Application.LoadLevel(SceneSwitch.LOGIN_LEVEL);
 		int ran = Engine.Run(frames);
+		// What the screen shows at the end: the texts of the labels in view.
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+			if (label.gameObject.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+				Debug.Log("on screen: " + label.text);
 		Debug.Log("start: " + ran + " frames, " + (Engine.quitRequested ? "quit" : "frame limit"));
 		return 0;
 	}
