@@ -1228,9 +1228,9 @@ public class CNString
 
         /// <summary>
         /// The server status is used as the index into this array. Index 0 and index 4 both show
-        /// 未开启, so two different status values look the same on screen. There are six entries; an
-        /// index of 6 or more, or below 0, throws. The array is static and writable, so element
-        /// changes are global.
+        /// 未开启, so two different status values look the same on screen. There is one entry for each
+        /// status 0-6 (ServerStatusType). The array is static and writable, so element changes are
+        /// global.
         /// </summary>
         public static string[] SERVER_LIST_STATUS = { "[989898]未开启[-]", "[00ff4e]开启[-]", "[00ff4e]推荐[-]", "[f83b1d](火爆)[-]", "[989898]未开启[-]", "[989898]维护中[-]", "[f83b1d]爆满[-]" };
 

@@ -26,12 +26,12 @@ public class LoginDownloadView : MonoBehaviour
 
     void ConfirmButtonHandler(GameObject gb){
         clickDownloadDelegate.Invoke();
-        GameUtils.removePopupComponent(gameObject);
+        Destroy(transform.parent.gameObject);
     }
 
     void CancelButtonHandler(GameObject gb){
         Application.Quit ();
-        GameUtils.removePopupComponent(gameObject);
+        Destroy(transform.parent.gameObject);
     }
 
     #region delegates

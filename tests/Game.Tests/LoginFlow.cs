@@ -84,7 +84,7 @@ public abstract class LoginFlow : GameTest
 	protected LoginManagerController Begin(string serverVersion, int platform = 2, string titleLabel = null)
 	{
 		FirstScene.RegisterScenes();
-		Application.LoadLevel(FirstScene.LOGIN_LEVEL);
+		Application.LoadLevel(SceneSwitch.LOGIN_LEVEL);
 		Engine.RunFrames(3);
 		Assert.Contains("NotSupportedException", Log);
 		EventDispatcher.GetInstance().RegistConstRoute(CommonMesgTips.SHOW_COMM_MSG_TIPS);
