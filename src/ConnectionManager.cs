@@ -89,23 +89,23 @@ public class ConnectionManager
 
     public void RequestData<T>(string route, JsonObject msg, EventDispatcher.EventCallback callback)
     {
+        Request<T>(route, callback, delegate(PomeloClient client, Action<JsonObject> reply) { client.request(route, msg, reply); });
+    }
+
+    public void RequestDataByJsonStr<T>(string route, string msg, EventDispatcher.EventCallback callback)
+    {
+        Request<T>(route, callback, delegate(PomeloClient client, Action<JsonObject> reply) { client.requestByJsonStr(route, msg, reply); });
+    }
+
+    // The reply reaches callback as CommonResult<T> through the dispatcher's tick.
+    private void Request<T>(string route, EventDispatcher.EventCallback callback, Action<PomeloClient, Action<JsonObject>> send)
+    {
         GLogger.Log("RequestData " + route);
         EventDispatcher.GetInstance().RegistEventListener(route, callback);
         PomeloClient client = pclient;
         lock (client)
         {
-            client.request(route, msg, delegate(JsonObject data) { DispatchResult<T>(route, data); });
-        }
-    }
-
-    public void RequestDataByJsonStr<T>(string route, string msg, EventDispatcher.EventCallback callback)
-    {
-        GLogger.Log("RequestDataByJsonStr " + route);
-        EventDispatcher.GetInstance().RegistEventListener(route, callback);
-        PomeloClient client = pclient;
-        lock (client)
-        {
-            client.requestByJsonStr(route, msg, delegate(JsonObject data) { DispatchResult<T>(route, data); });
+            send(client, delegate(JsonObject data) { DispatchResult<T>(route, data); });
         }
     }
 
