@@ -9,10 +9,6 @@ using UnityEngine;
 /// </summary>
 public static class GameUtils
 {
-	// Item symbols of soul stone and soul power (GlobalConfig.SOUL_STONE_SYMBOL / SOUL_POWER_SYMBOL).
-	private const int SOUL_STONE = 24002;
-	private const int SOUL_POWER = 24001;
-
 	#region paths
 
 	/// <summary>
@@ -444,11 +440,11 @@ public static class GameUtils
 			{
 				continue;
 			}
-			if (atom.goodsSymbol == SOUL_STONE)
+			if (atom.goodsSymbol == GlobalConfig.SOUL_STONE_SYMBOL)
 			{
 				result[0] += atom.amount;
 			}
-			else if (atom.goodsSymbol == SOUL_POWER)
+			else if (atom.goodsSymbol == GlobalConfig.SOUL_POWER_SYMBOL)
 			{
 				result[1] += atom.amount;
 			}
