@@ -1,7 +1,5 @@
 /// <summary>
-/// Constants of the data tables. ROLE_EVOLVED_EXPERIENCE and LEVEL_GIFT are ids of rows in the
-/// constants table (same ids as GlobalConfig.SOUL_FORCE_MAX and GlobalConfig.LEVEL_GIFT_RULE);
-/// the others are values of Prop columns.
+/// Constants of the data tables: values of Prop columns and ids of rows in the constants table.
 /// </summary>
 public class GameConstData
 {
@@ -9,24 +7,20 @@ public class GameConstData
     public const int CAN_SALE = 1;
     // Prop.type of a prop used from the package (value not given in src).
     public const int PROP_CAN_USE = 1;
-    // Prop.type of a sprite skill prop (GlobalConfig.SPRITE_PROP_TYPE).
-    public const int SPRITE_SKILL = 7;
-    // Constants row: soul force cap, an int (GlobalConfig.SOUL_FORCE_MAX).
-    public const int ROLE_EVOLVED_EXPERIENCE = 9;
-    // Constants row: level gift tiers, a dyadic array (GlobalConfig.LEVEL_GIFT_RULE).
-    public const int LEVEL_GIFT = 21;
+    public const int SPRITE_SKILL = GlobalConfig.SPRITE_PROP_TYPE;
+    // Constants rows: the soul force cap (an int) and the level gift tiers (a dyadic array).
+    public const int ROLE_EVOLVED_EXPERIENCE = GlobalConfig.SOUL_FORCE_MAX;
+    public const int LEVEL_GIFT = GlobalConfig.LEVEL_GIFT_RULE;
 
     public enum NEW_PROP_SYMBOL
     {
-        // Card drawing prop (GlobalConfig.PROPS_GET_CARD_SYMBOL).
-        PROP_CARD_SCHEME = 31001,
+        PROP_CARD_SCHEME = GlobalConfig.PROPS_GET_CARD_SYMBOL,
     }
 
-    // Same ids as SplendidType.YAOCHAN / JINYU / FUKE.
     public enum SplendidType
     {
-        TYPE_YAO_CHAN = 5,
-        TYPE_JING_YU = 6,
-        TYPE_FU_KE = 7,
+        TYPE_YAO_CHAN = global::SplendidType.YAOCHAN,
+        TYPE_JING_YU = global::SplendidType.JINYU,
+        TYPE_FU_KE = global::SplendidType.FUKE,
     }
 }
