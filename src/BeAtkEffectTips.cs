@@ -13,7 +13,6 @@ public class BeAtkEffectTips : MonoBehaviour
     /// </summary>
     public class EffectTipType
     {
-        public const int HP_REDUCE = 0;
         public const int HP_RECOVERY = 1;
         // BattleCard sends it with 0 blood for a missed hit.
         public const int CRIT_EFFECT = 2;
@@ -48,21 +47,11 @@ public class BeAtkEffectTips : MonoBehaviour
     {
         GameObject prefab = ResManager.LoadRes(GetPrefabTips(type)) as GameObject;
         GameObject tipsGb = NGUITools.AddChild(parentContainer, prefab);
-        float line = 0;
-        if (type == EffectTipType.BUFF)
-        {
-            line = System.Math.Max(tipsQueue.IndexOf(buffTipsId), 0) * TIPS_LINE;
-        }
-        tipsGb.transform.localPosition = transform.localPosition + new Vector3(0f, line, 0f);
+        tipsGb.transform.localPosition = transform.localPosition;
         tipsGb.GetComponent<PlayMakerFSM>().SendEvent("show");
-
-        Transform hpTransform = GameUtils.FindTransform(tipsGb.transform, "hpLabel");
-        if (hpTransform != null && type != EffectTipType.BUFF)
-        {
-            hpTransform.GetComponent<UILabel>().text = (type == EffectTipType.HP_RECOVERY ? "+" : string.Empty) + bloodValue;
-        }
         if (type == EffectTipType.BUFF)
         {
+            tipsGb.transform.localPosition += new Vector3(0f, System.Math.Max(tipsQueue.IndexOf(buffTipsId), 0) * TIPS_LINE, 0f);
             // Sprite shows the buff, PreSprite its sign (a negative id is a debuff).
             Transform spriteTransform = GameUtils.FindTransform(tipsGb.transform, "Sprite");
             if (spriteTransform != null)
@@ -75,16 +64,22 @@ public class BeAtkEffectTips : MonoBehaviour
                 preSpriteTransform.GetComponent<UISprite>().spriteName = buffTipsId < 0 ? "-" : "+";
             }
         }
-        StartCoroutine(RemoveTips(tipsGb, type, buffTipsId));
+        else
+        {
+            Transform hpTransform = GameUtils.FindTransform(tipsGb.transform, "hpLabel");
+            if (hpTransform != null)
+            {
+                hpTransform.GetComponent<UILabel>().text = (type == EffectTipType.HP_RECOVERY ? "+" : string.Empty) + bloodValue;
+            }
+        }
+        StartCoroutine(RemoveTips(tipsGb, buffTipsId));
     }
 
-    private IEnumerator RemoveTips(GameObject tipsGb, int type, int buffTipsId)
+    private IEnumerator RemoveTips(GameObject tipsGb, int buffTipsId)
     {
         yield return new WaitForSeconds(TIPS_TIME);
-        if (type == EffectTipType.BUFF)
-        {
-            tipsQueue.Remove(buffTipsId);
-        }
+        // Hp tips pass 0, which no buff tip has.
+        tipsQueue.Remove(buffTipsId);
         Destroy(tipsGb);
     }
 
