@@ -107,12 +107,7 @@ public class ResourceUpdate
     /// </summary>
     public void DownloadServerVersionTxt()
     {
-        List<string> urls = new List<string>();
-        urls.Add(GlobalConfig.ResUrl + "/" + LOCAL_VERSION);
-        urls.Add(GlobalConfig.ResUrl + "/" + UPDATE_RES_LIST);
-
-        DownLoadMananger.GetInstance().InitParam();
-        DownLoadMananger.GetInstance().downLoadOneFinish = delegate(string fileName, WWW w)
+        Download(GlobalConfig.ResUrl, new List<string> { LOCAL_VERSION, UPDATE_RES_LIST }, delegate(string fileName, WWW w)
         {
             if (fileName == LOCAL_VERSION)
             {
@@ -125,16 +120,14 @@ public class ResourceUpdate
                 // Rounded up to 0.01 MB, so any size above zero shows and asks.
                 updateTotalSize = (float)(Math.Ceiling(totalBytes * 100 / (1024.0 * 1024.0)) / 100);
             }
-        };
-        DownLoadMananger.GetInstance().downFinish = delegate()
+        }, delegate()
         {
             GLogger.Log("ResourceUpdate server version " + serverVersion + ", files " + serverResList.Count);
             if (parseFinishCallBack != null)
             {
                 parseFinishCallBack();
             }
-        };
-        DownLoadMananger.GetInstance().StartDownLoad(urls);
+        }, null);
     }
 
     /// <summary>
@@ -142,16 +135,7 @@ public class ResourceUpdate
     /// </summary>
     public void DownLoadRes()
     {
-        List<string> urls = new List<string>();
-        for (int i = 0; i < serverResList.Count; i++)
-        {
-            urls.Add(GlobalConfig.ResUrl + "/" + serverResList[i]);
-        }
-
-        DownLoadMananger.GetInstance().InitParam();
-        DownLoadMananger.GetInstance().downLoadProgress = downloadProgress;
-        DownLoadMananger.GetInstance().downLoadOneFinish = SaveFile;
-        DownLoadMananger.GetInstance().downFinish = delegate()
+        Download(GlobalConfig.ResUrl, serverResList, SaveFile, delegate()
         {
             SaveLocalRes(serverResList, serverVersion);
             serverVersion = null;
@@ -160,7 +144,23 @@ public class ResourceUpdate
             {
                 updateFinish();
             }
-        };
+        }, downloadProgress);
+    }
+
+    /// <summary>
+    /// Fetches baseUrl + "/" + each name through DownLoadMananger: each file goes to oneFinish, then finish runs.
+    /// </summary>
+    public static void Download(string baseUrl, List<string> names, DownLoadMananger.DownLoadOneFinish oneFinish, DownLoadMananger.DownFinish finish, DownLoadMananger.DownLoadResProgress progress)
+    {
+        List<string> urls = new List<string>();
+        for (int i = 0; i < names.Count; i++)
+        {
+            urls.Add(baseUrl + "/" + names[i]);
+        }
+        DownLoadMananger.GetInstance().InitParam();
+        DownLoadMananger.GetInstance().downLoadProgress = progress;
+        DownLoadMananger.GetInstance().downLoadOneFinish = oneFinish;
+        DownLoadMananger.GetInstance().downFinish = finish;
         DownLoadMananger.GetInstance().StartDownLoad(urls);
     }
 

@@ -37,12 +37,7 @@ public class ResourceUpdateFromLocal
     /// </summary>
     public void DownloadServerVersionTxt()
     {
-        List<string> urls = new List<string>();
-        urls.Add(GameUtils.GetAssetPath() + "/" + ResourceUpdate.LOCAL_VERSION);
-        urls.Add(GameUtils.GetAssetPath() + "/" + ResourceUpdate.UPDATE_RES_LIST);
-
-        DownLoadMananger.GetInstance().InitParam();
-        DownLoadMananger.GetInstance().downLoadOneFinish = delegate(string fileName, WWW w)
+        ResourceUpdate.Download(GameUtils.GetAssetPath(), new List<string> { ResourceUpdate.LOCAL_VERSION, ResourceUpdate.UPDATE_RES_LIST }, delegate(string fileName, WWW w)
         {
             if (fileName == ResourceUpdate.LOCAL_VERSION)
             {
@@ -52,15 +47,7 @@ public class ResourceUpdateFromLocal
             {
                 localResList = ResourceUpdate.ParseResList(w.text, null);
             }
-        };
-        DownLoadMananger.GetInstance().downFinish = delegate()
-        {
-            if (parseFinishCallBack != null)
-            {
-                parseFinishCallBack();
-            }
-        };
-        DownLoadMananger.GetInstance().StartDownLoad(urls);
+        }, parseFinishCallBack, null);
     }
 
     /// <summary>
@@ -69,22 +56,13 @@ public class ResourceUpdateFromLocal
     /// </summary>
     public void DownLoadRes()
     {
-        List<string> urls = new List<string>();
-        for (int i = 0; i < localResList.Count; i++)
-        {
-            urls.Add(GameUtils.GetAssetPath() + "/" + localResList[i]);
-        }
-
-        DownLoadMananger.GetInstance().InitParam();
-        DownLoadMananger.GetInstance().downLoadOneFinish = ResourceUpdate.SaveFile;
-        DownLoadMananger.GetInstance().downFinish = delegate()
+        ResourceUpdate.Download(GameUtils.GetAssetPath(), localResList, ResourceUpdate.SaveFile, delegate()
         {
             ResourceUpdate.GetInstance().SaveLocalRes(localResList, localVersion);
             if (updateFinish != null)
             {
                 updateFinish();
             }
-        };
-        DownLoadMananger.GetInstance().StartDownLoad(urls);
+        }, null);
     }
 }
