@@ -3,7 +3,6 @@
 /// </summary>
 public class IllustrationData : GameData
 {
-    public int symbol { get; set; }
     public int subject { get; set; }
     public int type { get; set; }
 
@@ -14,7 +13,6 @@ public class IllustrationData : GameData
 
     public override void SetValue(SQLiteQuery qr)
     {
-        symbol = GetInteger(qr, "symbol");
         subject = GetInteger(qr, "subject");
         type = GetInteger(qr, "type");
     }

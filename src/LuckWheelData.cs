@@ -1,17 +1,10 @@
 /// <summary>
-/// Luck wheel row.
+/// Luck wheel row: no column of it is read.
 /// </summary>
 public class LuckWheelData : GameData
 {
-    public int symbol { get; set; }
-
     public override GameData GetDataType()
     {
         return new LuckWheelData();
-    }
-
-    public override void SetValue(SQLiteQuery qr)
-    {
-        symbol = GetInteger(qr, "symbol");
     }
 }

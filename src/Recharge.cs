@@ -3,7 +3,6 @@
 /// </summary>
 public class Recharge : GameData
 {
-    public int symbol { get; set; }
     public int type { get; set; }
 
     public override GameData GetDataType()
@@ -13,7 +12,6 @@ public class Recharge : GameData
 
     public override void SetValue(SQLiteQuery qr)
     {
-        symbol = GetInteger(qr, "symbol");
         type = GetInteger(qr, "type");
     }
 }

@@ -3,7 +3,6 @@
 /// </summary>
 public class ScrollContent : GameData
 {
-    public int symbol { get; set; }
     public string content { get; set; }
 
     public override GameData GetDataType()
@@ -13,7 +12,6 @@ public class ScrollContent : GameData
 
     public override void SetValue(SQLiteQuery qr)
     {
-        symbol = GetInteger(qr, "symbol");
         content = GetString(qr, "content");
     }
 }

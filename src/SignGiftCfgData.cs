@@ -3,7 +3,6 @@
 /// </summary>
 public class SignGiftCfgData : GameData
 {
-    public int symbol { get; set; }
     public int month { get; set; }
 
     public override GameData GetDataType()
@@ -13,7 +12,6 @@ public class SignGiftCfgData : GameData
 
     public override void SetValue(SQLiteQuery qr)
     {
-        symbol = GetInteger(qr, "symbol");
         month = GetInteger(qr, "month");
     }
 }

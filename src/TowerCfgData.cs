@@ -3,7 +3,6 @@
 /// </summary>
 public class TowerCfgData : GameData
 {
-    public int symbol { get; set; }
     public int boxAwardId { get; set; }
 
     public override GameData GetDataType()
@@ -13,7 +12,6 @@ public class TowerCfgData : GameData
 
     public override void SetValue(SQLiteQuery qr)
     {
-        symbol = GetInteger(qr, "symbol");
         boxAwardId = GetInteger(qr, "boxAwardId");
     }
 }
