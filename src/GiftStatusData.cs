@@ -1,9 +1,7 @@
-// Status reply of logic.giftHandler.everydaySign, signedSupplement and logic.banHandler.recoverBan.
+// Status reply of logic.giftHandler.everydaySign, signedSupplement and logic.banHandler.recoverBan; nothing reads its fields.
 public class GiftStatusData
 {
 	public GiftStatusData ()
 	{
 	}
-
-	public int status;
 }

@@ -1,9 +1,7 @@
-// The onKicked push.
+// The onKicked push; nothing reads its fields.
 public class LoginStatus
 {
 	public LoginStatus ()
 	{
 	}
-
-	public int status;
 }

@@ -1,9 +1,7 @@
-// Status reply of the pill slot requests.
+// Status reply of the pill slot requests; nothing reads its fields.
 public class PillStatus
 {
 	public PillStatus ()
 	{
 	}
-
-	public int status;
 }

@@ -1,9 +1,7 @@
-// Status reply of logic.feedBackHandler.saveFeedBacks and connector.entryHandler.checkUserName.
+// Status reply of logic.feedBackHandler.saveFeedBacks and connector.entryHandler.checkUserName; nothing reads its fields.
 public class SingleStatus
 {
 	public SingleStatus ()
 	{
 	}
-
-	public int status;
 }

@@ -62,7 +62,7 @@ public class RequestsPlayerTests : RequestsTest
 		Call<SaleResult>("logic.knapsackHandler.saleCards", "{}", cb => req.GetPackageSaleInfo(7, "cardIds", 8, "logic.knapsackHandler.saleCards", cb), out sent);
 		Assert.Equal("{'playerId':7,'cardIds':[8]}", sent);
 
-		Assert.Equal(2, Push<LoginStatus>("onKicked", "{'status':2}", req.registerLoginControllerMsg).status);
+		Assert.NotNull(Push<LoginStatus>("onKicked", "{'status':2}", req.registerLoginControllerMsg));
 	}
 
 	[Fact]
@@ -95,10 +95,9 @@ public class RequestsPlayerTests : RequestsTest
 	[Fact]
 	public void GiftDataReq()
 	{
-		GiftStatusData s = Call<GiftStatusData>("logic.giftHandler.everydaySign", "{'status':1}",
+		Call<GiftStatusData>("logic.giftHandler.everydaySign", "{'status':1}",
 			cb => NetManager.GiftDataReq.GetInstance().EverydaySign(7, 3, cb), out sent);
 		Assert.Equal("{'playerId':7,'day':3}", sent);
-		Assert.Equal(1, s.status);
 	}
 
 	[Fact]
