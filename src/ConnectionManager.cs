@@ -182,7 +182,6 @@ public class ConnectionManager
         {
             client = new PomeloClient(ToIp(host), port);
             client.timeoutReqeustCallback = delegate() { OnRequestTimeout(client); };
-            client.SetDisconnectDelegate(OnKick);
             client.on(PomeloClient.EVENT_NOT_CONNECT, delegate(JsonObject msg) { OnNotConnect(); });
             client.on(PomeloClient.EVENT_DISCONNECT, delegate(JsonObject msg) { OnDisconnect(client); });
             client.init();
@@ -260,11 +259,6 @@ public class ConnectionManager
         GLogger.Log("Request time out");
         reRequestData = client.requestData;
         EventDispatcher.GetInstance().DispatchEvent(TIME_OUT_EVENT, null);
-    }
-
-    private void OnKick(JsonObject msg)
-    {
-        GLogger.Log("Kicked by the server: " + msg);
     }
 
     private void OnNotConnect()
