@@ -29,11 +29,7 @@ public class AlertConfirmController
 	/// </summary>
 	public void pushAlertMsg(string msg, Action<bool> callback = null, string confirmName = null, string cancelName = null, bool center = false, string titleName = null)
 	{
-		ConfirmWindow.ConfirmWindowData.ClickBtnCallBack clickCallBack = null;
-		if (callback != null)
-		{
-			clickCallBack = isConfirm => callback(isConfirm);
-		}
+		ConfirmWindow.ConfirmWindowData.ClickBtnCallBack clickCallBack = callback == null ? null : new ConfirmWindow.ConfirmWindowData.ClickBtnCallBack(callback);
 		msgQueue.Enqueue(new ConfirmWindow.ConfirmWindowData(msg, null, confirmName, cancelName, clickCallBack, center, titleName));
 		if (!isShowing)
 		{
