@@ -81,7 +81,7 @@ public static class GameUtils
 	}
 
 	/// <summary>
-	/// "1.2.3" gives 123, as LoginManagerController compares the major part.
+	/// "1.2.3" gives 123, as LoginManagerController reads the major part.
 	/// </summary>
 	public static int ConvertVersionInt(string version)
 	{
@@ -221,7 +221,7 @@ public static class GameUtils
 	/// <summary>
 	/// True when the function (FunctionLevel symbol, an OpenFunConstant id) is open at the player's
 	/// level; a function with no row is open. When closed and showTips, tipsFormat is shown with the
-	/// opening level. arg3: callers pass 0 or -1; src gives it no use.
+	/// opening level. arg3 (-1 from HomeTipsManager) is not used.
 	/// </summary>
 	public static bool checkOpenFunction(int functionId, bool showTips, string tipsFormat, int arg3 = 0)
 	{
