@@ -53,17 +53,12 @@ public class ResourceUpdate
         return instance;
     }
 
-    public static string GetLocalPath()
-    {
-        return GameUtils.GetDocumentsPath().Replace("file://", string.Empty) + "/";
-    }
-
     /// <summary>
     /// The version in the documents folder; the client's own version while nothing is there.
     /// </summary>
     public string GetLocalVersion()
     {
-        string path = GetLocalPath() + LOCAL_VERSION;
+        string path = GameUtils.getPersistentPath() + LOCAL_VERSION;
         if (!File.Exists(path))
         {
             return GlobalConfig.version;
@@ -85,7 +80,7 @@ public class ResourceUpdate
 
     private List<string> ReadLocalResList()
     {
-        string path = GetLocalPath() + UPDATE_RES_LIST;
+        string path = GameUtils.getPersistentPath() + UPDATE_RES_LIST;
         if (!File.Exists(path))
         {
             return new List<string>();
@@ -169,8 +164,7 @@ public class ResourceUpdate
     /// </summary>
     public static void SaveFile(string fileName, WWW w)
     {
-        Directory.CreateDirectory(GetLocalPath());
-        File.WriteAllBytes(GetLocalPath() + fileName, w.bytes);
+        File.WriteAllBytes(GameUtils.getPersistentPath() + fileName, w.bytes);
     }
 
     /// <summary>
@@ -192,9 +186,8 @@ public class ResourceUpdate
         {
             sb.Append(localResList[i] + "\n");
         }
-        Directory.CreateDirectory(GetLocalPath());
-        File.WriteAllText(GetLocalPath() + UPDATE_RES_LIST, sb.ToString(), new UTF8Encoding(false));
-        File.WriteAllText(GetLocalPath() + LOCAL_VERSION, version, new UTF8Encoding(false));
+        File.WriteAllText(GameUtils.getPersistentPath() + UPDATE_RES_LIST, sb.ToString(), new UTF8Encoding(false));
+        File.WriteAllText(GameUtils.getPersistentPath() + LOCAL_VERSION, version, new UTF8Encoding(false));
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ public class ResourceUpdateFromLocal
 
     public bool isNeedUnZipLocalRes()
     {
-        return !File.Exists(ResourceUpdate.GetLocalPath() + ResourceUpdate.LOCAL_VERSION);
+        return !File.Exists(GameUtils.getPersistentPath() + ResourceUpdate.LOCAL_VERSION);
     }
 
     /// <summary>
