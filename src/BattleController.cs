@@ -72,13 +72,10 @@ public class BattleController : MonoBehaviour, BattleLogicUtil.IBattleLogicMsg, 
 
     private void AddCards(int camp, BattleTeam team, Dictionary<int, BattleCard> teamCards, List<Card> cards)
     {
-        GameObject prefab = ResManager.LoadRes(BaseRes.RES_BATTLE_CARD_PREFAB) as GameObject;
         for (int i = 0; i < cards.Count; i++)
         {
-            GameObject cardGb = NGUITools.AddChild(team.gameObject, prefab);
-            CardBattleView view = cardGb.transform.FindChild("CardPrefabContent").GetComponent<CardBattleView>();
-            view.InitCardInfo(cards[i]);
-            BattleCard battleCard = new BattleCard(camp, i, cards[i].slotNo, cards[i], cardGb);
+            CardBattleView view = team.AddCard(cards[i]);
+            BattleCard battleCard = new BattleCard(camp, i, cards[i].slotNo, cards[i], view.transform.parent.gameObject);
             view.cardDeathDel = battleCard.CardDeathDel;
             view.GetComponent<BattleCardStatusAnim>().initAnim(camp);
             teamCards[cards[i].slotNo] = battleCard;

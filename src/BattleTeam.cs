@@ -17,12 +17,20 @@ public class BattleTeam : MonoBehaviour
 
     public void ShowCallBoys(Card[] cards)
     {
-        GameObject prefab = ResManager.LoadRes(BaseRes.RES_BATTLE_CARD_PREFAB) as GameObject;
         for (int i = 0; i < cards.Length; i++)
         {
-            GameObject cardGb = NGUITools.AddChild(gameObject, prefab);
-            // The card prefab keeps its view on the "CardPrefabContent" child, as BattleCard reads it.
-            cardGb.transform.FindChild("CardPrefabContent").GetComponent<CardBattleView>().InitCardInfo(cards[i]);
+            AddCard(cards[i]);
         }
+    }
+
+    /// <summary>
+    /// A card prefab on this side showing card; its view is on the "CardPrefabContent" child, as BattleCard reads it.
+    /// </summary>
+    public CardBattleView AddCard(Card card)
+    {
+        GameObject cardGb = NGUITools.AddChild(gameObject, ResManager.LoadRes(BaseRes.RES_BATTLE_CARD_PREFAB) as GameObject);
+        CardBattleView view = cardGb.transform.FindChild("CardPrefabContent").GetComponent<CardBattleView>();
+        view.InitCardInfo(card);
+        return view;
     }
 }
