@@ -33,6 +33,7 @@ public class ConnectionManager
     private ReRequestData reRequestData;
     // Push routes registered on this connection: each login registers its own, so a new connection drops them.
     private List<string> pushRoutes = new List<string>();
+    // Held so that the timeout poll is not collected.
     private Timer timeoutTimer;
 
     private ConnectionManager()
