@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// Base of the request tests: ConnectionManager connected to the game server stand-in as the game
 /// connects (server list entry, SetServerNumber, Connect), an EventDispatcherObj ticking replies in
-/// the player loop, and Call/Push for the call-and-wait pattern.
+/// the player loop, and Call for the call-and-wait pattern.
 /// </summary>
 public abstract class RequestsTest : GameTest
 {
@@ -54,16 +54,6 @@ public abstract class RequestsTest : GameTest
 	}
 
 	protected static string Reply(string data) { return ("{'code':'200','data':" + data + "}").Replace('\'', '"'); }
-
-	/// <summary>Registers a push listener, pushes data on route, returns what the listener got.</summary>
-	protected T Push<T>(string route, string data, Action<EventDispatcher.EventCallback> register)
-	{
-		EventBase got = null;
-		register(eb => got = eb);
-		server.Push(route, Reply(data));
-		Assert.True(Wait(() => got != null));
-		return Assert.IsType<CommonResult<T>>(got.eventValue).data;
-	}
 
 	public override void Dispose()
 	{

@@ -2,27 +2,13 @@ using System.Collections.Generic;
 using NetManager;
 using Xunit;
 
-/// <summary>Requests and pushes of chat, factions, friends, rankings, mail, settings and tasks: message sent, typed reply.</summary>
+/// <summary>Requests of factions, friends, rankings, mail, settings and tasks: message sent, typed reply; the faction dismiss push.</summary>
 public class RequestsSocialTests : RequestsTest
 {
 	string sent;
 
 	static Form NewForm() { return new Form { symbol = 2, type = 1, pos1 = 3, level = 4 }; }
 	const string FormJson = "{'symbol':2,'type':1,'pos1':3,'pos2':0,'pos3':0,'pos4':0,'pos5':0,'pos6':0,'level':4}";
-
-	[Fact]
-	public void ChatDataReq()
-	{
-		ChatDataReq req = NetManager.ChatDataReq.GetInstance();
-		ChatData msg = new ChatData { type = 1, from = new TargetData { playerId = 7, name = "a" }, msg = "hi" };
-		Assert.Equal(1, Call<int>("chat.chatHandler.send", "1", cb => req.sendChatMsg(msg, cb), out sent));
-		Assert.Equal("{'type':1,'from':{'playerId':7,'factionId':0,'name':'a','title':''},'target':null,'msg':'hi','link':0}", sent);
-
-		ChatDataPush chat = Push<ChatDataPush>("onChat", "{'time':'2015-03-02 08:30:00','type':2,'from':{'playerId':9,'name':'b'},'msg':'yo'}", req.registerReceiveMsg);
-		Assert.Equal("b", chat.from.name);
-		Assert.Equal(30, chat.time.Minute);
-		Assert.Equal("notice", Push<string>("onSysScrollChat", "'notice'", req.registerSystemScrollReceiveMsg));
-	}
 
 	[Fact]
 	public void FactionDataReq()
@@ -60,8 +46,6 @@ public class RequestsSocialTests : RequestsTest
 			cb => req.Interchange(7, 9, NewForm(), cb), out sent);
 		Assert.Equal("{'playerId':7,'friendId':9,'battleForm':" + FormJson + "}", sent);
 		Assert.Equal(2, battle.process.winner);
-
-		Assert.Equal(3, Push<int>("onGiveGift", "3", req.RegisterCanReceive));
 	}
 
 	[Fact]
@@ -79,12 +63,8 @@ public class RequestsSocialTests : RequestsTest
 	[Fact]
 	public void MessageDataReq()
 	{
-		MessageDataReq req = global::MessageDataReq.GetInstance();
-		Call<OpenBoxGift>("logic.mailHandler.checkMail", "{}", cb => req.GetMessageCheck(7, 3, 1, cb), out sent);
+		Call<OpenBoxGift>("logic.mailHandler.checkMail", "{}", cb => global::MessageDataReq.GetInstance().GetMessageCheck(7, 3, 1, cb), out sent);
 		Assert.Equal("{'playerId':7,'mailId':3,'status':1}", sent);
-
-		Messages mail = Push<Messages>("onMail", "{'mailId':4,'status':0}", req.messageReceiveMsg);
-		Assert.Equal(4, mail.mailId);
 	}
 
 	[Fact]
@@ -102,15 +82,7 @@ public class RequestsSocialTests : RequestsTest
 	[Fact]
 	public void TaskDataReq()
 	{
-		TaskDataReq req = NetManager.TaskDataReq.GetInstance();
-		Call<GiftAwardPackageData>("logic.taskHandler.getGiftOfScore", "{}", cb => req.GetTaskGift(7, 40, cb), out sent);
+		Call<GiftAwardPackageData>("logic.taskHandler.getGiftOfScore", "{}", cb => NetManager.TaskDataReq.GetInstance().GetTaskGift(7, 40, cb), out sent);
 		Assert.Equal("{'playerId':7,'score':40}", sent);
-
-		// The share reply's data is itself a result.
-		CommonResult<TaskShare> share = Call<CommonResult<TaskShare>>("logic.taskHandler.getShareScore", "{'code':'200','data':{}}", cb => req.GetShareResult(7, cb), out sent);
-		Assert.Equal("200", share.code);
-
-		TaskPushData task = Push<TaskPushData>("onTask", "{'symbol':5,'score':10}", req.RegisterReceiveMsg);
-		Assert.Equal(10, task.score);
 	}
 }

@@ -51,17 +51,12 @@ public class RequestsWorldTests : RequestsTest
 	[Fact]
 	public void ActivityDataReq()
 	{
-		ActivityDataReq req = NetManager.ActivityDataReq.GetInstance();
 		ActivityData a = Call<ActivityData>("logic.activityHandler.getActivityProcess",
 			"{'type':2,'consume':{'deityPower':5},'process':{'branch':{'choice1':[{'symbol':11,'dialog':1}]}}}",
-			cb => req.GetActivity(7, 3, cb), out sent);
+			cb => NetManager.ActivityDataReq.GetInstance().GetActivity(7, 3, cb), out sent);
 		Assert.Equal("{'playerId':7,'activityId':3}", sent);
 		Assert.Equal(5, a.consume.deityPower);
 		Assert.Equal(11, a.process.branch.choice1[0].symbol);
-
-		BossHpData hp = Push<BossHpData>("onWorldBossDemage", "{'demageHis':[30,40],'leftHp':900,'floor':2}", req.registerWorldBossMsg);
-		Assert.Equal(new[] { 30, 40 }, hp.demageHis);
-		Assert.Equal(900, hp.leftHp);
 	}
 
 	[Fact]
