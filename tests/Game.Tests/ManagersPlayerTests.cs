@@ -13,8 +13,9 @@ public class ManagersPlayerTests : ManagersTest
 		Login("{'playerId':1,'level':12,'deityPower':100,'remainderDP':85,'soulForce':45}", "'freeDrawTime':2500,'onlineGift':[7,2]");
 		PlayerDataManager player = PlayerDataManager.GetInstance();
 		HomeTipsManager tips = HomeTipsManager.GetInstance();
-		int updates = 0;
+		int updates = 0, posts = 0;
 		player.updateTime = () => updates++;
+		NotificationManager.GetInstance().observerDelegate += () => posts++;
 
 		// deity power and soul force up to their caps (deityPower 100, constant 9); each push restarts its countdown
 		player.leftTime = 5;
@@ -26,6 +27,7 @@ public class ManagersPlayerTests : ManagersTest
 		Assert.Equal(new object[] { 100, 48, 1800f, 3 }, new object[] { player.GetPlayerInfo().remainderDP, player.GetPlayerInfo().soulForce, player.soulForceLeftTime, updates });
 		Push("onSoulForce", "{'soulForce':3}");
 		Assert.Equal(50, player.GetPlayerInfo().soulForce);
+		Assert.Equal(4, posts);
 
 		Push("onXianMei", "true");
 		Assert.True(tips.GetHasNewMsgFlag(MsgType.ACTIVITY_TYPE));
