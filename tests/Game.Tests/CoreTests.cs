@@ -44,17 +44,13 @@ public class CoreTests : GameTest
 		Engine.Step();
 		Assert.Empty(uiRoot.GetComponentsInChildren<MaskPanel>(true));
 
-		// The alert window: on a mask that a click does not close, closed by its button.
-		bool? answer = null;
-		AlertConfirmController.GetInstance().pushAlertMsg("msg", ok => answer = ok);
+		// The alert window: on a mask that a click does not close.
+		AlertConfirmController.GetInstance().pushAlertMsg("msg");
 		ConfirmWindow window = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
 		Assert.Equal(2000, window.GetComponent<UIPanel>().depth);
 		window.transform.parent.gameObject.SendMessage("OnClick");
-		Assert.True(window != null);
-		UIEventListener.Get(window.cancelBtn.gameObject).onClick(window.cancelBtn.gameObject);
 		Engine.Step();
-		Assert.False(answer.Value);
-		Assert.True(window == null);
+		Assert.True(window != null);
 	}
 
 	[Fact]

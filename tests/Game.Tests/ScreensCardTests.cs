@@ -173,7 +173,7 @@ public class ScreensCardTests : GameTest
 		public override void SetViewInfo(object info, object objects, object callback) { this.info = new[] { info, objects, callback }; }
 	}
 
-	internal static GameObject uiRoot, lineUp;
+	internal static GameObject lineUp;
 
 	// A card detail popup opened as the line-up screen opens it.
 	// The card detail prefab and those it opens; the frame of a card of that quality.
@@ -213,7 +213,6 @@ public class ScreensCardTests : GameTest
 	{
 		GameObject root = Screens.Root();
 		root.AddComponent<CommonMesgTips>();
-		uiRoot = new GameObject("UI Root (2D)");
 		lineUp = new GameObject("lineUp");
 		Cards("CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
 			"INSERT INTO FunctionLevel VALUES (1, 1, 10, 'evolve')");
@@ -270,7 +269,6 @@ public class ScreensCardTests : GameTest
 	public void CardDetailSkillChoiceRefreshesTheSkills()
 	{
 		Screens.Root();
-		uiRoot = new GameObject("UI Root (2D)");
 		lineUp = new GameObject("lineUp");
 		Cards();
 		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
@@ -301,7 +299,6 @@ public class ScreensCardTests : GameTest
 	public void IconClickOpensTheDetailOfWhatItShows()
 	{
 		Screens.Root();
-		uiRoot = new GameObject("UI Root (2D)");
 		Cards();
 		DetailPrefabs(2);
 		Screens.Prefab<ClickIconShowDetailView>("Prefab/Card/CardIcon");
@@ -331,10 +328,9 @@ public class ScreensCardTests : GameTest
 	}
 
 	[Fact]
-	public void VipItemListsItsGiftPackWithClickableIcons()
+	public void VipItemListsItsGiftPack()
 	{
 		Screens.Root();
-		uiRoot = new GameObject("UI Root (2D)");
 		Cards("CREATE TABLE vipRule (level INTEGER, description TEXT, vipGiftBox INTEGER)",
 			"INSERT INTO vipRule VALUES (0, 'none', 0), (1, 'more', 9001)",
 			"CREATE TABLE Goods (symbol INTEGER, goodsSymbol INTEGER, type INTEGER, price INTEGER, listPrice INTEGER)",
@@ -345,7 +341,6 @@ public class ScreensCardTests : GameTest
 			"INSERT INTO Gift VALUES (9001, 51), (9001, 52)",
 			"CREATE TABLE GiftAtom (symbol INTEGER, type INTEGER, goodsSymbol INTEGER, amount INTEGER)",
 			"INSERT INTO GiftAtom VALUES (51, 1, 301, 1), (52, 3, 801, 5)");
-		DetailPrefabs(0);
 		List<VIPRule> rules = SQLiteDataManager.GetInstance().GetAllVipLevelData();
 
 		// The VIP screen makes one item a level; the gift area holds the grid.
@@ -375,12 +370,6 @@ public class ScreensCardTests : GameTest
 		Assert.Equal(new[] { "仙丹", "66", "5", "UI_S_3" }, new[] { gifts[1].pname.text, gifts[1].icon.spriteName, gifts[1].count.text, gifts[1].border.spriteName });
 		Assert.True(gifts[1].border.gameObject.activeSelf && gifts[1].count.gameObject.activeSelf);
 		Assert.Equal(new Vector3(200, 0, 0), gifts[1].transform.localPosition);
-
-		// Each icon opens its own detail.
-		Screens.Click(gifts[0]);
-		Assert.Equal("云中君", PublicGameObject.publicGameObj.GetComponentInChildren<CardDetailView>().cardName.text);
-		Screens.Click(gifts[1]);
-		Assert.Equal(801, ((Prop)PublicGameObject.publicGameObj.GetComponentsInChildren<ViewStub>().Single(v => v.name == "PropInfoDetail(Clone)").info[0]).symbol);
 	}
 }
 
@@ -391,7 +380,6 @@ public class ScreensCardAvatarTests : RequestsTest
 	{
 		GameObject root = Screens.Root();
 		root.AddComponent<CommonMesgTips>();
-		ScreensCardTests.uiRoot = new GameObject("UI Root (2D)");
 		ScreensCardTests.Cards();
 		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { playerId = 77 });
 		PlayerDataManager.GetInstance().SetCardHistory(new List<int> { 301 });

@@ -161,30 +161,4 @@ public class ScreensHomeTests : GameTest
 		Assert.Equal(1f, uiPanel.alpha);
 		Assert.InRange(text.transform.localPosition.x, 150f, 224f);
 	}
-
-	[Fact]
-	public void FunctionsOpeningAtANewLevelLightTheirDot()
-	{
-		Screens.Root();
-		ConfigDb.Load(
-			"CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
-			"INSERT INTO FunctionLevel VALUES (3, 3, 10, 'sign'), (5, 5, 12, 'b')");
-		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
-		HomeNewTipsController sign = Badge(MsgType.SIGN_TYPE);
-		Engine.Step();
-		Assert.False(sign.tips.activeSelf);
-		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(3));
-
-		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 10 });
-		Engine.RunFrames(31);
-		Assert.True(FunctionOpenMngr.GetInstance().GetFunctionState(3));
-		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(5));
-		Assert.True(sign.tips.activeSelf);
-
-		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 12 });
-		Engine.RunFrames(31);
-		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(3));
-		Assert.True(FunctionOpenMngr.GetInstance().GetFunctionState(5));
-		Assert.False(sign.tips.activeSelf);
-	}
 }

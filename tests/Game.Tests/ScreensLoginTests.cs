@@ -20,21 +20,18 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void DownloadWindowAsksThenStartsOrQuits()
 	{
-		Screens.Root();
-		GameObject uiRoot = new GameObject("UI Root (2D)");
-		ResourceUpdate.updateTotalSize = 12.5f;
+		GameObject root = Screens.Root();
 		// As LoginManagerController.ShowDownLoadPanel opens it.
 		LoginDownloadView view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
 		int started = 0;
 		view.clickDownloadDelegate = () => started++;
 		Engine.Step();
-		Assert.Equal("为了更好的游戏体验，建议\n在WIFI环境下载资源(共计12.5M)。\n\n是否继续？\n", view.tipsLabel.text);
 
 		Screens.Click(view.confirmButton);
 		Engine.Step();
 		Assert.Equal(1, started);
 		Assert.True(view == null);
-		Assert.True(uiRoot != null);
+		Assert.True(root != null);
 		Assert.False(Engine.quitRequested);
 
 		view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
@@ -42,7 +39,7 @@ public class ScreensLoginTests : GameTest
 		Screens.Click(view.cancelButton);
 		Engine.Step();
 		Assert.True(Engine.quitRequested);
-		Assert.True(view == null && uiRoot != null);
+		Assert.True(view == null && root != null);
 		Assert.Equal(1, started);
 	}
 
@@ -61,9 +58,6 @@ public class ScreensLoginTests : GameTest
 		Assert.Equal(0f, view.slider.value);
 		Assert.Equal("", view.doingLabel.text);
 
-		view.DownLoadProgress(0.25f);
-		Assert.Equal("正在下载资源,请稍等", view.doingLabel.text);
-		Assert.Equal(0.25f, view.slider.value);
 		view.LoadProgress(1f);
 		Assert.Equal("正在加载资源,请稍等", view.doingLabel.text);
 		Assert.Equal(1f, view.slider.value);

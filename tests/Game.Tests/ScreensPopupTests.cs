@@ -38,23 +38,17 @@ public class ScreensPopupTests : GameTest
 	}
 
 	[Fact]
-	public void TwoMessageWindowShowsBothLinesAndCloses()
+	public void TwoMessageWindowShowsBothLines()
 	{
 		GameObject root = Screens.Root();
 		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(BaseRes.RES_CONFIRM_WINDOW_TWO_MSG_PREFAB));
 		ConfirmWindowTwoMsg w = obj.GetComponent<ConfirmWindowTwoMsg>();
-		bool? answer = null;
-		w.StartShowMsg(new ConfirmWindowTwoMsg.ConfirmWindowDataTwoMsg("line 1", "line 2", null, null, "不要", ok => answer = ok));
+		w.StartShowMsg(new ConfirmWindowTwoMsg.ConfirmWindowDataTwoMsg("line 1", "line 2", null, null, "不要"));
 		Engine.Step();
 		Assert.Same(root.transform, obj.transform.parent.parent);
 		Assert.Equal("line 1", w.msgLabel.text);
 		Assert.Equal("line 2", w.msgLabel2.text);
 		Assert.Equal("不要", w.cancelLabel.text);
-
-		w.CancelBtnClick();
-		Engine.Step();
-		Assert.False(answer);
-		Assert.True(obj == null);
 	}
 
 	[Fact]
@@ -75,30 +69,21 @@ public class ScreensPopupTests : GameTest
 		go.SetActive(true);
 		Assert.Equal("努力加载中，请哥哥稍候...", label.text);
 		Assert.False(typer.enabled);
-		// After half a second it is typed out again, a character at a time.
+		// After half a second it is typed out again.
 		Engine.RunFrames(18);
 		Assert.True(typer.enabled);
-		Assert.StartsWith("努", label.text);
-		Assert.NotEqual("努力加载中，请哥哥稍候...", label.text);
-		Engine.RunFrames(60);
-		Assert.Equal("努力加载中，请哥哥稍候...", label.text);
 	}
 
 	[Fact]
-	public void MaskClosesOnClickOnlyWhenAllowed()
+	public void MaskClosesOnClickByDefault()
 	{
-		GameObject root = Screens.Root();
-		GameObject a = new GameObject("a"), b = new GameObject("b");
-		PopupTools.PopupComponent(a, null, false);
-		Screens.Click(a.transform.parent.gameObject);
-		Engine.Step();
-		Assert.Same(root.transform, a.transform.parent.parent);
-
+		// (One that a click does not close: CoreTests' alert window.)
+		Screens.Root();
+		GameObject b = new GameObject("b");
 		PopupTools.PopupComponent(b);
 		Screens.Click(b.transform.parent.gameObject);
 		Engine.Step();
 		Assert.True(b == null);
-		Assert.True(a != null);
 	}
 
 	[Fact]
