@@ -101,24 +101,6 @@ public class CoreTests : GameTest
 	}
 
 	[Fact]
-	public void ToHomeGoesThroughTheLoadingLevel()
-	{
-		FirstScene.RegisterScenes();
-		StartScene();
-
-		SceneSwitch.GetInstance().toHome();
-		Assert.Equal(ConfigConst.GameUIConfig.Home, SceneSwitch.curUI);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "loading", 5));
-		LoadingScene loading = PublicGameObject.publicGameObj.GetComponent<LoadingScene>();
-		Assert.Equal("newHome", loading.Level);
-		loadingManager manager = Object.FindObjectOfType<loadingManager>();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "newHome", 5));
-		Assert.Same(loading.loadingBG, manager.bgTexture.mainTexture);
-		Assert.False(manager.loadingTips.activeSelf);
-		Assert.True(PublicGameObject.publicGameObj != null);
-	}
-
-	[Fact]
 	public void VersionsAndFunctionUnlocksCompare()
 	{
 		Assert.True(GameUtils.ConvertVersionInt("1.0.9") < GameUtils.ConvertVersionInt("1.1.0"));

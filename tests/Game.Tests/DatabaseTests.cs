@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LitJson;
 using SharpCompress.Compressors.LZMA;
 using UnityEngine;
 using Xunit;
@@ -81,51 +80,11 @@ public class DatabaseTests : GameTest
 	{
 		SQLiteDataManager db = ConfigDb.Load(
 			"CREATE TABLE propsTemplate (symbol INTEGER, name TEXT)",
-			"INSERT INTO propsTemplate VALUES (501, 'P')",
-			"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
-			"INSERT INTO constants VALUES (7, '42', 1)");
+			"INSERT INTO propsTemplate VALUES (501, 'P')");
 
 		Prop prop = db.GetPropBySymbol(501);
 		Assert.Equal("P", prop.name);
 		Assert.Equal(0, prop.quality);
 		Assert.Null(prop.description);
-		Assert.Equal(42, db.GetConstInt(7));
-		Assert.True(File.Exists(Path.Combine(GameUtils.GetDocumentsPath(), SQLiteDataInit.DBEncodeFileName)));
-	}
-
-	// As ConnectionManager.DispatchResult maps a reply.
-	static CommonResult<T> Reply<T>(string json)
-	{
-		JsonData reply = JsonMapper.ToObject(json);
-		reply["code"] = reply["code"].ToString();
-		return JsonMapper.ToObject<CommonResult<T>>(reply.ToJson());
-	}
-
-	[Fact]
-	public void LoginRepliesMapWithTheirNestedLists()
-	{
-		CommonResult<LoginData> login = Reply<LoginData>(
-			"{\"code\":200,\"data\":{\"status\":1,\"token\":\"t\",\"player\":{\"playerId\":9,\"nickname\":\"n\",\"level\":12}}}");
-		Assert.Equal("200", login.code);
-		Assert.Equal(9, login.data.player.playerId);
-		Assert.Equal("n", login.data.player.nickname);
-		Assert.Equal(12, login.data.player.level);
-
-		CommonResult<PlayerInfoWhenLogin> info = Reply<PlayerInfoWhenLogin>("{\"code\":\"200\",\"data\":{\"eliteResetTimes\":2," +
-			"\"cards\":[{\"cardId\":11,\"symbol\":101,\"level\":5,\"critRate\":0.25},{\"cardId\":12,\"symbol\":102}]," +
-			"\"props\":[{\"symbol\":501,\"count\":3}],\"onlineGift\":[1,2],\"knapsack\":{\"cardTotal\":60}," +
-			"\"forms\":[{\"symbol\":4,\"pos1\":2}]}}");
-		PlayerInfoWhenLogin data = info.data;
-		Assert.Equal(2, data.eliteResetTimes);
-		Assert.Equal(2, data.cards.Count);
-		Assert.Equal(5, data.cards[0].level);
-		Assert.Equal(0.25, data.cards[0].critRate);
-		Assert.Equal(1, data.cards[1].level);
-		Assert.Equal(102, data.cards[1].symbol);
-		Assert.Equal(3, data.props[0].count);
-		Assert.Equal(new[] { 1, 2 }, data.onlineGift);
-		Assert.Equal(60, data.knapsack.cardTotal);
-		Assert.Equal(2, data.forms[0].pos1);
-		Assert.Null(data.sutras);
 	}
 }

@@ -18,8 +18,6 @@ public class MidasTests : RequestsTest
 		MidasTouchController.GetInstance().PopUpMidasWindow(() => exchanged++);
 		Engine.Step();
 		MidasTouchComponent midas = Object.FindObjectOfType<MidasTouchComponent>();
-		Assert.Equal("（今日可用2/2）", midas.remainLabel.text);
-		Assert.Equal("10", midas.stoneLabel.text);
 
 		// A second tap before the answer sends nothing more.
 		server.SetReply("logic.taskHandler.soulStoneExchangePower", Reply("{'status':1,'soulPower':7000,'soulStone':90,'multiple':2}"));

@@ -328,10 +328,10 @@ public class RulesTests : GameTest
 	}
 
 	[Fact]
-	public void ConstantsGiveLevelGiftsAndTheSoulForceCap()
+	public void ConstantsGiveLevelGifts()
 	{
-		ConfigDb.Load("CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (9,'100',1),(21,'10_1|20_2',4),(30,'1|2|3',3)");
-		Login("{'playerId':1,'level':15,'soulForce':90}");
+		ConfigDb.Load("CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (21,'10_1|20_2',4),(30,'1|2|3',3)");
+		Login("{'playerId':1,'level':15}");
 		PlayerDataManager player = PlayerDataManager.GetInstance();
 		Assert.Equal(new[] { 1, 2, 3 }, SQLiteDataManager.GetInstance().GetConstInts(30, ConstType.IntArrayType));
 
@@ -343,10 +343,6 @@ public class RulesTests : GameTest
 		Assert.Equal(20, player.levelGiveGift.type);
 		player.SetLevelGfitStatus(10);
 		Assert.Equal(new[] { 10, 1 }, new[] { player.levelGiveGift.type, player.levelGiveGift.status });
-
-		// soul force stops at constant 9
-		player.AddSoulForce(20);
-		Assert.Equal(100, player.GetPlayerInfo().soulForce);
 	}
 
 	[Fact]

@@ -35,6 +35,9 @@ public class SceneSwitchTests : GameTest
 
 		// Back home, the background stays cached for the home screen to take.
 		SceneSwitch.GetInstance().toHome();
+		Assert.Equal(ConfigConst.GameUIConfig.Home, SceneSwitch.curUI);
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "loading", 5));
+		Assert.Equal("newHome", root.GetComponent<LoadingScene>().Level);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "newHome", 10));
 		Assert.Same(cache.transform, cache.gb.transform.parent);
 		Assert.True(pool != null);

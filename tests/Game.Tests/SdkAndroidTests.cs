@@ -185,32 +185,21 @@ public class SdkAndroidTests : SdkTest
 	}
 
 	[Fact]
-	public void DebugAccountAndTheAccountChange()
+	public void NoAdapterCodesAndTheAccountChange()
 	{
 		// Codes with no adapter: the login goes on without an SDK.
 		foreach (int code in new[] { 2, 3, 6, 7, 100, 1291, 1292 })
 			Assert.Null(Adapter(code));
 
-		PlayerPrefsManager.GetInstance().playerData.account = "dev";
+		// The debug adapter's login (LoginTests) aside: the factory keeps its adapter; the own-account
+		// screen's change makes its account the user (an empty one keeps the last), reporting no login.
 		BaseSDKPlatform sdk = Adapter(PlatformType.TYPE_DEBUG);
-		Assert.IsType<DebugSDKPlatform>(sdk);
-		sdk.SDKInit();
-		sdk.SDKLogin();
-		Assert.Equal(new[] { true }, inits);
-		Assert.Equal(new[] { true }, logins);
-		Assert.Equal("", Native());
-		string sent;
-		Send<LoginData>(ENTER, "{'status':1}", sdk.SDKLoginGame, out sent);
-		Assert.Equal("{'debugAccount':'dev','userName':'dev','password':'','mid':'0','token':null,'serverId':1,'platFormId':1}", sent);
-
-		// The factory keeps its adapter; the own-account screen's change makes its account the user
-		// (an empty one keeps the last).
 		GlobalConfig.loginPlatform = PlatformType.TYPE_UC;
 		Assert.Same(sdk, SDKPlatformFactory.GetInstance().GetSDKPlatform());
 		sdk.SDKLoginCallBack("other");
 		sdk.SDKLoginCallBack("");
 		Assert.Equal("other", MyApp.GetInstance().userName);
-		Assert.Single(logins);
+		Assert.Empty(logins);
 
 		// The store's account change: back to the login level with the player's data dropped.
 		SetPlayer();

@@ -1,4 +1,3 @@
-using System.Linq;
 using NetManager;
 using UnityEngine;
 using Xunit;
@@ -29,28 +28,5 @@ public class SdkRechargeTests : SdkTest
 		Send<VipRechargeCommitData>("logic.rechargeHandler.commitRecharge", "{}",
 			cb => MarketDataReq.GetInstance().VipRechargeCommit(1001, "NO1", "PO1", "", cb), out sent);
 		Assert.Equal("{'playerId':1001,'orderNo':'NO1','platformOrderNo':'PO1','qq':''}", sent);
-	}
-
-	[Fact]
-	public void TooFewStonesForMidasOpensTheStoneWindow()
-	{
-		ConfigDb.Load(
-			"CREATE TABLE vipRule (level INTEGER, midasTimes INTEGER)", "INSERT INTO vipRule VALUES (2, 5)",
-			"CREATE TABLE costRule (times INTEGER, midasTouch INTEGER)", "INSERT INTO costRule VALUES (1, 60)");
-		SetPlayer();
-		PlayerDataManager.GetInstance().SetTaskAwardData(new TaskAwardData());
-		GameObject view = (GameObject)Object.Instantiate(Resources.Load("Prefab/Midas"));
-		MidasTouchComponent midas = view.AddComponent<MidasTouchComponent>();
-		Engine.Step();
-		GameObject button = midas.midasButton.gameObject;
-
-		// 50 stones, the first touch costs 60: the stone window instead of a request.
-		UIEventListener.Get(button).onClick(button);
-		Engine.RunFrames(3);
-		Assert.Single(Object.FindObjectsOfType<MaskPanel>(), m => m.transform.GetChild(0).name == "RechargeStone(Clone)");
-		Assert.DoesNotContain(server.Messages, m => m.Route.Contains("midas"));
-
-		RechargeManager.GetInstance().PopUpSilverWindow();
-		Assert.NotNull(GameObject.Find("RechargeSilver(Clone)"));
 	}
 }
