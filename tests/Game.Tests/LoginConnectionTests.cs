@@ -5,20 +5,16 @@ using Xunit;
 public class LoginConnectionTests : LoginFlow
 {
 	[Fact]
-	public void TimeoutRetriesDropLogsInAgainAndKickReturnsToLogin()
+	public void DropLogsInAgainAndKickReturnsToLogin()
 	{
 		Replies(1);
 		Click(Panel(2, 7, 1).AccessButton);
 		Until(() => Application.loadedLevelName == "newHome");
 
-		// A request without reply: past the timeout the alert's retry sends it again.
+		// A request without reply (its timeout: NetworkTests), dropped while it waits: retry connects,
+		// logs in again with cleared caches, then sends it again.
 		NetManager.PlayerDataReq.GetInstance().GetPlayerSutras(42, eb => { });
 		Sent("logic.knapsackHandler.getSutras");
-		Until(() => Alert() == CNString.TIME_OUT_REQUEST, 15);
-		Answer(true);
-		Sent("logic.knapsackHandler.getSutras");
-
-		// Dropped while it waits: retry connects, logs in again with cleared caches, then sends it again.
 		server.CloseClients();
 		Until(() => Alert() == CNString.DIS_CONNECT);
 		Answer(true);
