@@ -27,9 +27,7 @@ public class ChatTests : RequestsTest
 	public void InputBarCountsToTheLimitAddsFacesAndSendsPrivateTextWithoutItsHead()
 	{
 		GameObject root = PersistentRoot.Make();
-		List<string> tips = new List<string>();
-		EventDispatcher.GetInstance().RegistConstRoute(CommonMesgTips.SHOW_COMM_MSG_TIPS);
-		EventDispatcher.GetInstance().RegistEventListener(CommonMesgTips.SHOW_COMM_MSG_TIPS, eb => tips.Add(((CommonMesgTips.ShowMsg)eb.eventValue).msg));
+		List<string> tips = CatchTips();
 		((GameObject)Resources.Load("Prefab/Chat/FaceSelect")).AddComponent<FacePicker>();
 		GameObject ui = NGUITools.AddChild(root, ResManager.LoadRes("Prefab/Chat/ChatUI") as GameObject);
 		ChatBottomComponent bar = ui.transform.Find("Bottom").GetComponent<ChatBottomComponent>();

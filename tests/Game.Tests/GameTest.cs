@@ -30,6 +30,15 @@ public abstract class GameTest : IDisposable
 	/// <summary>Everything the game logged so far.</summary>
 	protected string Log { get { return log.ToString(); } }
 
+	/// <summary>The texts of the tips (GameUtils.showTipsMsg) dispatched from now on.</summary>
+	protected static System.Collections.Generic.List<string> CatchTips()
+	{
+		var tips = new System.Collections.Generic.List<string>();
+		EventDispatcher.GetInstance().RegistConstRoute(CommonMesgTips.SHOW_COMM_MSG_TIPS);
+		EventDispatcher.GetInstance().RegistEventListener(CommonMesgTips.SHOW_COMM_MSG_TIPS, eb => tips.Add(((CommonMesgTips.ShowMsg)eb.eventValue).msg));
+		return tips;
+	}
+
 	static System.Collections.Generic.Dictionary<FieldInfo, object> firstValues;
 
 	/// <summary>

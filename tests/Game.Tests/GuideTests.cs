@@ -175,12 +175,4 @@ public class GuideTests : RequestsTest
 		GuideController.GetInstance().delayTriggerGuild(1);
 		Assert.True(GuideObject().activeSelf);
 	}
-
-	// The body of the next message on route, without its signature.
-	string Sent(string route)
-	{
-		GameServer.Received m = server.WaitFor(route);
-		Assert.NotNull(m);
-		return System.Text.RegularExpressions.Regex.Replace(m.Json, ",?\"random\":\"\\d+\",\"mm\":\"[0-9A-F]{32}\"", "").Replace('"', '\'');
-	}
 }

@@ -12,20 +12,17 @@ using Xunit;
 /// Base of the login tests: the first scene against the game server stand-in (its HTTP side at
 /// res.example and www.teldalor.example), begun behind the hidden config as LoadUrlConfig would.
 /// </summary>
-public abstract class LoginFlow : GameTest
+public abstract class LoginFlow : ServerTest
 {
-	protected readonly Server server;
-	protected readonly List<string> tips = new List<string>();
+	protected List<string> tips;
 	protected string docs { get { return Engine.persistentDataPath; } }
 
 	/// <param name="data">The stand-in's data file; its files are under dir/http.</param>
-	protected LoginFlow(string data = "{}")
+	protected LoginFlow(string data = "{}") : base(data)
 	{
 		// Static lists that outlive a scene in the game but not a test.
 		PropDataManager.GetInstance().ClearAll();
 		PillDataManager.GetInstance().ClearAll();
-		server = new Server(data, dir);
-		server.Start();
 		Engine.hostMap["res.example"] = Engine.hostMap["www.teldalor.example"] = "127.0.0.1:" + server.HttpPort;
 		Write(Engine.streamingAssetsPath + "/Config_Local.txt", "encoded");
 		Write(Engine.streamingAssetsPath + "/AssetBundle/BundleConfig.txt", "[]");
@@ -39,9 +36,6 @@ public abstract class LoginFlow : GameTest
 
 	public override void Dispose()
 	{
-		ConnectionManager.GetInstance().ReLoginAndDisconnect();
-		server.Stop();
-		ServerList.clearAll();
 		Engine.hostMap.Remove("res.example");
 		Engine.hostMap.Remove("www.teldalor.example");
 		base.Dispose();
@@ -87,8 +81,7 @@ public abstract class LoginFlow : GameTest
 		Application.LoadLevel(SceneSwitch.LOGIN_LEVEL);
 		Engine.RunFrames(3);
 		Assert.Contains("NotSupportedException", Log);
-		EventDispatcher.GetInstance().RegistConstRoute(CommonMesgTips.SHOW_COMM_MSG_TIPS);
-		EventDispatcher.GetInstance().RegistEventListener(CommonMesgTips.SHOW_COMM_MSG_TIPS, eb => tips.Add(((CommonMesgTips.ShowMsg)eb.eventValue).msg));
+		tips = CatchTips();
 
 		GlobalConfig.loginPlatform = platform;
 		GlobalConfig.ResVersion = serverVersion;

@@ -1,63 +1,37 @@
-using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
-using GameServer;
 using LitJson;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Base of the manager tests: the persistent root as the first scene makes it (PublicGameObject,
-/// LoadingScene, EventDispatcherObj ticking the dispatcher, CommonMesgTips), ConnectionManager
-/// connected to the game server stand-in, and Login: the enter reply's player handed to
-/// LoginController.loginSuccess, which registers the pushes and asks getPlayer, answered here.
+/// LoadingScene, EventDispatcherObj ticking the dispatcher, CommonMesgTips; kept there, as the login
+/// loads another level), ConnectionManager connected to the game server stand-in, and Login: the
+/// enter reply's player handed to LoginController.loginSuccess, which registers the pushes and asks
+/// getPlayer, answered here.
 /// JSON is written with ' for ".
 /// </summary>
-public abstract class ManagersTest : GameTest
+public abstract class ManagersTest : ServerTest
 {
-	protected readonly Server server = new Server("{}");
-	protected readonly List<string> tips = new List<string>();
+	protected readonly List<string> tips;
 
 	protected ManagersTest()
 	{
-		server.Start();
 		// static lists that outlive the singletons, as in a game that logs in again
 		PropDataManager.GetInstance().ClearAll();
 		PillDataManager.GetInstance().ClearAll();
-		GameObject root = new GameObject("PublicGameObject");
-		root.AddComponent<PublicGameObject>();
+		GameObject root = PersistentRoot.Root();
 		root.AddComponent<LoadingScene>();
-		root.AddComponent<EventDispatcherObj>();
 		root.AddComponent<CommonMesgTips>();
-		EventDispatcher.GetInstance().RegistEventListener(CommonMesgTips.SHOW_COMM_MSG_TIPS, eb => tips.Add(((CommonMesgTips.ShowMsg)eb.eventValue).msg));
-		ServerList.clearAll();
-		ServerList.Serverlists.Add(new ServerInfo { serverId = 1, host = "127.0.0.1", port = server.Port, status = ServerStatusType.OPEN });
-		ConnectionManager.GetInstance().SetServerNumber(1, false);
-		bool? ok = null;
-		ConnectionManager.GetInstance().Connect(r => ok = r);
-		Assert.True(Wait(() => ok != null) && ok.Value);
-	}
-
-	public override void Dispose()
-	{
-		ConnectionManager.GetInstance().ReLoginAndDisconnect();
-		server.Dispose();
-		base.Dispose();
+		tips = CatchTips();
+		Connect();
 	}
 
 	protected static string J(string s) { return s.Replace('\'', '"'); }
 
-	protected static string Reply(string data) { return J("{'code':'200','data':" + data + "}"); }
-
 	/// <summary>A reply's data mapped as ConnectionManager maps it.</summary>
 	protected static T Map<T>(string json) { return JsonMapper.ToObject<T>(J(json)); }
-
-	/// <summary>Runs frames until cond holds (about 5 s at most).</summary>
-	protected static bool Wait(Func<bool> cond)
-	{
-		return Engine.RunUntil(() => { if (cond()) return true; Thread.Sleep(2); return false; }, 2500);
-	}
 
 	/// <summary>A config database with what every login reads (constant 9: soul force cap 50; 21: level gifts) and sql.</summary>
 	protected static void Config(params string[] sql)

@@ -14,12 +14,12 @@ using Xunit;
 /// <summary>
 /// ConnectionManager over the Pomelo client against the server stand-in on a free loopback port.
 /// </summary>
-public class NetworkTests : GameTest
+public class NetworkTests : ServerTest
 {
 	const string LIST = "area.areaHandler.queryAreaList", PLAYER = "logic.playerHandler.getPlayer", ENTER = "connector.entryHandler.enter",
 		SA_CONFIG = "logic.specialActivityHandler.getSAConfig";
 
-	readonly Server server = new Server("""
+	public NetworkTests() : base("""
 		{"routes": {
 		  "area.areaHandler.queryAreaList": {"code":"200","data":[
 		    {"serverId":7,"name":"S7","host":"127.0.0.1","port":0,"status":2},{"serverId":8,"name":"S8","host":"127.0.0.1","port":0,"status":1}]},
@@ -28,34 +28,17 @@ public class NetworkTests : GameTest
 		    "lingqiSkill":[],"equipLingqiSkill":[],"mails":[]}},
 		  "connector.entryHandler.enter": {"code":"200","data":{"status":1,"token":"",
 		    "player":{"playerId":1001,"nickname":"T","level":5,"deityPower":30,"remainderDP":10}}}}}
-		""");
-	readonly List<EventBase> got = new List<EventBase>();
-	readonly int loginPlatform = GlobalConfig.loginPlatform;
-
-	public NetworkTests()
+		""")
 	{
-		server.Start();
 		ServerListServer.ROOT_HOST = "127.0.0.1";
 		ServerListServer.ROOT_POST = server.Port;
 		GlobalConfig.KEY = "key";
 		GlobalConfig.randomNum = "r1";
-		// The persistent root as the first scene holds it: the alert window's parent and the dispatcher's tick.
-		GameObject root = new GameObject("PublicGameObject");
-		root.AddComponent<PublicGameObject>();
-		root.AddComponent<EventDispatcherObj>();
-		// The alert window's prefab is looked up through it first.
-		root.AddComponent<LocalResourceManager>();
+		// The persistent root: the alert window's parent and the dispatcher's tick.
+		PersistentRoot.Root();
 	}
 
-	public override void Dispose()
-	{
-		// Closed on purpose first, so no disconnect event of this test reaches the next one.
-		ConnectionManager.GetInstance().ReLoginAndDisconnect();
-		server.Dispose();
-		ServerList.clearAll();
-		GlobalConfig.loginPlatform = loginPlatform;
-		base.Dispose();
-	}
+	readonly List<EventBase> got = new List<EventBase>();
 
 	// The handshake reports on the socket thread.
 	static void Connected(Action<Action<bool>> connect)
@@ -64,18 +47,6 @@ public class NetworkTests : GameTest
 		connect(isSuc => ok = isSuc);
 		Assert.True(SpinWait.SpinUntil(() => ok != null, 3000));
 		Assert.True(ok);
-	}
-
-	// Socket replies arrive in real time: each frame waits a little, so 300 frames give about 3 s.
-	static bool Frames(Func<bool> cond)
-	{
-		return Engine.RunUntil(() => cond() || Nap(), 300);
-	}
-
-	static bool Nap()
-	{
-		Thread.Sleep(10);
-		return false;
 	}
 
 	// PomeloClient.request's rule: mm = MD5(body + KEY + randomNum) in upper-case hex, both added to the body.
@@ -91,7 +62,7 @@ public class NetworkTests : GameTest
 
 	ConfirmWindow Alert()
 	{
-		Assert.True(Frames(() => PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true).Length > 0));
+		Assert.True(Wait(() => PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true).Length > 0));
 		return PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true).Single();
 	}
 
@@ -102,7 +73,7 @@ public class NetworkTests : GameTest
 		new GetServerList().GetServerLists("1", got.Add);
 
 		Assert.Equal(Signed("{\"type\":\"1\"}"), server.WaitFor(LIST).Json);
-		Assert.True(Frames(() => got.Count == 1));
+		Assert.True(Wait(() => got.Count == 1));
 		Assert.Equal(LIST, got[0].eventName);
 		List<ServerInfo> list = ((CommonResult<List<ServerInfo>>)got[0].eventValue).data;
 		Assert.Equal(new[] { 7, 8 }, list.Select(s => s.serverId));
@@ -117,7 +88,7 @@ public class NetworkTests : GameTest
 
 		Received sent = server.WaitFor(PLAYER);
 		Assert.Equal(Signed("{\"playerId\":1001}"), sent.Json);
-		Assert.True(Frames(() => got.Count == 1));
+		Assert.True(Wait(() => got.Count == 1));
 		CommonResult<PlayerInfoWhenLogin> reply = (CommonResult<PlayerInfoWhenLogin>)got[0].eventValue;
 		Assert.Equal("200", reply.code);
 		Assert.Equal(2, reply.data.HSDTimes);
@@ -126,7 +97,7 @@ public class NetworkTests : GameTest
 		// A request written as a JSON string gets the same fields inserted before its last brace.
 		ConnectionManager.GetInstance().RequestDataByJsonStr<PlayerInfoWhenLogin>(PLAYER, "{\"playerId\":1002}", got.Add);
 		Assert.Equal(Signed("{\"playerId\":1002}"), server.WaitFor(PLAYER).Json);
-		Assert.True(Frames(() => got.Count == 2));
+		Assert.True(Wait(() => got.Count == 2));
 		Assert.Equal(2, ((CommonResult<PlayerInfoWhenLogin>)got[1].eventValue).data.HSDTimes);
 	}
 
@@ -137,12 +108,12 @@ public class NetworkTests : GameTest
 		PlayerDataReq.GetInstance().registerReceiveMsg(got.Add);
 
 		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
-		Assert.True(Frames(() => got.Count == 1));
+		Assert.True(Wait(() => got.Count == 1));
 		Assert.Equal("onDeityPower", got[0].eventName);
 		Assert.Equal(5, ((CommonResult<ShenshiDataPush>)got[0].eventValue).data.deityPower);
 		// The route keeps its listener: a second push reaches it too.
 		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":6}}");
-		Assert.True(Frames(() => got.Count == 2));
+		Assert.True(Wait(() => got.Count == 2));
 	}
 
 	[Fact]
@@ -164,19 +135,19 @@ public class NetworkTests : GameTest
 		GetServerList list = new GetServerList();
 		server.SetReply(LIST, "{\"code\":500,\"data\":[]}");
 		list.GetServerLists("1", got.Add);
-		Assert.True(Frames(() => got.Count == 1));
+		Assert.True(Wait(() => got.Count == 1));
 		Assert.Equal("500", ((CommonResult<List<ServerInfo>>)got[0].eventValue).code);
 
 		server.SetReply(LIST, "{\"code\":\"501\"}");
 		list.GetServerLists("1", got.Add);
-		Assert.True(Frames(() => got.Count == 2));
+		Assert.True(Wait(() => got.Count == 2));
 		Assert.Equal("501", ((CommonResult<List<ServerInfo>>)got[1].eventValue).code);
 		Assert.Null(((CommonResult<List<ServerInfo>>)got[1].eventValue).data);
 
 		// Data that doesn't map to the reply type reaches the callback as null.
 		server.SetReply(LIST, "{\"code\":\"200\",\"data\":\"none\"}");
 		list.GetServerLists("1", got.Add);
-		Assert.True(Frames(() => got.Count == 3));
+		Assert.True(Wait(() => got.Count == 3));
 		Assert.Equal(LIST, got[2].eventName);
 		Assert.Null(got[2].eventValue);
 	}
@@ -208,7 +179,7 @@ public class NetworkTests : GameTest
 		Assert.Equal(1001, again.Body.GetProperty("playerId").GetInt32());
 		Assert.Equal("r1", again.Body.GetProperty("random").GetString());
 		Assert.Equal(Mm("{\"playerId\":1001}"), again.Body.GetProperty("mm").GetString());
-		Assert.True(Frames(() => got.Count == 1));
+		Assert.True(Wait(() => got.Count == 1));
 		Assert.Equal(4, ((CommonResult<PlayerInfoWhenLogin>)got[0].eventValue).data.HSDTimes);
 	}
 
@@ -226,7 +197,7 @@ public class NetworkTests : GameTest
 		Engine.Step();
 		login.LoginServerByPriviviaAccount("u", "p");
 		// The player data's last request (the activity config) has no reply when the connection drops.
-		Assert.True(Frames(() => server.Messages.Any(m => m.Route == SA_CONFIG)));
+		Assert.True(Wait(() => server.Messages.Any(m => m.Route == SA_CONFIG)));
 		Assert.Equal(10, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
 
 		// The drop, logged in: the alert offers a retry, which connects and logs in again.
@@ -235,11 +206,11 @@ public class NetworkTests : GameTest
 		Assert.True(window.cancelBtn.gameObject.activeSelf);
 		UIEventListener.Get(window.confirmBtn.gameObject).onClick(window.confirmBtn.gameObject);
 		// The login's own request of it, then the unanswered one sent again (ReRequest).
-		Assert.True(Frames(() => server.Messages.Count(m => m.Route == SA_CONFIG) == 3));
+		Assert.True(Wait(() => server.Messages.Count(m => m.Route == SA_CONFIG) == 3));
 		Assert.Equal(2, server.Messages.Count(m => m.Route == ENTER));
 
 		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
-		Assert.True(Frames(() => PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP != 10));
+		Assert.True(Wait(() => PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP != 10));
 		Engine.RunFrames(5);
 		Assert.Equal(15, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
 	}

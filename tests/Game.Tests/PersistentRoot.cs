@@ -1,17 +1,24 @@
 using UnityEngine;
 
-// What the first scene leaves for the screens: the persistent root (PublicGameObject, LoadingScene,
-// EventDispatcherObj, and as the game's scene holds them the line-up pool and the home background
-// cache with its background), "UI Root (2D)" with a LocalResourceManager, the "loading" scene
-// registered, and a player as the login sets it.
+// The persistent root that the first scene leaves for the screens.
 static class PersistentRoot
 {
-	public static GameObject Make()
+	// PublicGameObject with EventDispatcherObj, and a LocalResourceManager (ResManager.LoadRes asks it for bundles).
+	public static GameObject Root()
 	{
 		GameObject root = new GameObject("PublicGameObject");
 		root.AddComponent<PublicGameObject>();
-		root.AddComponent<LoadingScene>();
 		root.AddComponent<EventDispatcherObj>();
+		new GameObject("LocalResourceManager").AddComponent<LocalResourceManager>();
+		return root;
+	}
+
+	// Root, with LoadingScene and, as the game's scene holds them, the line-up pool and the home
+	// background cache with its background; the "loading" scene registered.
+	public static GameObject Make()
+	{
+		GameObject root = Root();
+		root.AddComponent<LoadingScene>();
 		GameObject pool = new GameObject("BattleArrayDonwPool");
 		pool.transform.parent = root.transform;
 		pool.AddComponent<IBaseView>();
@@ -20,11 +27,11 @@ static class PersistentRoot
 		cache.transform.parent = root.transform;
 		cache.gb = new GameObject("HomeBG");
 		cache.gb.transform.parent = cache.transform;
-		new GameObject("UI Root (2D)").AddComponent<LocalResourceManager>();
 		Engine.RegisterScene("loading", FirstScene.BuildLoading);
 		return root;
 	}
 
+	// A player as the login sets it.
 	public static Player Player(int level)
 	{
 		Player p = new Player { playerId = 7, level = level, nickname = "Ann" };

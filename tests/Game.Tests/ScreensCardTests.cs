@@ -17,7 +17,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void CardPortraitShowsTheCard()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Cards();
 		Screens.CardBundle(Engine.dataPath);
 		// The prefab carries the view with its widgets set, and no GetCommponent.
@@ -47,7 +47,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void CardIconShowsPilesTagsAndSkills()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Cards();
 		CardIconView icon = Icon().GetComponent<CardIconView>();
 		PackageIcon pi = icon.GetComponent<PackageIcon>();
@@ -84,7 +84,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void PackageSlotsShowWhatTheirKindNeeds()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		PackageIcon pi = Icon().GetComponent<PackageIcon>();
 		GameObject[] parts = { pi.border.gameObject, pi.border2.gameObject, pi.level.gameObject, pi.countLabel.gameObject,
 			pi.cardImg.gameObject, pi.cardName.gameObject, pi.emptyGridBg, pi.lockedGridBg };
@@ -119,7 +119,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void FullScreenSkillShowsTheAttackerAndSkillName()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Screens.CardBundle(Engine.dataPath);
 		Screens.Asset<Texture2D>("Art/Battle/Skillname/AE_5");
 		// The scene's audio player, as the first scene holds it.
@@ -211,7 +211,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void CardDetailShowsTheCardAndItsButtonsOpenTheirScreens()
 	{
-		GameObject root = Screens.Root();
+		GameObject root = PersistentRoot.Root();
 		root.AddComponent<CommonMesgTips>();
 		lineUp = new GameObject("lineUp");
 		Cards("CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
@@ -268,7 +268,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void CardDetailSkillChoiceRefreshesTheSkills()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		lineUp = new GameObject("lineUp");
 		Cards();
 		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
@@ -298,7 +298,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void IconClickOpensTheDetailOfWhatItShows()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Cards();
 		DetailPrefabs(2);
 		Screens.Prefab<ClickIconShowDetailView>("Prefab/Card/CardIcon");
@@ -330,7 +330,7 @@ public class ScreensCardTests : GameTest
 	[Fact]
 	public void VipItemListsItsGiftPack()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Cards("CREATE TABLE vipRule (level INTEGER, description TEXT, vipGiftBox INTEGER)",
 			"INSERT INTO vipRule VALUES (0, 'none', 0), (1, 'more', 9001)",
 			"CREATE TABLE Goods (symbol INTEGER, goodsSymbol INTEGER, type INTEGER, price INTEGER, listPrice INTEGER)",
@@ -378,7 +378,7 @@ public class ScreensCardAvatarTests : RequestsTest
 	[Fact]
 	public void AvatarButtonSetsAKnownCardAsTheHead()
 	{
-		GameObject root = Screens.Root();
+		GameObject root = PersistentRoot.Root();
 		root.AddComponent<CommonMesgTips>();
 		ScreensCardTests.Cards();
 		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { playerId = 77 });

@@ -81,7 +81,7 @@ public class ScreensHomeTests : GameTest
 	[Fact]
 	public void BackgroundCrossFadesTheLineUpCards()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Card a = new Card { cardId = 1, ResourceId = 7 }, b = new Card { cardId = 2, ResourceId = 8 };
 		CardDataManager.GetInstance().SetPackageCards(new List<Card> { a, b });
 		BattleArrayDataManager.GetInstance().SetOrderedBattleArray(new List<BattleArrayItem> {
@@ -123,7 +123,7 @@ public class ScreensHomeTests : GameTest
 	[Fact]
 	public void NoticeScrollsATextFromTheTableOnTheTimer()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		ConfigDb.Load(
 			"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
 			"INSERT INTO constants VALUES (25, '10', 1)",

@@ -20,7 +20,7 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void DownloadWindowAsksThenStartsOrQuits()
 	{
-		GameObject root = Screens.Root();
+		GameObject root = PersistentRoot.Root();
 		// As LoginManagerController.ShowDownLoadPanel opens it.
 		LoginDownloadView view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
 		int started = 0;
@@ -46,7 +46,7 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void LoadingPanelShowsProgressAndClearsDownloads()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		GameObject login = new GameObject("LoginStart");
 		BundleManager.otherLoadedNum = 3;
 		BundleManager.wwwList.Add(new WWW("file:///nothing"));
@@ -84,7 +84,7 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void AccountBindingAndPasswordButtonsWaitForEveryField()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		SettingAccountBindingView binding = Open<SettingAccountBindingView>("Prefab/Setting/SettingAccountBinding", true);
 		Engine.Step();
 		Type(binding.accountInput, "name");
@@ -116,7 +116,7 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void PhoneViewsEnableCodeAndBindButtonsAndGoBack()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		SettingAccountPhoneView phone = Open<SettingAccountPhoneView>("Prefab/Setting/SettingAccountPhone", true);
 		int back = 0;
 		phone.goBackPreviousUIDelegate = () => back++;

@@ -8,7 +8,7 @@ public class ScreensPopupTests : GameTest
 	[Fact]
 	public void AlertsShowOneAtATimeAndAnswerTheirCallbacks()
 	{
-		GameObject root = Screens.Root();
+		GameObject root = PersistentRoot.Root();
 		List<string> answers = new List<string>();
 		AlertConfirmController.GetInstance().pushAlertMsg("first", ok => answers.Add("first " + ok), "好", null, true, "注意");
 		AlertConfirmController.GetInstance().pushAlertMsg("second", ok => answers.Add("second " + ok));
@@ -40,7 +40,7 @@ public class ScreensPopupTests : GameTest
 	[Fact]
 	public void TwoMessageWindowShowsBothLines()
 	{
-		GameObject root = Screens.Root();
+		GameObject root = PersistentRoot.Root();
 		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(BaseRes.RES_CONFIRM_WINDOW_TWO_MSG_PREFAB));
 		ConfirmWindowTwoMsg w = obj.GetComponent<ConfirmWindowTwoMsg>();
 		w.StartShowMsg(new ConfirmWindowTwoMsg.ConfirmWindowDataTwoMsg("line 1", "line 2", null, null, "不要"));
@@ -78,7 +78,7 @@ public class ScreensPopupTests : GameTest
 	public void MaskClosesOnClickByDefault()
 	{
 		// (One that a click does not close: CoreTests' alert window.)
-		Screens.Root();
+		PersistentRoot.Root();
 		GameObject b = new GameObject("b");
 		PopupTools.PopupComponent(b);
 		Screens.Click(b.transform.parent.gameObject);
@@ -89,7 +89,7 @@ public class ScreensPopupTests : GameTest
 	[Fact]
 	public void LoadingMaskStaysUntilEveryRequestEnds()
 	{
-		GameObject root = Screens.Root();
+		GameObject root = PersistentRoot.Root();
 		NetDataRequestTip.showLoading();
 		NetDataRequestTip.showLoading();
 		Transform mask = root.transform.GetChild(0);
@@ -106,7 +106,7 @@ public class ScreensPopupTests : GameTest
 	[Fact]
 	public void GameTipsListStarRewardsAndHideEmptyRows()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		ConfigDb.Load(
 			"CREATE TABLE minGame (symbol INTEGER, type INTEGER, gameLevel TEXT, ruleDescription TEXT, oneStar INTEGER, twoStar INTEGER, threeStar INTEGER, oneStartCondition INTEGER, twoStartCondition INTEGER, threeStartCondition INTEGER)",
 			"INSERT INTO minGame VALUES (2, 1, '1', 'slide', 101, 102, 0, 30, 20, 10), (6, 2, '1', 'stroke', 103, 0, 0, 5, 4, 3)",

@@ -112,7 +112,7 @@ public class SdkAndroidTests : SdkTest
 		server.SetReply(ENTER, "{\"code\":\"200\",\"data\":{\"status\":1,\"token\":\"\",\"player\":{\"playerId\":1001,\"nickname\":\"Nick\",\"level\":30}}}");
 		login.LoginServerByPriviviaAccount("", "");
 		Assert.Contains("\"sid\":\"sid9\",\"platFormId\":\"4\",\"serverId\":1", server.WaitFor(ENTER).Json);
-		Assert.True(Frames(() => AndroidJavaObject.calls.Any(c => c.Contains("getEnterGameStatics"))));
+		Assert.True(Wait(() => AndroidJavaObject.calls.Any(c => c.Contains("getEnterGameStatics"))));
 		Assert.Equal("getEnterGameStatics(1001, Nick, 30, 1, S1)", Native());
 	}
 

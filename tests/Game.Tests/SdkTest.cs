@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using GameServer;
 using LitJson;
 using UnityEngine;
@@ -15,35 +14,22 @@ using Xunit;
 /// and the login screen's listeners on each adapter a new factory picks. The stores' native side
 /// is not rebuilt: its answers are the tests' own SendMessage calls, as UnitySendMessage makes them.
 /// </summary>
-public abstract class SdkTest : GameTest
+public abstract class SdkTest : ServerTest
 {
 	protected const string ENTER = "connector.entryHandler.enter";
 	const string ACTIVITY = "com.unity3d.player.UnityPlayer.currentActivity.";
-	protected readonly Server server = new Server("{}");
 	protected readonly List<bool> inits = new List<bool>(), logins = new List<bool>();
 	protected readonly List<object> pays = new List<object>();
 
 	protected SdkTest()
 	{
-		server.Start();
 		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
 		FirstScene.Build();
 		Engine.Step();
-		ServerList.Serverlists.Add(new ServerInfo { serverId = 1, name = "S1", host = "127.0.0.1", port = server.Port, status = ServerStatusType.OPEN });
+		Connect();
 		PlayerPrefsManager.GetInstance().GetData();
 		PlayerPrefsManager.GetInstance().playerData.serverId = 1;
 		PlayerPrefsManager.GetInstance().playerData.servername = "S1";
-		ConnectionManager.GetInstance().SetServerNumber(1, true);
-		bool? ok = null;
-		ConnectionManager.GetInstance().Connect(r => ok = r);
-		Assert.True(SpinWait.SpinUntil(() => ok != null, 3000) && ok.Value);
-	}
-
-	public override void Dispose()
-	{
-		ConnectionManager.GetInstance().ReLoginAndDisconnect();
-		server.Dispose();
-		base.Dispose();
 	}
 
 	/// <summary>The adapter that a new factory picks for code (a fresh MyApp), with the listeners set.</summary>
@@ -85,24 +71,19 @@ public abstract class SdkTest : GameTest
 		return JsonMapper.ToObject("{\"orderNo\":\"NO1\",\"productPrice\":\"6\",\"productName\":\"Stone\",\"productId\":\"p1\",\"notifyUrl\":\"notify\",\"privateKey\":\"key\",\"platformOrderNo\":\"PO1\",\"sign\":\"sg\"}");
 	}
 
-	protected static bool Frames(Func<bool> cond)
-	{
-		return Engine.RunUntil(() => { if (cond()) return true; Thread.Sleep(2); return false; }, 2500);
-	}
-
 	/// <summary>
 	/// Makes the request with the route answered by data (' for "); returns what its callback got and,
 	/// in sent, the body the server got without the device and signature keys.
 	/// </summary>
 	protected CommonResult<T> Send<T>(string route, string data, Action<EventDispatcher.EventCallback> call, out string sent)
 	{
-		server.SetReply(route, ("{'code':'200','data':" + data + "}").Replace('\'', '"'));
+		server.SetReply(route, Reply(data));
 		EventBase got = null;
 		call(eb => got = eb);
 		Received m = server.WaitFor(route);
 		Assert.NotNull(m);
 		sent = Regex.Replace(m.Json, "\"(device|deviceName|deviceOS|random|mm)\":(\"[^\"]*\"|null),?", "").Replace(",}", "}").Replace('"', '\'');
-		Assert.True(Frames(() => got != null));
+		Assert.True(Wait(() => got != null));
 		Assert.Equal(route, got.eventName);
 		return Assert.IsType<CommonResult<T>>(got.eventValue);
 	}

@@ -36,9 +36,7 @@ public class SettingsTests : RequestsTest
 	public void ShareSavesAScreenshotThenCallsAndroidAndReportsItsAnswer()
 	{
 		PersistentRoot.Make();
-		List<string> tips = new List<string>();
-		EventDispatcher.GetInstance().RegistConstRoute(CommonMesgTips.SHOW_COMM_MSG_TIPS);
-		EventDispatcher.GetInstance().RegistEventListener(CommonMesgTips.SHOW_COMM_MSG_TIPS, eb => tips.Add(((CommonMesgTips.ShowMsg)eb.eventValue).msg));
+		List<string> tips = CatchTips();
 		ShareSDK share = NGUITools.AddChild(PublicGameObject.publicGameObj, ResManager.LoadRes("Prefab/Setting/ShareSDK") as GameObject).GetComponent<ShareSDK>();
 		Engine.Step();
 		string folder = Application.persistentDataPath + "/ScreenShoot";
