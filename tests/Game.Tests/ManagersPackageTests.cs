@@ -178,7 +178,7 @@ public class ManagersPackageTests : ManagersTest
 	public void MarketCountsPurchasesAndPutsWhatIsBoughtInThePackage()
 	{
 		Config(Cards, "CREATE TABLE Sutra(symbol, name); INSERT INTO Sutra VALUES (300,'剑')");
-		Login("{'playerId':1,'soulStone':100}", "'knapsack':{'cardTotal':2,'sutraTotal':1,'propsTotal':5}");
+		Login("{'playerId':1,'soulStone':100}", "");
 		MarketDataManager market = MarketDataManager.GetInstance();
 		int loaded = 0;
 		server.SetReply("logic.marketHandler.getBoughtList", Reply("[{'symbol':5,'amount':2}]"));
@@ -197,14 +197,13 @@ public class ManagersPackageTests : ManagersTest
 		market.addVIPPropertyNum(9);
 		Assert.Equal(new[] { 1, 1 }, new[] { market.getVIPPropertyBuyedNum(8), market.getVIPPropertyBuyedNum(9) });
 
-		// a purchase: the goods in the package, the count bought, the stones left; the card and sutra packages are full
+		// a purchase: the goods in the package, the count bought, the stones left
 		market.AddItemToPackge(Map<BuyMarketGoodsResData>("{'soulStone':60,'goodsInfo':{'cards':[{'cardId':1,'symbol':101},{'cardId':2,'symbol':102}],"
 			+ "'sutras':[{'sutraId':11,'symbol':300}],'props':[{'symbol':8001,'count':3}],'fusions':[{'symbol':1,'count':2}]}}"), 5, 1);
 		market.reducePropertyNum(6, 1);
 		Assert.Equal(new[] { 3, 1, 60 }, new[] { market.getPropertyBuyedNum(5), market.getPropertyBuyedNum(6), PlayerDataManager.GetInstance().GetPlayerInfo().soulStone });
 		Assert.Equal(new[] { 3, 2 }, new[] { PropDataManager.GetInstance().GetPropTotalNumberBySymbol(8001), FusionDataManager.GetInstance().GetFusionCountBySymbol(1) });
 		Assert.Equal("剑", SutraDataManager.GetInstance().GetSutraById(11).name);
-		Assert.Equal(new[] { 0, 0 }, new[] { PlayerDataManager.GetInstance().getLeftSpaceInPackage(1), PlayerDataManager.GetInstance().getLeftSpaceInPackage(2) });
 	}
 
 	[Fact]

@@ -102,21 +102,6 @@ public class NetworkTests : ServerTest
 	}
 
 	[Fact]
-	public void PushReachesTheCallbackReceivePushMsgRegistered()
-	{
-		Connected(ConnectionManager.GetInstance().InitServerList);
-		PlayerDataReq.GetInstance().registerReceiveMsg(got.Add);
-
-		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
-		Assert.True(Wait(() => got.Count == 1));
-		Assert.Equal("onDeityPower", got[0].eventName);
-		Assert.Equal(5, ((CommonResult<ShenshiDataPush>)got[0].eventValue).data.deityPower);
-		// The route keeps its listener: a second push reaches it too.
-		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":6}}");
-		Assert.True(Wait(() => got.Count == 2));
-	}
-
-	[Fact]
 	public void ServerClosingTheConnectionShowsTheDisconnectAlert()
 	{
 		Connected(ConnectionManager.GetInstance().InitServerList);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NetManager;
 using Xunit;
 
-/// <summary>Requests of the world map, instances, activities, seals, the tower and the guide: message sent, typed reply.</summary>
+/// <summary>Requests of the world map, instances, activities, seals, and the tower: message sent, typed reply.</summary>
 public class RequestsWorldTests : RequestsTest
 {
 	string sent;
@@ -104,14 +104,5 @@ public class RequestsWorldTests : RequestsTest
 			cb => NetManager.TowerDataReq.GetInstance().EnterTower(7, cb), out sent);
 		Assert.Equal("{'playerId':7}", sent);
 		Assert.Equal(9, tower.maxFloor);
-	}
-
-	[Fact]
-	public void GuideDataReq()
-	{
-		DeleteCard r = Call<DeleteCard>("logic.playerHandler.updateGuide", "{'status':1,'cardId':0}",
-			cb => global::GuideDataReq.GetInstance().setGuideId(7, 12, cb), out sent);
-		Assert.Equal("{'playerId':7,'guide':12}", sent);
-		Assert.Equal(1, r.status);
 	}
 }

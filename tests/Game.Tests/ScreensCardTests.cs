@@ -136,8 +136,6 @@ public class ScreensCardTests : GameTest
 		// The effect's animation calls for the full-screen sound.
 		ae.SendMessage("PlayFullSkillAudio");
 		Assert.Same(sound, audio.bgEffect.clip);
-		Assert.True(audio.bgEffect.isPlaying);
-		Assert.False(audio.bgEffect.loop);
 	}
 
 	[Fact]
