@@ -161,7 +161,7 @@ public class BattleTests : GameTest
 		BattleController battle = LoadBattle();
 		battle.InitBattle(1, Json<List<Card>>(PlayerCards), Json<List<DuplicateMonsterData>>(Waves),
 			new List<BattleData> { Json<BattleData>(Wave1), Json<BattleData>(Wave2) });
-		UIEventListener.Get(battle.skipBtn).onClick(battle.skipBtn);
+		Click(battle.skipBtn);
 
 		Assert.Equal("ShowWinAnim", RunToResult(battle));
 		Assert.Empty(playedAE);

@@ -21,8 +21,6 @@ public class ChatTests : RequestsTest
 		}
 	}
 
-	static void Click(GameObject go) { UIEventListener.Get(go).onClick(go); }
-
 	[Fact]
 	public void InputBarCountsToTheLimitAddsFacesAndSendsPrivateTextWithoutItsHead()
 	{

@@ -30,6 +30,17 @@ public abstract class GameTest : IDisposable
 	/// <summary>Everything the game logged so far.</summary>
 	protected string Log { get { return log.ToString(); } }
 
+	/// <summary>A click as a button's UIEventListener gets it.</summary>
+	protected static void Click(GameObject go)
+	{
+		UIEventListener.Get(go).onClick(go);
+	}
+
+	protected static void Click(Component c)
+	{
+		Click(c.gameObject);
+	}
+
 	/// <summary>The texts of the tips (GameUtils.showTipsMsg) dispatched from now on.</summary>
 	protected static System.Collections.Generic.List<string> CatchTips()
 	{

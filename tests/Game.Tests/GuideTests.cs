@@ -27,8 +27,6 @@ public class GuideTests : RequestsTest
 		return b;
 	}
 
-	static void Click(GameObject go) { UIEventListener.Get(go).onClick(go); }
-
 	GameObject GuideObject()
 	{
 		GuideView[] v = root.GetComponentsInChildren<GuideView>(true);

@@ -152,16 +152,6 @@ public abstract class LoginFlow : ServerTest
 		return UnityEngine.Object.FindObjectOfType<T>();
 	}
 
-	protected static void Click(Component c)
-	{
-		Click(c.gameObject);
-	}
-
-	protected static void Click(GameObject go)
-	{
-		UIEventListener.Get(go).onClick(go);
-	}
-
 	/// <summary>The open alert's message.</summary>
 	protected static string Alert()
 	{
@@ -174,7 +164,7 @@ public abstract class LoginFlow : ServerTest
 	{
 		Click(panel.serverButton);
 		GameObject item = Find<ServerListView>().allServer.GetComponentsInChildren<LoginServerItemView>().First(i => i.serverId == serverId).gameObject;
-		UIEventListener.Get(item).onClick(item);
+		Click(item);
 		Engine.Step();
 	}
 

@@ -28,7 +28,7 @@ public class LoginServerListTests : LoginFlow
 		Assert.Equal(new[] { "S7", "S8" }, list.allServer.GetComponentsInChildren<LoginServerItemView>().Select(i => i.label.text));
 		Assert.Equal(7, list.myServer.GetComponentsInChildren<LoginServerItemView>().Single().serverId);
 		GameObject item = list.allServer.GetComponentsInChildren<LoginServerItemView>()[1].gameObject;
-		UIEventListener.Get(item).onClick(item);
+		Click(item);
 		Assert.Equal(8, ConnectionManager.GetInstance().serverNumber);
 		Assert.Equal("S8", view.serverButtonLabel.text);
 		Assert.Equal("[00ff4e]推荐[-]", view.serverStatusLabel.text);

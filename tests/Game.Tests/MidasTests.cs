@@ -22,9 +22,9 @@ public class MidasTests : RequestsTest
 		// A second tap before the answer sends nothing more.
 		server.SetReply("logic.taskHandler.soulStoneExchangePower", Reply("{'status':1,'soulPower':7000,'soulStone':90,'multiple':2}"));
 		GameObject button = midas.midasButton.gameObject;
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Assert.False(midas.midasButton.isEnabled);
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Assert.Contains("\"playerId\":7", server.WaitFor("logic.taskHandler.soulStoneExchangePower").Json);
 		Assert.True(Wait(() => exchanged == 1));
 		Assert.Null(server.WaitFor("logic.taskHandler.soulStoneExchangePower", 200));

@@ -157,7 +157,7 @@ public class NetworkTests : ServerTest
 		Assert.Equal("请求超时！", window.msgLabel.text);
 		Assert.Empty(got);
 		server.SetReply(PLAYER, "{\"code\":\"200\",\"data\":{\"HSDTimes\":4}}");
-		UIEventListener.Get(window.confirmBtn.gameObject).onClick(window.confirmBtn.gameObject);
+		Click(window.confirmBtn);
 
 		// Signed anew over the same keys (their order in the text may differ).
 		Received again = server.WaitFor(PLAYER);
@@ -189,7 +189,7 @@ public class NetworkTests : ServerTest
 		server.CloseClients();
 		ConfirmWindow window = Alert();
 		Assert.True(window.cancelBtn.gameObject.activeSelf);
-		UIEventListener.Get(window.confirmBtn.gameObject).onClick(window.confirmBtn.gameObject);
+		Click(window.confirmBtn);
 		// The login's own request of it, then the unanswered one sent again (ReRequest).
 		Assert.True(Wait(() => server.Messages.Count(m => m.Route == SA_CONFIG) == 3));
 		Assert.Equal(2, server.Messages.Count(m => m.Route == ENTER));

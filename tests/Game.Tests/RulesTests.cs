@@ -319,10 +319,10 @@ public class RulesTests : GameTest
 		Assert.Equal(new[] { "（今日可用1/2）", "20", "23000" }, new[] { midas.remainLabel.text, midas.stoneLabel.text, midas.moneyLabel.text });
 
 		GameObject button = midas.midasButton.gameObject;
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Assert.Equal(2, PublicGameObject.publicGameObj.GetComponentsInChildren<MaskPanel>(true).Length); // the stone recharge window
 		PlayerDataManager.GetInstance().GetTaskAwardData().midasTimes = 2;
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Engine.Step();
 		Assert.Equal("次数不足！", PublicGameObject.publicGameObj.GetComponentsInChildren<MsgTipsItem>(true).Single().label.text);
 	}

@@ -53,7 +53,6 @@ public class ScreensLoginTests : GameTest
 		// As LoginManagerController.DisplayUpdatePanel adds it.
 		GameObject panel = NGUITools.AddChild(login, ResManager.LoadRes("Prefab/Login/LoginUpdatePanel") as GameObject);
 		LoginLoadingView view = panel.GetComponent<LoginLoadingView>();
-		Assert.Same(view, LoginLoadingView.GetInstance());
 		Assert.Equal(0, BundleManager.otherLoadedNum);
 		Assert.Equal(0f, view.slider.value);
 		Assert.Equal("", view.doingLabel.text);

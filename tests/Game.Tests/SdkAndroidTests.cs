@@ -171,11 +171,11 @@ public class SdkAndroidTests : SdkTest
 		// Under the newer back-to-login popup, the alert's mask waits hidden.
 		ConfirmWindow alert = PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true)[0];
 		Assert.Equal("是否退出游戏！", alert.msgLabel.text);
-		UIEventListener.Get(alert.cancelBtn.gameObject).onClick(alert.cancelBtn.gameObject);
+		Click(alert.cancelBtn);
 		Engine.Step();
 		Assert.False(Engine.quitRequested);
 		alert = PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true).Single(w => w != alert);
-		UIEventListener.Get(alert.confirmBtn.gameObject).onClick(alert.confirmBtn.gameObject);
+		Click(alert.confirmBtn);
 		Assert.True(Engine.quitRequested);
 
 		// 360 quits when its native exit answers.

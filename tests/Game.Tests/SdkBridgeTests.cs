@@ -13,7 +13,7 @@ public class SdkBridgeTests : SdkTest
 		new GameObject("KDPlatform").AddComponent<KDPlatform>();
 		ConfirmWindow alert = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
 		Assert.Equal("无法连接到网络，请查看网络设置！", alert.msgLabel.text);
-		UIEventListener.Get(alert.confirmBtn.gameObject).onClick(alert.confirmBtn.gameObject);
+		Click(alert.confirmBtn);
 		Assert.True(Engine.quitRequested);
 		Engine.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
 
@@ -27,7 +27,7 @@ public class SdkBridgeTests : SdkTest
 		loginStart.enabled = false;
 		uc.InitCallback();
 		Assert.True(loginStart.enabled);
-		UIEventListener.Get(ucBtn).onClick(ucBtn);
+		Click(ucBtn);
 		Assert.True(ucBtn.activeSelf);
 		Assert.Contains("UCGameSdk.login(False, )", Log);
 		int logins = 0;
@@ -47,7 +47,7 @@ public class SdkBridgeTests : SdkTest
 
 		ucBtn.SetActive(true);
 		KDPlatform kd = new GameObject("KDPlatform").AddComponent<KDPlatform>();
-		UIEventListener.Get(ucBtn).onClick(ucBtn);
+		Click(ucBtn);
 		kd.callLoginBack = () => logins++;
 		kd.LoginResult("false");
 		kd.LoginResult("true*ksid*kd*1400");
@@ -68,7 +68,7 @@ public class SdkBridgeTests : SdkTest
 		kugouObj.SetActive(true);
 		kugou.ShowLoginBtn("true");
 		Assert.True(kugou.ucBtn.activeSelf);
-		UIEventListener.Get(kugou.ucBtn).onClick(kugou.ucBtn);
+		Click(kugou.ucBtn);
 		kugou.callLoginBack = () => logins++;
 		kugou.LoginResult("true*kg*1500*tk");
 		Assert.Equal(3, logins);

@@ -71,7 +71,7 @@ public class SealTests : GameTest
 		Assert.Equal("1000", view.oneMoneyLabel.text);
 		Assert.Equal("10", view.oneStoneLabel.text);
 		Assert.False(Shown(view.twoMoneyLabel) || Shown(view.threeMoneyLabel) || Shown(view.twoPickedLabel));
-		UIEventListener.Get(view.pickBtn.gameObject).onClick(view.pickBtn.gameObject);
+		Click(view.pickBtn);
 		Engine.Step();
 		Assert.True(view == null);
 		Assert.Equal(1, back);
@@ -108,7 +108,7 @@ public class SealTests : GameTest
 		Assert.Equal(1, PropDataManager.GetInstance().GetPropTotalNumberBySymbol(31001));
 		Assert.Equal(150, player.soulStone);
 
-		UIEventListener.Get(view.pickBtn.gameObject).onClick(view.pickBtn.gameObject);
+		Click(view.pickBtn);
 		Engine.Step();
 		Assert.True(view == null);
 		Assert.Equal(1, back);
@@ -118,7 +118,7 @@ public class SealTests : GameTest
 		view = Popup("NotStarSettlementView").GetComponent<NotStarSettlementView>();
 		view.faildCallBack = () => failed++;
 		Engine.Step();
-		UIEventListener.Get(view.gameObject).onClick(view.gameObject);
+		Click(view);
 		Engine.Step();
 		Assert.True(view == null);
 		Assert.Equal(1, failed);

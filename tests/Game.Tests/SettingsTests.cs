@@ -5,8 +5,6 @@ using Xunit;
 
 public class SettingsTests : RequestsTest
 {
-	static void Click(Component c) { UIEventListener.Get(c.gameObject).onClick(c.gameObject); }
-
 	[Fact]
 	public void StrategyAndSharePanelsCloseByTheirButtons()
 	{

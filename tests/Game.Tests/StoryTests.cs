@@ -133,6 +133,4 @@ public class StoryTests : RequestsTest
 		Assert.Equal("{'playerId':7,'activityId':3,'replyCode':1}", sent);
 		Assert.Equal(40, got.remainderDP);
 	}
-
-	static void Click(GameObject go) { UIEventListener.Get(go).onClick(go); }
 }
