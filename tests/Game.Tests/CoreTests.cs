@@ -6,15 +6,6 @@ using Xunit;
 
 public class CoreTests : GameTest
 {
-	// The first scene as the start builds it, awake and started; with a local config its login
-	// stops quietly at StringDecoding (without one it would open its own alert).
-	void StartScene()
-	{
-		System.IO.File.WriteAllText(System.IO.Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
-		FirstScene.Build();
-		Engine.Step();
-	}
-
 	static MsgTipsItem[] Tips()
 	{
 		return PublicGameObject.publicGameObj.GetComponentsInChildren<MsgTipsItem>(true);
@@ -23,7 +14,7 @@ public class CoreTests : GameTest
 	[Fact]
 	public void PopupsStackUnderMasksAndClose()
 	{
-		StartScene();
+		PersistentRoot.StartScene();
 		GameObject uiRoot = PublicGameObject.publicGameObj;
 
 		RechargeManager.GetInstance().PopUpStoneWindow();
@@ -56,7 +47,7 @@ public class CoreTests : GameTest
 	[Fact]
 	public void TipsShowTheirTextForTheirSeconds()
 	{
-		StartScene();
+		PersistentRoot.StartScene();
 
 		GameUtils.showTipsMsg("hello", 1f);
 		Assert.Empty(Tips());
@@ -73,7 +64,7 @@ public class CoreTests : GameTest
 	[Fact]
 	public void EventsReachListenersOnTheTick()
 	{
-		StartScene();
+		PersistentRoot.StartScene();
 		EventDispatcher dispatcher = EventDispatcher.GetInstance();
 		List<string> got = new List<string>();
 
@@ -106,7 +97,7 @@ public class CoreTests : GameTest
 		Assert.True(GameUtils.ConvertVersionInt("1.0.9") < GameUtils.ConvertVersionInt("1.1.0"));
 		Assert.False(GameUtils.ConvertVersionInt("1.2.0") < GameUtils.ConvertVersionInt("1.1.9"));
 
-		StartScene();
+		PersistentRoot.StartScene();
 		ConfigDb.Load(
 			"CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
 			"INSERT INTO FunctionLevel VALUES (1, 1, 10, 'a'), (27, 27, 20, 'b')");

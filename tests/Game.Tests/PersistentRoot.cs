@@ -31,6 +31,15 @@ static class PersistentRoot
 		return root;
 	}
 
+	// The first scene as the start builds it, started; with a local config its login stops quietly at
+	// StringDecoding (without one it would open its own alert).
+	public static void StartScene()
+	{
+		System.IO.File.WriteAllText(System.IO.Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
+		FirstScene.Build();
+		Engine.Step();
+	}
+
 	// A player as the login sets it.
 	public static Player Player(int level)
 	{

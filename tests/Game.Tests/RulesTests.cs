@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
@@ -306,9 +305,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void MidasTouchCostsFollowTheUsesOfTheDay()
 	{
-		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
-		FirstScene.Build();
-		Engine.Step();
+		PersistentRoot.StartScene();
 		ConfigDb.Load("CREATE TABLE costRule(times, midasTouch); INSERT INTO costRule VALUES (1,10),(2,20),(3,40)",
 			"CREATE TABLE vipRule(level, midasTimes); INSERT INTO vipRule VALUES (0,2),(1,3)");
 		Login("{'playerId':1,'level':30,'vipLevel':0,'soulStone':15}", "'taskReward':{'midasTimes':1}");

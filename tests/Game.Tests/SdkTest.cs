@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using GameServer;
@@ -23,9 +22,7 @@ public abstract class SdkTest : ServerTest
 
 	protected SdkTest()
 	{
-		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
-		FirstScene.Build();
-		Engine.Step();
+		PersistentRoot.StartScene();
 		Connect();
 		PlayerPrefsManager.GetInstance().GetData();
 		PlayerPrefsManager.GetInstance().playerData.serverId = 1;
