@@ -14,6 +14,14 @@ public static class Screens
 		Click(c.gameObject);
 	}
 
+	// As a screen opens a prefab: instantiated, then shown as a popup (mask: whether a click on its mask closes it).
+	public static T Open<T>(string path, bool mask = true) where T : Component
+	{
+		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(path));
+		GameUtils.PopupComponent(obj, null, mask, 1000);
+		return obj.GetComponent<T>();
+	}
+
 	// The placeholder prefab at path (as ResManager.LoadRes gives it) made to carry T, as the real prefab does.
 	public static T Prefab<T>(string path) where T : Component
 	{

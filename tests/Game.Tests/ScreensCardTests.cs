@@ -189,9 +189,7 @@ public class ScreensCardTests : GameTest
 	internal static CardDetailView OpenDetail(Card card, CardDetailViewMode mode, List<string> calls)
 	{
 		DetailPrefabs(card.quality);
-		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Card/CardDetail"));
-		GameUtils.PopupComponent(obj, null, true, 1000);
-		CardDetailView view = obj.GetComponent<CardDetailView>();
+		CardDetailView view = Screens.Open<CardDetailView>("Prefab/Card/CardDetail");
 		view.triggerParent = lineUp;
 		view.changeCard = () => calls.Add("change");
 		view.HiddenParent = shown => calls.Add("parent " + shown);

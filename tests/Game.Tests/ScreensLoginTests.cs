@@ -9,20 +9,12 @@ public class ScreensLoginTests : GameTest
 		input.gameObject.SendMessage("OnInput", text);
 	}
 
-	// As a screen opens a prefab: instantiated, then shown as a popup.
-	static T Open<T>(string path, bool mask) where T : Component
-	{
-		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(path));
-		GameUtils.PopupComponent(obj, null, mask, 1000);
-		return obj.GetComponent<T>();
-	}
-
 	[Fact]
 	public void DownloadWindowAsksThenStartsOrQuits()
 	{
 		GameObject root = PersistentRoot.Root();
 		// As LoginManagerController.ShowDownLoadPanel opens it.
-		LoginDownloadView view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
+		LoginDownloadView view = Screens.Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
 		int started = 0;
 		view.clickDownloadDelegate = () => started++;
 		Engine.Step();
@@ -34,7 +26,7 @@ public class ScreensLoginTests : GameTest
 		Assert.True(root != null);
 		Assert.False(Engine.quitRequested);
 
-		view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
+		view = Screens.Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
 		Engine.Step();
 		Screens.Click(view.cancelButton);
 		Engine.Step();
@@ -84,7 +76,7 @@ public class ScreensLoginTests : GameTest
 	public void AccountBindingAndPasswordButtonsWaitForEveryField()
 	{
 		PersistentRoot.Root();
-		SettingAccountBindingView binding = Open<SettingAccountBindingView>("Prefab/Setting/SettingAccountBinding", true);
+		SettingAccountBindingView binding = Screens.Open<SettingAccountBindingView>("Prefab/Setting/SettingAccountBinding");
 		Engine.Step();
 		Type(binding.accountInput, "name");
 		Assert.False(binding.bindingButton.enabled);
@@ -97,7 +89,7 @@ public class ScreensLoginTests : GameTest
 		Engine.Step();
 		Assert.True(binding == null && mask == null);
 
-		SettingAccountPasswordView password = Open<SettingAccountPasswordView>("Prefab/Setting/SettingAccountPassword", true);
+		SettingAccountPasswordView password = Screens.Open<SettingAccountPasswordView>("Prefab/Setting/SettingAccountPassword");
 		Engine.Step();
 		Type(password.currentPasswordInput, "old");
 		Type(password.newPasswordInput, "new");
@@ -116,7 +108,7 @@ public class ScreensLoginTests : GameTest
 	public void PhoneViewsEnableCodeAndBindButtonsAndGoBack()
 	{
 		PersistentRoot.Root();
-		SettingAccountPhoneView phone = Open<SettingAccountPhoneView>("Prefab/Setting/SettingAccountPhone", true);
+		SettingAccountPhoneView phone = Screens.Open<SettingAccountPhoneView>("Prefab/Setting/SettingAccountPhone");
 		int back = 0;
 		phone.goBackPreviousUIDelegate = () => back++;
 		Engine.Step();
@@ -131,7 +123,7 @@ public class ScreensLoginTests : GameTest
 		Assert.Equal(1, back);
 		Assert.True(phone == null);
 
-		SettingAccountPhone2View phone2 = Open<SettingAccountPhone2View>("Prefab/Setting/SettingAccountPhone2", true);
+		SettingAccountPhone2View phone2 = Screens.Open<SettingAccountPhone2View>("Prefab/Setting/SettingAccountPhone2");
 		phone2.goBackPreviousUIDelegate = () => back++;
 		Engine.Step();
 		Type(phone2.phoneInput, "13800000000");

@@ -19,14 +19,6 @@ public class SealTests : GameTest
 			"INSERT INTO propsTemplate VALUES (24001, '银币', 1, 1, 5), (24002, '灵石', 2, 1, 4), (31001, '符文', 3, 2, 3)");
 	}
 
-	// A popup as the seal screens open it (the prefab's path is not in src).
-	static GameObject Popup(string prefab)
-	{
-		GameObject go = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Ban/" + prefab));
-		GameUtils.PopupComponent(go);
-		return go;
-	}
-
 	// A tier as the prefab holds it: the picked mark and the reward group (silver, stones) in the tier's group.
 	static void Tier(Component picked, Component money, Component stone)
 	{
@@ -44,8 +36,8 @@ public class SealTests : GameTest
 	public void StarSettlementShowsStarsAndTierRewardsAndCallsBackOnce()
 	{
 		Start();
-		GameObject go = Popup("StarSettlementView");
-		StarSettlementView view = go.GetComponent<StarSettlementView>();
+		// As the seal screens open it (the prefab's path is not in src).
+		StarSettlementView view = Screens.Open<StarSettlementView>("Prefab/Ban/StarSettlementView");
 		view.starts = new List<UISprite>();
 		for (int i = 0; i < 3; i++) view.starts.Add(new GameObject("star" + i).AddComponent<UISprite>());
 		Tier(view.onePickedLabel, view.oneMoneyLabel, view.oneStoneLabel);
@@ -84,8 +76,7 @@ public class SealTests : GameTest
 		Player player = PlayerDataManager.GetInstance().GetPlayerInfo();
 		player.soulStone = 100;
 		player.soulPower = 5000;
-		GameObject go = Popup("NotStarSettlementView");
-		NotStarSettlementView view = go.GetComponent<NotStarSettlementView>();
+		NotStarSettlementView view = Screens.Open<NotStarSettlementView>("Prefab/Ban/NotStarSettlementView");
 		int back = 0, failed = 0;
 		view.callbackToDup = () => back++;
 		view.faildCallBack = () => failed++;
@@ -115,7 +106,7 @@ public class SealTests : GameTest
 		Assert.Equal(0, failed);
 
 		// A tap on the background of a lost game's popup goes back through faildCallBack.
-		view = Popup("NotStarSettlementView").GetComponent<NotStarSettlementView>();
+		view = Screens.Open<NotStarSettlementView>("Prefab/Ban/NotStarSettlementView");
 		view.faildCallBack = () => failed++;
 		Engine.Step();
 		Click(view);
@@ -128,7 +119,7 @@ public class SealTests : GameTest
 	public void BanFailedOffersToBreakAnUnbrokenSealAndRestartsWhenClosed()
 	{
 		PersistentRoot.Make();
-		BanFailedView view = Popup("BanFailedView").GetComponent<BanFailedView>();
+		BanFailedView view = Screens.Open<BanFailedView>("Prefab/Ban/BanFailedView");
 		int restarts = 0;
 		view.restartGame = () => restarts++;
 
