@@ -22,7 +22,7 @@ namespace UnityEngine
 			return o;
 		}
 		public static void UnloadAsset(Object assetToUnload) { }
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1f }; }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 
 		internal static Object Placeholder(string name, Type type)
 		{
@@ -37,16 +37,14 @@ namespace UnityEngine
 		}
 	}
 
-	/// A placeholder bundle: it holds whatever is asked of it (blank placeholders), and TextAssets registered in Engine.bundleTextAssets.
+	/// A placeholder bundle: it holds whatever is asked of it (blank placeholders).
 	public sealed class AssetBundle : Object
 	{
-		internal byte[] data;
 		readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		public static AssetBundle CreateFromFile(string path)
 		{
-			return File.Exists(path) ? new AssetBundle { data = File.ReadAllBytes(path), name = Path.GetFileNameWithoutExtension(path) } : null;
+			return File.Exists(path) ? new AssetBundle { name = Path.GetFileNameWithoutExtension(path) } : null;
 		}
-		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return new AssetBundle { data = binary }; }
 		public Object mainAsset { get { return Load(name, typeof(GameObject)); } }
 		public bool Contains(string name) { return true; }
 		public Object Load(string name) { return Load(name, typeof(Object)); }
@@ -55,14 +53,10 @@ namespace UnityEngine
 			string key = name + "|" + type.FullName;
 			Object o;
 			if (loaded.TryGetValue(key, out o) && !o.destroyed) return o;
-			byte[] bytes;
-			if (type == typeof(TextAsset) && Engine.bundleTextAssets.TryGetValue(name, out bytes)) o = new TextAsset { bytesData = bytes, name = name };
-			else o = Resources.Placeholder(name, type);
-			loaded[key] = o;
+			loaded[key] = o = Resources.Placeholder(name, type);
 			return o;
 		}
 		public Object[] LoadAll() { return new Object[] { mainAsset }; }
-		public Object[] LoadAll(Type type) { return new Object[] { Load(name, type) }; }
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 			if (unloadAllLoadedObjects) foreach (Object o in loaded.Values) Object.DestroyImmediate(o);
@@ -70,21 +64,16 @@ namespace UnityEngine
 		}
 	}
 
+	/// Assets are not written: a TextAsset holds no bytes.
 	public class TextAsset : Object
 	{
-		internal byte[] bytesData = new byte[0];
-		public TextAsset() { }
-		public TextAsset(string text) { bytesData = Encoding.UTF8.GetBytes(text); }
-		public TextAsset(byte[] bytes) { bytesData = bytes; }
-		public string text { get { return WWW.Utf8(bytesData); } }
-		public byte[] bytes { get { return bytesData; } }
+		public byte[] bytes { get { return new byte[0]; } }
 	}
 
 	public sealed class WWWForm
 	{
 		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 		public byte[] data
 		{
 			get
@@ -158,7 +147,7 @@ namespace UnityEngine
 			if (all.Length > 0) Task.WaitAll(all, TimeSpan.FromSeconds(30));
 		}
 
-		internal static string Utf8(byte[] b)
+		static string Utf8(byte[] b)
 		{
 			if (b == null) return "";
 			int skip = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
@@ -166,12 +155,10 @@ namespace UnityEngine
 		}
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : 0f; } }
-		public float uploadProgress { get { return done ? 1f : 0f; } }
 		public string error { get { return done ? err : null; } }
 		public byte[] bytes { get { return done && data != null ? data : new byte[0]; } }
 		public string text { get { return done ? Utf8(data) : ""; } }
 		public int bytesDownloaded { get { return done && data != null ? data.Length : 0; } }
-		public int size { get { return bytesDownloaded; } }
 		public AssetBundle assetBundle
 		{
 			get
@@ -180,105 +167,53 @@ namespace UnityEngine
 				if ((object)bundle == null)
 				{
 					string file = url.Split('?')[0];
-					bundle = new AssetBundle { data = data, name = Path.GetFileNameWithoutExtension(file) };
+					bundle = new AssetBundle { name = Path.GetFileNameWithoutExtension(file) };
 				}
 				return bundle;
 			}
 		}
-		public Texture2D texture { get { return new Texture2D(2, 2); } }
-		public void LoadImageIntoTexture(Texture2D tex) { }
 		public void Dispose() { }
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 	}
 
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12 }
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureFormat { RGB24 = 3, ARGB32 = 5 }
 
 	public class Texture : Object
 	{
 		public int width { get; set; } = 2;
 		public int height { get; set; } = 2;
-		public FilterMode filterMode { get; set; }
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; }
 	}
 
 	public class Texture2D : Texture
 	{
-		/// A 1x1 PNG, for EncodeToPNG and Application.CaptureScreenshot.
-		internal static readonly byte[] BlankPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
-		public TextureFormat format { get; private set; }
-		Texture2D() : this(2, 2) { }
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true) { }
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; this.format = format; }
-		public void ReadPixels(Rect source, int destX, int destY) { }
+		/// A 1x1 PNG, for EncodeToPNG.
+		static readonly byte[] BlankPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+		Texture2D() { }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 		public void Compress(bool highQuality) { }
 		public byte[] EncodeToPNG() { return (byte[])BlankPng.Clone(); }
-		public bool LoadImage(byte[] data) { return true; }
-		public bool Resize(int w, int h) { width = w; height = h; return true; }
-		public Color GetPixel(int x, int y) { return Color.clear; }
-		public void SetPixel(int x, int y, Color c) { }
-	}
-
-	public sealed class Shader : Object
-	{
-		Shader() { }
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	/// Keeps the values set on it; a placeholder material has every property.
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
-		Material() { }
-		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { shader = source.shader; props = new Dictionary<string, object>(source.props); name = source.name; }
-		public Shader shader { get; set; }
-		public int renderQueue { get; set; } = 3000;
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return Get("_MainTex@scale", Vector2.one); } set { props["_MainTex@scale"] = value; } }
+		internal Material() { }
 		T Get<T>(string key, T fallback) { object v; return props.TryGetValue(key, out v) && v is T ? (T)v : fallback; }
 		public bool HasProperty(string propertyName) { return true; }
 		public void SetFloat(string propertyName, float value) { props[propertyName] = value; }
 		public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-		public void SetColor(string propertyName, Color value) { props[propertyName] = value; }
-		public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
-		public void SetVector(string propertyName, Vector4 value) { props[propertyName] = value; }
-		public void SetTexture(string propertyName, Texture value) { props[propertyName] = value; }
-		public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { props[propertyName + "@offset"] = offset; }
-		public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "@offset", Vector2.zero); }
 	}
 
-	public sealed class Sprite : Object
-	{
-		Sprite() { }
-		public Rect rect { get; internal set; }
-		public Texture2D texture { get; internal set; }
-	}
-	public class Font : Object { public Material material { get; set; } }
-	public sealed class AudioClip : Object { AudioClip() { } public float length { get { return 0f; } } }
+	public sealed class Sprite : Object { Sprite() { } }
+	public sealed class AudioClip : Object { AudioClip() { } }
 
 	public class Renderer : Component
 	{
 		Material mat;
-		public bool enabled { get; set; } = true;
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-		public Material material { get { if ((object)mat == null) mat = new Material((Shader)null) { name = name + " (Instance)" }; return mat; } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { mat = value; } }
-		public Material[] materials { get { return new[] { material }; } set { mat = value.Length > 0 ? value[0] : null; } }
-		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
-		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public Material material { get { if ((object)mat == null) mat = new Material { name = name + " (Instance)" }; return mat; } }
 	}
 	public class MeshRenderer : Renderer { }
 	public sealed class SpriteRenderer : Renderer
@@ -290,7 +225,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 	public sealed class BoxCollider : Collider
@@ -300,26 +234,15 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 	/// Keeps the values set on it; Camera.main is the first active enabled camera tagged "MainCamera".
 	public sealed class Camera : Behaviour
 	{
-		float aspectSet = -1f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float fieldOfView { get; set; } = 60f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 		public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
 		public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
-		public Rect pixelRect { get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, pixelWidth, pixelHeight); } }
-		public float aspect { get { return aspectSet > 0 ? aspectSet : (float)pixelWidth / pixelHeight; } set { aspectSet = value; } }
-		public void ResetAspect() { aspectSet = -1f; }
+		public float aspect { get { return (float)pixelWidth / pixelHeight; } }
 		public static Camera main
 		{
 			get
@@ -328,21 +251,6 @@ namespace UnityEngine
 				return null;
 			}
 		}
-		public static Camera current { get { return main; } }
-		public static Camera[] allCameras { get { return Array.ConvertAll(FindObjectsOfType(typeof(Camera)), o => (Camera)o); } }
-		// Orthographic mapping around the camera's position (no projection is rebuilt).
-		public Vector3 ScreenToWorldPoint(Vector3 p)
-		{
-			return transform.TransformPoint(new Vector3((p.x / pixelWidth - 0.5f) * 2f * orthographicSize * aspect, (p.y / pixelHeight - 0.5f) * 2f * orthographicSize, p.z));
-		}
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			Vector3 l = transform.InverseTransformPoint(p);
-			return new Vector3((l.x / (2f * orthographicSize * aspect) + 0.5f) * pixelWidth, (l.y / (2f * orthographicSize) + 0.5f) * pixelHeight, l.z);
-		}
-		public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(new Vector3(p.x * pixelWidth, p.y * pixelHeight, p.z)); }
-		public Vector3 WorldToViewportPoint(Vector3 p) { Vector3 s = WorldToScreenPoint(p); return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z); }
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z); }
 	}
 
 	/// No sound output: Play sets isPlaying, Stop clears it.
@@ -351,51 +259,21 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public float volume { get; set; } = 1f;
-		public float pitch { get; set; } = 1f;
-		public bool mute { get; set; }
-		public bool playOnAwake { get; set; } = true;
 		public bool isPlaying { get; private set; }
-		public float time { get; set; }
 		public void Play() { isPlaying = (object)clip != null; }
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-	}
-	public sealed class AudioListener : Behaviour
-	{
-		public static float volume { get; set; } = 1f;
-		public static bool pause { get; set; }
 	}
 
-	/// Records the last state played.
+	/// No animation is played.
 	public sealed class Animator : Behaviour
 	{
-		public string lastPlayedState { get; private set; }
 		public float playbackTime { get; set; }
-		public float speed { get; set; } = 1f;
-		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-		public void Play(string stateName, int layer, float normalizedTime) { lastPlayedState = stateName; }
+		public void Play(string stateName) { }
+		public void Play(string stateName, int layer, float normalizedTime) { }
 		public void StopPlayback() { }
-		public void StartPlayback() { }
 		public void StopRecording() { }
 	}
-	public sealed class Animation : Behaviour
-	{
-		public string lastPlayed { get; private set; }
-		public bool isPlaying { get; private set; }
-		public bool playAutomatically { get; set; } = true;
-		public bool Play() { isPlaying = true; return true; }
-		public bool Play(string animation) { lastPlayed = animation; isPlaying = true; return true; }
-		public void CrossFade(string animation) { Play(animation); }
-		public bool IsPlaying(string name) { return isPlaying && lastPlayed == name; }
-		public void Stop() { isPlaying = false; }
-		public void Stop(string name) { isPlaying = false; }
-		public void Rewind() { }
-		public void Sample() { }
-	}
+	public sealed class Animation : Behaviour { }
 
 	/// The Android side is not rebuilt: calls are logged and recorded in AndroidJavaObject.calls, and return default values.
 	public class AndroidJavaObject : IDisposable
@@ -426,22 +304,14 @@ namespace UnityEngine
 		public AndroidJavaClass(string className) : base(className, true) { }
 	}
 
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	[AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string name) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class MultilineAttribute : Attribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
 }
 

@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal static int pendingLevelFrame;
 
 		/// Fixed length of a frame in seconds (Time.deltaTime = frameTime * Time.timeScale).
-		public static float frameTime = 1f / 30f;
+		const float frameTime = 1f / 30f;
 		/// Set by Application.Quit; Run stops there.
 		public static bool quitRequested;
 		/// Scene builders by level name, run by Application.LoadLevel/LoadLevelAsync.
@@ -32,16 +32,10 @@ namespace UnityEngine
 		public static readonly List<string> openedUrls = new List<string>();
 		/// Host name -> "127.0.0.1:port" for WWW; filled from UNITY_HOST_MAP ("host=127.0.0.1:port;...").
 		public static readonly Dictionary<string, string> hostMap = new Dictionary<string, string>();
-		/// Bytes of the TextAsset that AssetBundle.Load(name, typeof(TextAsset)) gives for a name.
-		public static readonly Dictionary<string, byte[]> bundleTextAssets = new Dictionary<string, byte[]>();
 		public static string persistentDataPath = PathSetting("UNITY_PERSISTENT_DATA_PATH", "PersistentData");
 		public static string streamingAssetsPath = PathSetting("UNITY_STREAMING_ASSETS_PATH", "StreamingAssets");
 		public static string dataPath = PathSetting("UNITY_DATA_PATH", "Data");
-		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static int screenWidth = 960, screenHeight = 640;
-		/// Touches that Input reports (no input device here).
-		public static readonly List<Touch> touches = new List<Touch>();
 
 		static Engine()
 		{
@@ -119,17 +113,14 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
-			scenes.Clear(); openedUrls.Clear(); bundleTextAssets.Clear(); Resources.cache.Clear(); AndroidJavaObject.calls.Clear();
+			scenes.Clear(); openedUrls.Clear(); Resources.cache.Clear(); AndroidJavaObject.calls.Clear();
 			pendingLevel = null; pendingLevelOp = null; quitRequested = false;
 			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
 			Time.frameCount = 0; Time.timeScale = 1f;
 			Application.loadedLevelName = ""; Application.targetFrameRate = -1;
 			PlayerPrefs.prefs = null;
 			Random.rng = new System.Random(0);
-			screenWidth = 960; screenHeight = 640;
 			internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-			touches.Clear();
-			platform = RuntimePlatform.Android;
 		}
 
 		internal static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.awoken && b.go.runs; }
@@ -172,7 +163,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { LogException(e.InnerException ?? e); }
 			catch (Exception e) { LogException(e); }
 			if (r is IEnumerator && (name == "Start" || name == "Awake" || name == "OnEnable") && c is MonoBehaviour)
-				StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
+				StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
 			return r;
 		}
 		static void LogException(Exception e)
@@ -204,7 +195,7 @@ namespace UnityEngine
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
 				if ((object)mb == null) continue;
-				StopCoroutines(mb, x => true);
+				StopCoroutines(mb);
 				if (mb.enableCalled) { mb.enableCalled = false; Message(mb, "OnDisable"); }
 			}
 			foreach (Transform t in go.transform.children.ToArray()) if (t.go.activeSelf) Deactivate(t.go);
@@ -236,7 +227,7 @@ namespace UnityEngine
 			{
 				if (mb.enableCalled) { mb.enableCalled = false; Message(mb, "OnDisable"); }
 				if (mb.awoken) Message(mb, "OnDestroy");
-				StopCoroutines(mb, x => true);
+				StopCoroutines(mb);
 				invokes.RemoveAll(e => e.owner == (object)mb);
 				behaviours.Remove(mb);
 			}
@@ -245,7 +236,7 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.go.runs)
@@ -253,15 +244,15 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine c in coroutines.ToArray())
-				if (c.owner == (object)owner && which(c)) { c.done = true; coroutines.Remove(c); }
+				if (c.owner == (object)owner) { c.done = true; coroutines.Remove(c); }
 		}
 		static void Advance(Coroutine c)
 		{
@@ -275,7 +266,7 @@ namespace UnityEngine
 			c.resumeTime = 0f;
 			c.endOfFrame = y is WaitForEndOfFrame;
 			if (y is WaitForSeconds) c.resumeTime = Time.time + ((WaitForSeconds)y).seconds;
-			else if (y is IEnumerator) c.wait = StartCoroutine(c.owner, (IEnumerator)y, null);
+			else if (y is IEnumerator) c.wait = StartCoroutine(c.owner, (IEnumerator)y);
 		}
 		static bool Ready(Coroutine c)
 		{
@@ -342,13 +333,13 @@ namespace UnityEngine
 			foreach (Component c in g.components) if (c is MonoBehaviour) behaviours.Add((MonoBehaviour)c);
 			foreach (Transform t in g.transform.children) Register(t.go);
 		}
-		/// Copies what Unity serializes (public or [SerializeField] fields of serializable types), mapping references inside the copied tree.
+		/// Copies what Unity serializes (public fields of serializable types), mapping references inside the copied tree.
 		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true))) continue;
+					if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					Type ft = f.FieldType;
 					object v = f.GetValue(from);
 					if (v is Object) { Object m; if (map.TryGetValue((Object)v, out m)) v = m; }
@@ -424,7 +415,7 @@ namespace UnityEngine
 			Action build;
 			if (scenes.TryGetValue(name, out build))
 				try { build(); } catch (Exception e) { LogException(e); }
-			if (op != null) { op.progress = 1f; op.isDone = true; }
+			if (op != null) op.isDone = true;
 			foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed) Message(b, "OnLevelWasLoaded", 0, true);
 		}
 	}
@@ -434,7 +425,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName;
 		internal object wait;
 		internal int resumeFrame;
 		internal float resumeTime;
@@ -446,13 +436,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get; internal set; }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 
 	public static class Time
@@ -462,26 +448,14 @@ namespace UnityEngine
 		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static float timeSinceLevelLoad { get { return time; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }
 	}
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Console.Out.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.Out.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.Out.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception exception) { Console.Out.WriteLine("Exception: " + exception.GetType().FullName + ": " + exception.Message); }
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void Break() { }
 	}
 }

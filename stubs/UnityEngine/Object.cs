@@ -7,8 +7,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public class Object
 	{
@@ -16,10 +14,8 @@ namespace UnityEngine
 		internal bool destroyed;
 		internal string _name = "";
 		readonly int id = ++nextId;
-		public HideFlags hideFlags;
 
 		public virtual string name { get { return _name; } set { _name = value; } }
-		public int GetInstanceID() { return id; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
 		public static implicit operator bool(Object exists) { return !IsNull(exists); }
@@ -36,9 +32,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if ((object)obj != null) Engine.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
@@ -46,13 +40,6 @@ namespace UnityEngine
 		}
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object o = Engine.Clone(original);
-			Transform t = o is GameObject ? ((GameObject)o).transform : o is Component ? ((Component)o).transform : null;
-			if ((object)t != null) { t.position = position; t.rotation = rotation; }
-			return o;
-		}
 
 		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -78,34 +65,16 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return (object)go == null ? null : go.transform; } }
 		public override string name { get { return (object)go == null ? _name : go.name; } set { if ((object)go != null) go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public Renderer renderer { get { return go.renderer; } }
 		public Collider collider { get { return go.collider; } }
-		public Camera camera { get { return go.camera; } }
-		public AudioSource audio { get { return go.audio; } }
-		public Animation animation { get { return go.animation; } }
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public Component GetComponentInChildren(Type t) { return go.GetComponentInChildren(t); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
-		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) { return go.GetComponentsInChildren(t, includeInactive); }
 
-		public void SendMessage(string methodName) { go.SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { go.BroadcastMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -131,29 +100,15 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, enableCalled, started;
-		public bool useGUILayout = true;
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			IEnumerator e = Engine.Message(this, methodName, value, value != null) as IEnumerator;
-			return e == null ? null : Engine.StartCoroutine(this, e, methodName);
-		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, due = Time.time + time, rate = -1f }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, due = Time.time + time, rate = repeatRate }); }
-		public void CancelInvoke() { Engine.invokes.RemoveAll(e => e.owner == (object)this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(e => e.owner == (object)this && e.method == methodName); }
-		public bool IsInvoking() { return Engine.invokes.Exists(e => e.owner == (object)this); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(e => e.owner == (object)this && e.method == methodName); }
 	}
 
 	public sealed class GameObject : Object
@@ -168,7 +123,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] components) : this(name, true) { foreach (Type t in components) AddComponent(t); }
 		internal GameObject(string name, bool scene)
 		{
 			_name = name;
@@ -184,8 +138,6 @@ namespace UnityEngine
 		public bool activeSelf { get { return activeSelfFlag; } }
 		public bool activeInHierarchy { get { return activeSelfFlag && ((object)tr.parentT == null || tr.parentT.go.activeInHierarchy); } }
 		internal bool runs { get { return inScene && !destroyed && activeInHierarchy; } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public void SetActive(bool value)
 		{
@@ -194,19 +146,11 @@ namespace UnityEngine
 			activeSelfFlag = value;
 			Engine.ActiveChanged(this, was);
 		}
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform c in tr.children.ToArray()) c.go.SetActiveRecursively(state);
-			SetActive(state);
-		}
-
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { Type t = Engine.FindType(className); return t == null ? null : AddComponent(t); }
 		public Component AddComponent(Type componentType)
 		{
 			foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (rt != null && (object)GetComponentNoAdd(rt) == null && !rt.IsAbstract) AddComponent(rt);
+				if ((object)GetComponentNoAdd(rc.m_Type0) == null && !rc.m_Type0.IsAbstract) AddComponent(rc.m_Type0);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.go = this;
 			components.Add(c);
@@ -265,8 +209,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return (Renderer)GetComponentNoAdd(typeof(Renderer)); } }
 		public Collider collider { get { return (Collider)GetComponentNoAdd(typeof(Collider)); } }
 		public Camera camera { get { return (Camera)GetComponentNoAdd(typeof(Camera)); } }
-		public AudioSource audio { get { return (AudioSource)GetComponentNoAdd(typeof(AudioSource)); } }
-		public Animation animation { get { return (Animation)GetComponentNoAdd(typeof(Animation)); } }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -276,28 +218,7 @@ namespace UnityEngine
 			if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			for (Transform t = tr; (object)t != null; t = t.parentT) any |= t.go.Deliver(methodName, value);
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			if (!Broadcast(methodName, value) && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-		bool Broadcast(string methodName, object value)
-		{
-			if (!activeInHierarchy) return false;
-			bool any = Deliver(methodName, value);
-			foreach (Transform t in tr.children.ToArray()) any |= t.go.Broadcast(methodName, value);
-			return any;
-		}
-		internal bool Deliver(string methodName, object value)
+		bool Deliver(string methodName, object value)
 		{
 			bool any = false;
 			foreach (Component c in components.ToArray())
@@ -311,7 +232,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			if (name.StartsWith("/") || name.Contains("/"))
+			if (name.Contains("/"))
 			{
 				string path = name.TrimStart('/');
 				int slash = path.IndexOf('/');
@@ -319,7 +240,7 @@ namespace UnityEngine
 				foreach (GameObject go in Engine.objects.ToArray())
 				{
 					if ((object)go.tr.parentT != null || go.name != first) continue;
-					Transform t = slash < 0 ? go.tr : go.tr.FindNoAdd(path.Substring(slash + 1));
+					Transform t = slash < 0 ? go.tr : go.tr.Find(path.Substring(slash + 1), false);
 					if ((object)t != null && t.go.activeInHierarchy) return t.go;
 				}
 				return null;
@@ -328,8 +249,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindGameObjectWithTag(string tag) { GameObject[] all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.FindAll(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
-		public static GameObject CreatePrimitive(PrimitiveType type) { return new GameObject(type.ToString()); }
 	}
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 		public Quaternion localRotation { get { return lr; } set { lr = value; } }
 		public Vector3 localScale { get { return ls; } set { ls = value; } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
 		public Vector3 position
 		{
 			get { return (object)parentT == null ? lp : parentT.TransformPoint(lp); }
@@ -30,42 +29,23 @@ namespace UnityEngine
 			get { return (object)parentT == null ? lr : parentT.rotation * lr; }
 			set { lr = (object)parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return (object)parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		static Vector3 Div(Vector3 a, Vector3 b) { return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z); }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return Div(Quaternion.Inverse(rotation) * (p - position), lossyScale); }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
 		public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.World ? translation : TransformDirection(translation); }
 		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulerAngles);
 			if (relativeTo == Space.Self) lr = lr * q; else rotation = q * rotation;
 		}
-		public void Rotate(Vector3 axis, float angle) { lr = lr * Quaternion.AngleAxis(angle, axis); }
-		public void LookAt(Vector3 worldPosition)
-		{
-			Vector3 d = (worldPosition - position).normalized;
-			if (d == Vector3.zero) return;
-			float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, pitch = -(float)System.Math.Asin(d.y) * Mathf.Rad2Deg;
-			rotation = Quaternion.Euler(pitch, yaw, 0);
-		}
-		public void LookAt(Transform target) { LookAt(target.position); }
-
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if ((object)p == parentT) return;
@@ -85,13 +65,12 @@ namespace UnityEngine
 		public Transform root { get { Transform t = this; while ((object)t.parentT != null) t = t.parentT; return t; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public bool IsChildOf(Transform p) { for (Transform t = this; (object)t != null; t = t.parentT) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-		public int GetSiblingIndex() { return (object)parentT == null ? 0 : parentT.children.IndexOf(this); }
 
 		/// Finds a child by name or path ("a/b"); a placeholder grows a blank child where one is missing.
-		public Transform Find(string name)
+		public Transform Find(string name) { return Find(name, true); }
+		public Transform FindChild(string name) { return Find(name, true); }
+		internal Transform Find(string name, bool grow)
 		{
 			Transform t = this;
 			foreach (string part in name.Split('/'))
@@ -100,23 +79,10 @@ namespace UnityEngine
 				foreach (Transform c in t.children) if (c.go.name == part && !c.go.destroyed) { next = c; break; }
 				if ((object)next == null)
 				{
-					if (!t.go.isPlaceholder) return null;
+					if (!grow || !t.go.isPlaceholder) return null;
 					next = Engine.NewPlaceholder(part, t.go.inScene).transform;
 					next.SetParent(t, false);
 				}
-				t = next;
-			}
-			return t;
-		}
-		public Transform FindChild(string name) { return Find(name); }
-		internal Transform FindNoAdd(string name)
-		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform c in t.children) if (c.go.name == part && !c.go.destroyed) { next = c; break; }
-				if ((object)next == null) return null;
 				t = next;
 			}
 			return t;
