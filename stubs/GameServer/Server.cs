@@ -30,17 +30,16 @@ namespace GameServer
 	{
 		public MessageKind Kind;
 		public string Route;
-		public uint Id;
 		public string Json;     // the raw body text
 		public JsonElement Body; // parsed body (an HTTP form becomes an object of its fields); Undefined if not JSON
 		internal bool taken;
-		public override string ToString() { return Kind + " " + Route + " #" + Id + " " + Json; }
+		public override string ToString() { return Kind + " " + Route + " " + Json; }
 	}
 
 	public class Server : IDisposable
 	{
-		public const byte PKG_HANDSHAKE = 1, PKG_HANDSHAKE_ACK = 2, PKG_HEARTBEAT = 3, PKG_DATA = 4, PKG_KICK = 5;
-		public const int MSG_REQUEST = 0, MSG_NOTIFY = 1, MSG_RESPONSE = 2, MSG_PUSH = 3;
+		const byte PKG_HANDSHAKE = 1, PKG_HEARTBEAT = 3, PKG_DATA = 4;
+		const int MSG_REQUEST = 0, MSG_RESPONSE = 2, MSG_PUSH = 3;
 
 		class HttpEntry { public int status; public byte[] body; public string contentType; }
 		class Client
@@ -63,7 +62,6 @@ namespace GameServer
 
 		public int Port { get; private set; }
 		public int HttpPort { get; private set; }
-		public int HeartbeatCount; // heartbeats received
 		public Action<string> Log; // optional trace of what arrives
 
 		public Server(string dataJson, string baseDir = null)
@@ -170,13 +168,6 @@ namespace GameServer
 			foreach (Client c in Clients()) Close(c);
 		}
 
-		/// <summary>Sends a kick package to every client, then closes the connections.</summary>
-		public void Kick(string reason)
-		{
-			byte[] pkg = Package(PKG_KICK, Encoding.UTF8.GetBytes(new JsonObject { ["reason"] = reason }.ToJsonString()));
-			foreach (Client c in Clients()) { Send(c, pkg); Close(c); }
-		}
-
 		public int ClientCount { get { lock (gate) return clients.Count; } }
 
 		// ---- Pomelo over TCP ----
@@ -197,14 +188,13 @@ namespace GameServer
 					switch (head[0])
 					{
 						case PKG_HANDSHAKE:
-							Record(MessageKind.Handshake, "handshake", 0, Encoding.UTF8.GetString(body), false);
+							Record(MessageKind.Handshake, "handshake", Encoding.UTF8.GetString(body), false);
 							string reply = "{\"code\":200,\"sys\":{\"heartbeat\":" + heartbeat + "}}";
 							// Ready before the reply leaves, so a push sent once the client has its reply reaches it.
 							c.ready = true;
 							Send(c, Package(PKG_HANDSHAKE, Encoding.UTF8.GetBytes(reply)));
 							break;
 						case PKG_HEARTBEAT:
-							Interlocked.Increment(ref HeartbeatCount);
 							Send(c, Package(PKG_HEARTBEAT, new byte[0]));
 							break;
 						case PKG_DATA:
@@ -235,7 +225,7 @@ namespace GameServer
 				pos += n;
 			}
 			string json = Encoding.UTF8.GetString(body, pos, body.Length - pos);
-			Record(type == MSG_REQUEST ? MessageKind.Request : MessageKind.Notify, route, id, json, false);
+			Record(type == MSG_REQUEST ? MessageKind.Request : MessageKind.Notify, route, json, false);
 			string reply;
 			List<KeyValuePair<string, string>> after;
 			lock (gate)
@@ -249,7 +239,7 @@ namespace GameServer
 				foreach (var p in after) Send(c, Package(PKG_DATA, EncodeMessage(MSG_PUSH, 0, p.Key, p.Value)));
 		}
 
-		public static byte[] Package(byte type, byte[] body)
+		static byte[] Package(byte type, byte[] body)
 		{
 			byte[] pkg = new byte[4 + body.Length];
 			pkg[0] = type;
@@ -260,7 +250,7 @@ namespace GameServer
 			return pkg;
 		}
 
-		public static byte[] EncodeMessage(int type, uint id, string route, string json)
+		static byte[] EncodeMessage(int type, uint id, string route, string json)
 		{
 			MemoryStream ms = new MemoryStream();
 			ms.WriteByte((byte)(type << 1));
@@ -329,7 +319,7 @@ namespace GameServer
 				HttpEntry e;
 				lock (gate) http.TryGetValue(path, out e);
 				if (method == "POST")
-					Record(MessageKind.Http, path, 0, Encoding.UTF8.GetString(body), contentType.StartsWith("application/x-www-form-urlencoded"));
+					Record(MessageKind.Http, path, Encoding.UTF8.GetString(body), contentType.StartsWith("application/x-www-form-urlencoded"));
 				if (e != null)
 				{
 					status = e.status; reply = e.body; type = e.contentType;
@@ -361,9 +351,9 @@ namespace GameServer
 
 		// ---- shared helpers ----
 
-		void Record(MessageKind kind, string route, uint id, string json, bool form)
+		void Record(MessageKind kind, string route, string json, bool form)
 		{
-			Received m = new Received { Kind = kind, Route = route, Id = id, Json = json };
+			Received m = new Received { Kind = kind, Route = route, Json = json };
 			try
 			{
 				if (form)

@@ -3,10 +3,8 @@ using System.IO;
 
 namespace SevenZip
 {
-    public interface ICodeProgress
-    {
-        void SetProgress(long inSize, long outSize);
-    }
+    // Only named as a parameter type; no caller implements it.
+    public interface ICodeProgress { }
 }
 
 namespace SevenZip.Compression.LZMA
@@ -23,24 +21,10 @@ namespace SevenZip.Compression.LZMA
             decoder.SetDecoderProperties(properties);
         }
 
+        // The callers pass no progress listener.
         public void Code(Stream inStream, Stream outStream, long inSize, long outSize, ICodeProgress progress)
         {
-            decoder.Code(inStream, outStream, inSize, outSize, progress == null ? null : new Progress(progress));
-        }
-
-        private class Progress : SharpCompress.Compressors.LZMA.ICodeProgress
-        {
-            private ICodeProgress progress;
-
-            public Progress(ICodeProgress progress)
-            {
-                this.progress = progress;
-            }
-
-            public void SetProgress(long inSize, long outSize)
-            {
-                progress.SetProgress(inSize, outSize);
-            }
+            decoder.Code(inStream, outStream, inSize, outSize, null);
         }
     }
 }

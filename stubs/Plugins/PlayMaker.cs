@@ -6,9 +6,8 @@ using HutongGames.PlayMaker;
 
 public class PlayMakerFSM : MonoBehaviour
 {
-	// Every event sent, oldest first, and the last one.
+	// Every event sent, oldest first.
 	public List<string> sentEvents = new List<string>();
-	public string lastEvent;
 
 	private FsmVariables variables = new FsmVariables();
 
@@ -20,16 +19,12 @@ public class PlayMakerFSM : MonoBehaviour
 	public void SendEvent(string eventName)
 	{
 		sentEvents.Add(eventName);
-		lastEvent = eventName;
 	}
 }
 
 namespace HutongGames.PlayMaker
 {
-	public class NamedVariable
-	{
-		public string Name;
-	}
+	public class NamedVariable { }
 
 	public class FsmInt : NamedVariable { public int Value { get; set; } }
 
@@ -58,7 +53,7 @@ namespace HutongGames.PlayMaker
 			NamedVariable v;
 			if (!vars.TryGetValue(key, out v))
 			{
-				v = new T { Name = name };
+				v = new T();
 				vars[key] = v;
 			}
 			return (T)v;

@@ -21,7 +21,6 @@ namespace UnityEngine
 			if (!cache.TryGetValue(key, out o) || o.destroyed) cache[key] = o = Placeholder(Path.GetFileName(path), systemTypeInstance);
 			return o;
 		}
-		public static void UnloadAsset(Object assetToUnload) { }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 
 		internal static Object Placeholder(string name, Type type)
@@ -225,13 +224,12 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public virtual Bounds bounds { get { return new Bounds(Vector3.zero); } }
 	}
 	public sealed class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
-		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
+		public override Bounds bounds { get { return new Bounds(Vector3.Scale(size, transform.lossyScale)); } }
 	}
 
 	/// Keeps the values set on it; Camera.main is the first active enabled camera tagged "MainCamera".
@@ -269,7 +267,6 @@ namespace UnityEngine
 	{
 		public float playbackTime { get; set; }
 		public void Play(string stateName) { }
-		public void Play(string stateName, int layer, float normalizedTime) { }
 		public void StopPlayback() { }
 		public void StopRecording() { }
 	}
@@ -280,28 +277,22 @@ namespace UnityEngine
 	{
 		public static readonly List<string> calls = new List<string>();
 		internal readonly string className;
-		internal AndroidJavaObject(string className, bool isClass) { this.className = className; }
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; Record("<init>", args); }
+		internal AndroidJavaObject(string className) { this.className = className; }
 		internal void Record(string member, object[] args)
 		{
 			string line = className + "." + member + "(" + string.Join(", ", Array.ConvertAll(args ?? new object[0], a => a == null ? "null" : a is AndroidJavaObject ? ((AndroidJavaObject)a).className : a.ToString())) + ")";
 			lock (calls) calls.Add(line);
 			Debug.Log("AndroidJava: " + line);
 		}
-		static T Result<T>(string className) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className, true) : default(T); }
+		static T Result<T>(string className) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className) : default(T); }
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
-		public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
 		public void CallStatic(string methodName, params object[] args) { Record(methodName, args); }
-		public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
-		public T Get<T>(string fieldName) { Record("Get", new object[] { fieldName }); return Result<T>(className + "." + fieldName); }
 		public T GetStatic<T>(string fieldName) { Record("GetStatic", new object[] { fieldName }); return Result<T>(className + "." + fieldName); }
-		public void Set<T>(string fieldName, T val) { Record("Set", new object[] { fieldName, val }); }
-		public void SetStatic<T>(string fieldName, T val) { Record("SetStatic", new object[] { fieldName, val }); }
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className, true) { }
+		public AndroidJavaClass(string className) : base(className) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }

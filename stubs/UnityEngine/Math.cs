@@ -117,11 +117,11 @@ namespace UnityEngine
 		public override string ToString() { return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 	}
 
+	// Only the size is read by the callers.
 	public struct Bounds
 	{
-		public Vector3 center, extents;
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-		public Vector3 size { get { return extents * 2f; } }
+		public Vector3 size { get; }
+		internal Bounds(Vector3 size) { this.size = size; }
 	}
 
 	public struct Mathf
@@ -134,7 +134,7 @@ namespace UnityEngine
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 	}
 
-	public sealed class Random
+	public static class Random
 	{
 		// Seeded once (and again by Engine.Reset) so that runs repeat exactly.
 		internal static System.Random rng = new System.Random(0);

@@ -3,14 +3,6 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	// A new empty child of parent.
-	public static GameObject AddChild(GameObject parent)
-	{
-		GameObject go = new GameObject();
-		AddToChild(parent, go);
-		return go;
-	}
-
 	// An instance of prefab made a child of parent.
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
@@ -70,7 +62,6 @@ public static class NGUITools
 		if (box == null) return;
 		UIWidget w = box.GetComponent<UIWidget>();
 		if (w == null) return;
-		box.center = Vector3.zero;
 		box.size = new Vector3(w.width, w.height, 0f);
 	}
 }

@@ -47,12 +47,6 @@ public class UIToggle : MonoBehaviour
 			EventDelegate.Execute(onChange);
 		}
 	}
-
-	public bool isChecked
-	{
-		get { return value; }
-		set { this.value = value; }
-	}
 }
 
 public class UIProgressBar : MonoBehaviour
@@ -87,14 +81,7 @@ public class UISlider : UIProgressBar { }
 public class UIScrollBar : UIProgressBar
 {
 	public UIWidget background;
-
-	private float mSize = 1f;
-
-	public float barSize
-	{
-		get { return mSize; }
-		set { mSize = Mathf.Clamp01(value); }
-	}
+	public float barSize { get; set; } = 1f;
 }
 
 public class UIDraggablePanel : MonoBehaviour
@@ -130,34 +117,23 @@ static class NGUIChildren
 
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement { Horizontal, Vertical }
-
-	public Arrangement arrangement = Arrangement.Horizontal;
-	public int maxPerLine;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 
-	// Places the children in name order, cell by cell, from the grid's origin (rows go down).
+	// Places the children in name order in one row from the grid's origin (NGUI's default, horizontal and unlimited).
 	public void Reposition()
 	{
 		List<Transform> list = NGUIChildren.Sorted(transform);
 		for (int i = 0; i < list.Count; i++)
 		{
-			int line = maxPerLine > 0 ? i / maxPerLine : 0;
-			int cell = maxPerLine > 0 ? i % maxPerLine : i;
 			Vector3 pos = list[i].localPosition;
-			if (arrangement == Arrangement.Horizontal)
-				list[i].localPosition = new Vector3(cellWidth * cell, 0f - cellHeight * line, pos.z);
-			else
-				list[i].localPosition = new Vector3(cellWidth * line, 0f - cellHeight * cell, pos.z);
+			list[i].localPosition = new Vector3(cellWidth * i, 0f, pos.z);
 		}
 	}
 }
 
 public class UITable : MonoBehaviour
 {
-	public Vector2 padding = Vector2.zero;
-
 	// Stacks the children downwards in name order, each by its widget's height.
 	public void Reposition()
 	{
@@ -167,7 +143,7 @@ public class UITable : MonoBehaviour
 			Vector3 pos = child.localPosition;
 			child.localPosition = new Vector3(pos.x, y, pos.z);
 			UIWidget w = child.GetComponent<UIWidget>();
-			y -= (w != null ? w.height : 0) + padding.y;
+			y -= w != null ? w.height : 0;
 		}
 	}
 }

@@ -4,7 +4,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public float delay;
 	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	public GameObject eventReceiver;

@@ -8,13 +8,11 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+	public enum Pivot { } // no value is named by the callers
 
 	private Color mColor = Color.white;
 	private int mWidth = 100;
 	private int mHeight = 100;
-	private int mDepth;
-	private Pivot mPivot = Pivot.Center;
 
 	public Color color
 	{
@@ -26,12 +24,6 @@ public class UIWidget : UIRect
 	{
 		get { return mColor.a; }
 		set { mColor.a = value; }
-	}
-
-	public int depth
-	{
-		get { return mDepth; }
-		set { mDepth = value; }
 	}
 
 	public int width
@@ -51,16 +43,12 @@ public class UIWidget : UIRect
 		get { return new Vector2(mWidth, mHeight); }
 	}
 
-	public Pivot pivot
-	{
-		get { return mPivot; }
-		set { mPivot = value; }
-	}
+	public Pivot pivot { get; set; }
 }
 
 public class UILabel : UIWidget
 {
-	public enum Effect { None, Shadow, Outline }
+	public enum Effect { } // no value is named by the callers
 
 	private string mText = "";
 
@@ -79,16 +67,10 @@ public class UILabel : UIWidget
 
 public class UISprite : UIWidget
 {
-	private float mFillAmount = 1f;
-
 	public UIAtlas atlas { get; set; }
 	public string spriteName { get; set; }
 
-	public float fillAmount
-	{
-		get { return mFillAmount; }
-		set { mFillAmount = Mathf.Clamp01(value); }
-	}
+	public float fillAmount { get; set; } = 1f;
 }
 
 public class UITexture : UIWidget
@@ -101,7 +83,7 @@ public class UIAtlas : MonoBehaviour { }
 
 public class UIFont : MonoBehaviour
 {
-	public enum SymbolStyle { None, Uncolored, Colored }
+	public enum SymbolStyle { None }
 
 	// In font-size units, as NGUI 2 measured it: the longest line's length by the line count (characters taken as square).
 	public Vector2 CalculatePrintedSize(string text, bool encoding, SymbolStyle symbolStyle)
