@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal static int pendingLevelFrame;
 
 		/// Fixed length of a frame in seconds (Time.deltaTime = frameTime * Time.timeScale).
-		const float frameTime = 1f / 30f;
+		internal const float frameTime = 1f / 30f;
 		/// Set by Application.Quit; Run stops there.
 		public static bool quitRequested;
 		/// Scene builders by level name, run by Application.LoadLevel/LoadLevelAsync.
@@ -67,9 +67,7 @@ namespace UnityEngine
 			WWW.WaitInflight();
 			Time.frameCount++;
 			Time.deltaTime = frameTime * Time.timeScale;
-			Time.unscaledDeltaTime = frameTime;
 			Time.time += Time.deltaTime;
-			Time.unscaledTime += frameTime;
 			Time.realtimeSinceStartup += frameTime;
 			MonoBehaviour[] snap = behaviours.ToArray();
 			foreach (MonoBehaviour b in snap)
@@ -115,7 +113,7 @@ namespace UnityEngine
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
 			scenes.Clear(); openedUrls.Clear(); Resources.cache.Clear(); AndroidJavaObject.calls.Clear();
 			pendingLevel = null; pendingLevelOp = null; quitRequested = false;
-			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
+			Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
 			Time.frameCount = 0; Time.timeScale = 1f;
 			Application.loadedLevelName = ""; Application.targetFrameRate = -1;
 			PlayerPrefs.prefs = null;
@@ -177,6 +175,10 @@ namespace UnityEngine
 			if (!mb.awoken) { mb.awoken = true; Message(mb, "Awake"); }
 			if (mb.enabled && !mb.enableCalled && !mb.destroyed && mb.go.runs) { mb.enableCalled = true; Message(mb, "OnEnable"); }
 		}
+		internal static void Disable(MonoBehaviour mb)
+		{
+			if (mb.enableCalled) { mb.enableCalled = false; Message(mb, "OnDisable"); }
+		}
 		/// After a change of activeSelf or parent: Awake/OnEnable or OnDisable through the subtree whose state changed.
 		internal static void ActiveChanged(GameObject go, bool was)
 		{
@@ -196,7 +198,7 @@ namespace UnityEngine
 				MonoBehaviour mb = c as MonoBehaviour;
 				if ((object)mb == null) continue;
 				StopCoroutines(mb);
-				if (mb.enableCalled) { mb.enableCalled = false; Message(mb, "OnDisable"); }
+				Disable(mb);
 			}
 			foreach (Transform t in go.transform.children.ToArray()) if (t.go.activeSelf) Deactivate(t.go);
 		}
@@ -225,7 +227,7 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if ((object)mb != null)
 			{
-				if (mb.enableCalled) { mb.enableCalled = false; Message(mb, "OnDisable"); }
+				Disable(mb);
 				if (mb.awoken) Message(mb, "OnDestroy");
 				StopCoroutines(mb);
 				invokes.RemoveAll(e => e.owner == (object)mb);
@@ -445,8 +447,7 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
+		public static float unscaledDeltaTime { get { return Engine.frameTime; } }
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }

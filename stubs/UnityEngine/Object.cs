@@ -90,8 +90,7 @@ namespace UnityEngine
 				MonoBehaviour mb = this as MonoBehaviour;
 				if ((object)mb != null && mb.awoken && !destroyed && go.runs)
 				{
-					if (value && !mb.enableCalled) { mb.enableCalled = true; Engine.Message(mb, "OnEnable"); }
-					else if (!value && mb.enableCalled) { mb.enableCalled = false; Engine.Message(mb, "OnDisable"); }
+					if (value) Engine.AwakeAndEnable(mb); else Engine.Disable(mb);
 				}
 			}
 		}

@@ -11,8 +11,6 @@ public class UIWidget : UIRect
 	public enum Pivot { } // no value is named by the callers
 
 	private Color mColor = Color.white;
-	private int mWidth = 100;
-	private int mHeight = 100;
 
 	public Color color
 	{
@@ -26,21 +24,12 @@ public class UIWidget : UIRect
 		set { mColor.a = value; }
 	}
 
-	public int width
-	{
-		get { return mWidth; }
-		set { mWidth = value; }
-	}
-
-	public int height
-	{
-		get { return mHeight; }
-		set { mHeight = value; }
-	}
+	public int width { get; set; } = 100;
+	public int height { get; set; } = 100;
 
 	public Vector2 localSize
 	{
-		get { return new Vector2(mWidth, mHeight); }
+		get { return new Vector2(width, height); }
 	}
 
 	public Pivot pivot { get; set; }
