@@ -5,15 +5,10 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType
-	{
-		easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInQuart, easeOutQuart, easeInOutQuart,
-		easeInQuint, easeOutQuint, easeInOutQuint, easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo,
-		easeInCirc, easeOutCirc, easeInOutCirc, linear, spring, easeInBounce, easeOutBounce, easeInOutBounce,
-		easeInBack, easeOutBack, easeInOutBack, easeInElastic, easeOutElastic, easeInOutElastic, punch
-	}
+	// Only the values the callers name; a tween here has no easing or loop.
+	public enum EaseType { easeInQuad, easeInQuart, easeOutSine, easeInExpo, easeOutCirc, linear, easeOutBounce, easeOutBack, easeInOutBack }
 
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none }
 
 	public bool isPaused;
 	private Hashtable args;
@@ -39,18 +34,9 @@ public class iTween : MonoBehaviour
 			Vector3[] path = (Vector3[])args["path"];
 			p = path[path.Length - 1];
 		}
-		else if (args["path"] is Transform[])
-		{
-			Transform[] path = (Transform[])args["path"];
-			p = path[path.Length - 1].position;
-		}
 		else if (args["position"] is Vector3)
 		{
 			p = (Vector3)args["position"];
-		}
-		else if (args["position"] is Transform)
-		{
-			p = ((Transform)args["position"]).position;
 		}
 		p = Axes(args, p);
 		if (local) t.localPosition = p; else t.position = p;
@@ -60,7 +46,7 @@ public class iTween : MonoBehaviour
 	public static void MoveAdd(GameObject target, Hashtable args)
 	{
 		args = Clean(args);
-		target.transform.Translate(Amount(args));
+		target.transform.Translate(Axes(args, Vector3.zero));
 		Launch(target, args);
 	}
 
@@ -68,30 +54,22 @@ public class iTween : MonoBehaviour
 	{
 		args = Clean(args);
 		Transform t = target.transform;
-		Vector3 s = t.localScale;
-		if (args["scale"] is Vector3) s = (Vector3)args["scale"];
-		else if (args["scale"] is Transform) s = ((Transform)args["scale"]).localScale;
-		t.localScale = Axes(args, s);
+		t.localScale = Axes(args, t.localScale);
 		Launch(target, args);
 	}
 
 	public static void ScaleAdd(GameObject target, Hashtable args)
 	{
 		args = Clean(args);
-		target.transform.localScale += Amount(args);
+		target.transform.localScale += Axes(args, Vector3.zero);
 		Launch(target, args);
 	}
 
-	// "onupdate" gets the end value once.
+	// "onupdate" gets the end value (a number) once.
 	public static void ValueTo(GameObject target, Hashtable args)
 	{
 		args = Clean(args);
-		object to = args["to"];
-		if (!(to is Vector3 || to is Vector2 || to is Color || to is Rect))
-		{
-			to = Convert.ToSingle(to);
-		}
-		Callback(target, args, "onupdate", to);
+		Callback(target, args, "onupdate", Convert.ToSingle(args["to"]));
 		Launch(target, args);
 	}
 
@@ -116,13 +94,13 @@ public class iTween : MonoBehaviour
 		if (isPaused || args == null) return;
 		Hashtable a = args;
 		args = null;
-		Callback(gameObject, a, "oncomplete", a["oncompleteparams"]);
+		Callback(gameObject, a, "oncomplete", null);
 		Destroy(this);
 	}
 
 	static void Launch(GameObject target, Hashtable args)
 	{
-		Callback(target, args, "onstart", args["onstartparams"]);
+		Callback(target, args, "onstart", null);
 		target.AddComponent<iTween>().args = args;
 	}
 
@@ -151,12 +129,6 @@ public class iTween : MonoBehaviour
 	{
 		if (args.ContainsKey("x")) v.x = Convert.ToSingle(args["x"]);
 		if (args.ContainsKey("y")) v.y = Convert.ToSingle(args["y"]);
-		if (args.ContainsKey("z")) v.z = Convert.ToSingle(args["z"]);
 		return v;
-	}
-
-	static Vector3 Amount(Hashtable args)
-	{
-		return Axes(args, args["amount"] is Vector3 ? (Vector3)args["amount"] : Vector3.zero);
 	}
 }
