@@ -232,15 +232,13 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(Vector3.Scale(size, transform.lossyScale)); } }
 	}
 
-	/// Keeps the values set on it; Camera.main is the first active enabled camera tagged "MainCamera".
+	/// A camera covers the whole screen at Unity's default size; Camera.main is the first active enabled camera tagged "MainCamera".
 	public sealed class Camera : Behaviour
 	{
 		public bool orthographic { get; set; }
-		public float orthographicSize { get; set; } = 5f;
-		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-		public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
-		public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
-		public float aspect { get { return (float)pixelWidth / pixelHeight; } }
+		public float orthographicSize { get; } = 5f;
+		public int pixelHeight { get { return Screen.height; } }
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public static Camera main
 		{
 			get

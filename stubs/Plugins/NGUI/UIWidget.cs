@@ -50,7 +50,7 @@ public class UILabel : UIWidget
 	public UIFont font { get; set; }
 	public bool supportEncoding { get; set; } = true;
 	public UIFont.SymbolStyle symbolStyle { get; set; }
-	public int maxLineCount { get; set; }
+	public int maxLineCount { get; }
 	public Effect effectStyle { get; set; }
 }
 
