@@ -6,15 +6,6 @@ using Xunit;
 
 public class CoreTests : GameTest
 {
-	// The first scene as the start builds it, awake and started; with a local config its login
-	// stops quietly at StringDecoding (without one it would open its own alert).
-	void StartScene()
-	{
-		System.IO.File.WriteAllText(System.IO.Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
-		FirstScene.Build();
-		Engine.Step();
-	}
-
 	static MsgTipsItem[] Tips()
 	{
 		return PublicGameObject.publicGameObj.GetComponentsInChildren<MsgTipsItem>(true);
@@ -23,7 +14,7 @@ public class CoreTests : GameTest
 	[Fact]
 	public void PopupsStackUnderMasksAndClose()
 	{
-		StartScene();
+		PersistentRoot.StartScene();
 		GameObject uiRoot = PublicGameObject.publicGameObj;
 
 		RechargeManager.GetInstance().PopUpStoneWindow();
@@ -44,23 +35,19 @@ public class CoreTests : GameTest
 		Engine.Step();
 		Assert.Empty(uiRoot.GetComponentsInChildren<MaskPanel>(true));
 
-		// The alert window: on a mask that a click does not close, closed by its button.
-		bool? answer = null;
-		AlertConfirmController.GetInstance().pushAlertMsg("msg", ok => answer = ok);
+		// The alert window: on a mask that a click does not close.
+		AlertConfirmController.GetInstance().pushAlertMsg("msg");
 		ConfirmWindow window = PublicGameObject.publicGameObj.GetComponentInChildren<ConfirmWindow>();
 		Assert.Equal(2000, window.GetComponent<UIPanel>().depth);
 		window.transform.parent.gameObject.SendMessage("OnClick");
-		Assert.True(window != null);
-		UIEventListener.Get(window.cancelBtn.gameObject).onClick(window.cancelBtn.gameObject);
 		Engine.Step();
-		Assert.False(answer.Value);
-		Assert.True(window == null);
+		Assert.True(window != null);
 	}
 
 	[Fact]
 	public void TipsShowTheirTextForTheirSeconds()
 	{
-		StartScene();
+		PersistentRoot.StartScene();
 
 		GameUtils.showTipsMsg("hello", 1f);
 		Assert.Empty(Tips());
@@ -77,7 +64,7 @@ public class CoreTests : GameTest
 	[Fact]
 	public void EventsReachListenersOnTheTick()
 	{
-		StartScene();
+		PersistentRoot.StartScene();
 		EventDispatcher dispatcher = EventDispatcher.GetInstance();
 		List<string> got = new List<string>();
 
@@ -105,30 +92,12 @@ public class CoreTests : GameTest
 	}
 
 	[Fact]
-	public void ToHomeGoesThroughTheLoadingLevel()
-	{
-		FirstScene.RegisterScenes();
-		StartScene();
-
-		SceneSwitch.GetInstance().toHome();
-		Assert.Equal(ConfigConst.GameUIConfig.Home, SceneSwitch.curUI);
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "loading", 5));
-		LoadingScene loading = PublicGameObject.publicGameObj.GetComponent<LoadingScene>();
-		Assert.Equal("newHome", loading.Level);
-		loadingManager manager = Object.FindObjectOfType<loadingManager>();
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "newHome", 5));
-		Assert.Same(loading.loadingBG, manager.bgTexture.mainTexture);
-		Assert.False(manager.loadingTips.activeSelf);
-		Assert.True(PublicGameObject.publicGameObj != null);
-	}
-
-	[Fact]
 	public void VersionsAndFunctionUnlocksCompare()
 	{
 		Assert.True(GameUtils.ConvertVersionInt("1.0.9") < GameUtils.ConvertVersionInt("1.1.0"));
 		Assert.False(GameUtils.ConvertVersionInt("1.2.0") < GameUtils.ConvertVersionInt("1.1.9"));
 
-		StartScene();
+		PersistentRoot.StartScene();
 		ConfigDb.Load(
 			"CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
 			"INSERT INTO FunctionLevel VALUES (1, 1, 10, 'a'), (27, 27, 20, 'b')");

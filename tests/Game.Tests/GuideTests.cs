@@ -27,8 +27,6 @@ public class GuideTests : RequestsTest
 		return b;
 	}
 
-	static void Click(GameObject go) { UIEventListener.Get(go).onClick(go); }
-
 	GameObject GuideObject()
 	{
 		GuideView[] v = root.GetComponentsInChildren<GuideView>(true);
@@ -174,13 +172,5 @@ public class GuideTests : RequestsTest
 		GuideController.GetInstance().curViewId = 1;
 		GuideController.GetInstance().delayTriggerGuild(1);
 		Assert.True(GuideObject().activeSelf);
-	}
-
-	// The body of the next message on route, without its signature.
-	string Sent(string route)
-	{
-		GameServer.Received m = server.WaitFor(route);
-		Assert.NotNull(m);
-		return System.Text.RegularExpressions.Regex.Replace(m.Json, ",?\"random\":\"\\d+\",\"mm\":\"[0-9A-F]{32}\"", "").Replace('"', '\'');
 	}
 }

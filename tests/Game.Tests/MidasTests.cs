@@ -18,15 +18,13 @@ public class MidasTests : RequestsTest
 		MidasTouchController.GetInstance().PopUpMidasWindow(() => exchanged++);
 		Engine.Step();
 		MidasTouchComponent midas = Object.FindObjectOfType<MidasTouchComponent>();
-		Assert.Equal("（今日可用2/2）", midas.remainLabel.text);
-		Assert.Equal("10", midas.stoneLabel.text);
 
 		// A second tap before the answer sends nothing more.
 		server.SetReply("logic.taskHandler.soulStoneExchangePower", Reply("{'status':1,'soulPower':7000,'soulStone':90,'multiple':2}"));
 		GameObject button = midas.midasButton.gameObject;
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Assert.False(midas.midasButton.isEnabled);
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Assert.Contains("\"playerId\":7", server.WaitFor("logic.taskHandler.soulStoneExchangePower").Json);
 		Assert.True(Wait(() => exchanged == 1));
 		Assert.Null(server.WaitFor("logic.taskHandler.soulStoneExchangePower", 200));

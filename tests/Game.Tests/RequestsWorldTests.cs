@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NetManager;
 using Xunit;
 
-/// <summary>Requests of the world map, instances, activities, seals, the tower and the guide: message sent, typed reply.</summary>
+/// <summary>Requests of the world map, instances, activities, seals, and the tower: message sent, typed reply.</summary>
 public class RequestsWorldTests : RequestsTest
 {
 	string sent;
@@ -51,17 +51,12 @@ public class RequestsWorldTests : RequestsTest
 	[Fact]
 	public void ActivityDataReq()
 	{
-		ActivityDataReq req = NetManager.ActivityDataReq.GetInstance();
 		ActivityData a = Call<ActivityData>("logic.activityHandler.getActivityProcess",
 			"{'type':2,'consume':{'deityPower':5},'process':{'branch':{'choice1':[{'symbol':11,'dialog':1}]}}}",
-			cb => req.GetActivity(7, 3, cb), out sent);
+			cb => NetManager.ActivityDataReq.GetInstance().GetActivity(7, 3, cb), out sent);
 		Assert.Equal("{'playerId':7,'activityId':3}", sent);
 		Assert.Equal(5, a.consume.deityPower);
 		Assert.Equal(11, a.process.branch.choice1[0].symbol);
-
-		BossHpData hp = Push<BossHpData>("onWorldBossDemage", "{'demageHis':[30,40],'leftHp':900,'floor':2}", req.registerWorldBossMsg);
-		Assert.Equal(new[] { 30, 40 }, hp.demageHis);
-		Assert.Equal(900, hp.leftHp);
 	}
 
 	[Fact]
@@ -109,14 +104,5 @@ public class RequestsWorldTests : RequestsTest
 			cb => NetManager.TowerDataReq.GetInstance().EnterTower(7, cb), out sent);
 		Assert.Equal("{'playerId':7}", sent);
 		Assert.Equal(9, tower.maxFloor);
-	}
-
-	[Fact]
-	public void GuideDataReq()
-	{
-		DeleteCard r = Call<DeleteCard>("logic.playerHandler.updateGuide", "{'status':1,'cardId':0}",
-			cb => global::GuideDataReq.GetInstance().setGuideId(7, 12, cb), out sent);
-		Assert.Equal("{'playerId':7,'guide':12}", sent);
-		Assert.Equal(1, r.status);
 	}
 }

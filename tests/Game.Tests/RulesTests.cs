@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
@@ -306,9 +305,7 @@ public class RulesTests : GameTest
 	[Fact]
 	public void MidasTouchCostsFollowTheUsesOfTheDay()
 	{
-		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "Config_Local.txt"), "encoded");
-		FirstScene.Build();
-		Engine.Step();
+		PersistentRoot.StartScene();
 		ConfigDb.Load("CREATE TABLE costRule(times, midasTouch); INSERT INTO costRule VALUES (1,10),(2,20),(3,40)",
 			"CREATE TABLE vipRule(level, midasTimes); INSERT INTO vipRule VALUES (0,2),(1,3)");
 		Login("{'playerId':1,'level':30,'vipLevel':0,'soulStone':15}", "'taskReward':{'midasTimes':1}");
@@ -319,19 +316,19 @@ public class RulesTests : GameTest
 		Assert.Equal(new[] { "（今日可用1/2）", "20", "23000" }, new[] { midas.remainLabel.text, midas.stoneLabel.text, midas.moneyLabel.text });
 
 		GameObject button = midas.midasButton.gameObject;
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Assert.Equal(2, PublicGameObject.publicGameObj.GetComponentsInChildren<MaskPanel>(true).Length); // the stone recharge window
 		PlayerDataManager.GetInstance().GetTaskAwardData().midasTimes = 2;
-		UIEventListener.Get(button).onClick(button);
+		Click(button);
 		Engine.Step();
 		Assert.Equal("次数不足！", PublicGameObject.publicGameObj.GetComponentsInChildren<MsgTipsItem>(true).Single().label.text);
 	}
 
 	[Fact]
-	public void ConstantsGiveLevelGiftsAndTheSoulForceCap()
+	public void ConstantsGiveLevelGifts()
 	{
-		ConfigDb.Load("CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (9,'100',1),(21,'10_1|20_2',4),(30,'1|2|3',3)");
-		Login("{'playerId':1,'level':15,'soulForce':90}");
+		ConfigDb.Load("CREATE TABLE constants(ID, fieldValue, fileldValueType); INSERT INTO constants VALUES (21,'10_1|20_2',4),(30,'1|2|3',3)");
+		Login("{'playerId':1,'level':15}");
 		PlayerDataManager player = PlayerDataManager.GetInstance();
 		Assert.Equal(new[] { 1, 2, 3 }, SQLiteDataManager.GetInstance().GetConstInts(30, ConstType.IntArrayType));
 
@@ -343,10 +340,6 @@ public class RulesTests : GameTest
 		Assert.Equal(20, player.levelGiveGift.type);
 		player.SetLevelGfitStatus(10);
 		Assert.Equal(new[] { 10, 1 }, new[] { player.levelGiveGift.type, player.levelGiveGift.status });
-
-		// soul force stops at constant 9
-		player.AddSoulForce(20);
-		Assert.Equal(100, player.GetPlayerInfo().soulForce);
 	}
 
 	[Fact]

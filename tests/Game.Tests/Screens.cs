@@ -1,18 +1,8 @@
 using UnityEngine;
 
-// Helpers of the Screens* tests: the persistent root as the first scene holds it, and a click.
+// Helpers of the Screens* tests: a click, prefabs and assets.
 public static class Screens
 {
-	// PublicGameObject with EventDispatcherObj, and a LocalResourceManager (ResManager.LoadRes asks it for bundles).
-	public static GameObject Root()
-	{
-		GameObject root = new GameObject("PublicGameObject");
-		root.AddComponent<PublicGameObject>();
-		root.AddComponent<EventDispatcherObj>();
-		new GameObject("LocalResourceManager").AddComponent<LocalResourceManager>();
-		return root;
-	}
-
 	// What NGUI's UICamera does on a tap: OnClick to the object's scripts (UIEventListener, UIButton, ...).
 	public static void Click(GameObject go)
 	{
@@ -22,6 +12,14 @@ public static class Screens
 	public static void Click(Component c)
 	{
 		Click(c.gameObject);
+	}
+
+	// As a screen opens a prefab: instantiated, then shown as a popup (mask: whether a click on its mask closes it).
+	public static T Open<T>(string path, bool mask = true) where T : Component
+	{
+		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(path));
+		GameUtils.PopupComponent(obj, null, mask, 1000);
+		return obj.GetComponent<T>();
 	}
 
 	// The placeholder prefab at path (as ResManager.LoadRes gives it) made to carry T, as the real prefab does.

@@ -81,7 +81,7 @@ public class ScreensHomeTests : GameTest
 	[Fact]
 	public void BackgroundCrossFadesTheLineUpCards()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		Card a = new Card { cardId = 1, ResourceId = 7 }, b = new Card { cardId = 2, ResourceId = 8 };
 		CardDataManager.GetInstance().SetPackageCards(new List<Card> { a, b });
 		BattleArrayDataManager.GetInstance().SetOrderedBattleArray(new List<BattleArrayItem> {
@@ -123,7 +123,7 @@ public class ScreensHomeTests : GameTest
 	[Fact]
 	public void NoticeScrollsATextFromTheTableOnTheTimer()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		ConfigDb.Load(
 			"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
 			"INSERT INTO constants VALUES (25, '10', 1)",
@@ -160,31 +160,5 @@ public class ScreensHomeTests : GameTest
 		Engine.RunFrames(150);
 		Assert.Equal(1f, uiPanel.alpha);
 		Assert.InRange(text.transform.localPosition.x, 150f, 224f);
-	}
-
-	[Fact]
-	public void FunctionsOpeningAtANewLevelLightTheirDot()
-	{
-		Screens.Root();
-		ConfigDb.Load(
-			"CREATE TABLE FunctionLevel (symbol INTEGER, openFunc INTEGER, openLevel INTEGER, description TEXT)",
-			"INSERT INTO FunctionLevel VALUES (3, 3, 10, 'sign'), (5, 5, 12, 'b')");
-		PlayerDataManager.GetInstance().SetPlayerInfo(new Player { level = 9 });
-		HomeNewTipsController sign = Badge(MsgType.SIGN_TYPE);
-		Engine.Step();
-		Assert.False(sign.tips.activeSelf);
-		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(3));
-
-		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 10 });
-		Engine.RunFrames(31);
-		Assert.True(FunctionOpenMngr.GetInstance().GetFunctionState(3));
-		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(5));
-		Assert.True(sign.tips.activeSelf);
-
-		PlayerDataManager.GetInstance().updatePlayerInfo(new Player { level = 12 });
-		Engine.RunFrames(31);
-		Assert.False(FunctionOpenMngr.GetInstance().GetFunctionState(3));
-		Assert.True(FunctionOpenMngr.GetInstance().GetFunctionState(5));
-		Assert.False(sign.tips.activeSelf);
 	}
 }

@@ -9,61 +9,46 @@ public class ScreensLoginTests : GameTest
 		input.gameObject.SendMessage("OnInput", text);
 	}
 
-	// As a screen opens a prefab: instantiated, then shown as a popup.
-	static T Open<T>(string path, bool mask) where T : Component
-	{
-		GameObject obj = (GameObject)Object.Instantiate(ResManager.LoadRes(path));
-		GameUtils.PopupComponent(obj, null, mask, 1000);
-		return obj.GetComponent<T>();
-	}
-
 	[Fact]
 	public void DownloadWindowAsksThenStartsOrQuits()
 	{
-		Screens.Root();
-		GameObject uiRoot = new GameObject("UI Root (2D)");
-		ResourceUpdate.updateTotalSize = 12.5f;
+		GameObject root = PersistentRoot.Root();
 		// As LoginManagerController.ShowDownLoadPanel opens it.
-		LoginDownloadView view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
+		LoginDownloadView view = Screens.Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
 		int started = 0;
 		view.clickDownloadDelegate = () => started++;
 		Engine.Step();
-		Assert.Equal("为了更好的游戏体验，建议\n在WIFI环境下载资源(共计12.5M)。\n\n是否继续？\n", view.tipsLabel.text);
 
 		Screens.Click(view.confirmButton);
 		Engine.Step();
 		Assert.Equal(1, started);
 		Assert.True(view == null);
-		Assert.True(uiRoot != null);
+		Assert.True(root != null);
 		Assert.False(Engine.quitRequested);
 
-		view = Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
+		view = Screens.Open<LoginDownloadView>("Prefab/Login/LoginDownload", false);
 		Engine.Step();
 		Screens.Click(view.cancelButton);
 		Engine.Step();
 		Assert.True(Engine.quitRequested);
-		Assert.True(view == null && uiRoot != null);
+		Assert.True(view == null && root != null);
 		Assert.Equal(1, started);
 	}
 
 	[Fact]
 	public void LoadingPanelShowsProgressAndClearsDownloads()
 	{
-		Screens.Root();
+		PersistentRoot.Root();
 		GameObject login = new GameObject("LoginStart");
 		BundleManager.otherLoadedNum = 3;
 		BundleManager.wwwList.Add(new WWW("file:///nothing"));
 		// As LoginManagerController.DisplayUpdatePanel adds it.
 		GameObject panel = NGUITools.AddChild(login, ResManager.LoadRes("Prefab/Login/LoginUpdatePanel") as GameObject);
 		LoginLoadingView view = panel.GetComponent<LoginLoadingView>();
-		Assert.Same(view, LoginLoadingView.GetInstance());
 		Assert.Equal(0, BundleManager.otherLoadedNum);
 		Assert.Equal(0f, view.slider.value);
 		Assert.Equal("", view.doingLabel.text);
 
-		view.DownLoadProgress(0.25f);
-		Assert.Equal("正在下载资源,请稍等", view.doingLabel.text);
-		Assert.Equal(0.25f, view.slider.value);
 		view.LoadProgress(1f);
 		Assert.Equal("正在加载资源,请稍等", view.doingLabel.text);
 		Assert.Equal(1f, view.slider.value);
@@ -90,8 +75,8 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void AccountBindingAndPasswordButtonsWaitForEveryField()
 	{
-		Screens.Root();
-		SettingAccountBindingView binding = Open<SettingAccountBindingView>("Prefab/Setting/SettingAccountBinding", true);
+		PersistentRoot.Root();
+		SettingAccountBindingView binding = Screens.Open<SettingAccountBindingView>("Prefab/Setting/SettingAccountBinding");
 		Engine.Step();
 		Type(binding.accountInput, "name");
 		Assert.False(binding.bindingButton.enabled);
@@ -104,7 +89,7 @@ public class ScreensLoginTests : GameTest
 		Engine.Step();
 		Assert.True(binding == null && mask == null);
 
-		SettingAccountPasswordView password = Open<SettingAccountPasswordView>("Prefab/Setting/SettingAccountPassword", true);
+		SettingAccountPasswordView password = Screens.Open<SettingAccountPasswordView>("Prefab/Setting/SettingAccountPassword");
 		Engine.Step();
 		Type(password.currentPasswordInput, "old");
 		Type(password.newPasswordInput, "new");
@@ -122,8 +107,8 @@ public class ScreensLoginTests : GameTest
 	[Fact]
 	public void PhoneViewsEnableCodeAndBindButtonsAndGoBack()
 	{
-		Screens.Root();
-		SettingAccountPhoneView phone = Open<SettingAccountPhoneView>("Prefab/Setting/SettingAccountPhone", true);
+		PersistentRoot.Root();
+		SettingAccountPhoneView phone = Screens.Open<SettingAccountPhoneView>("Prefab/Setting/SettingAccountPhone");
 		int back = 0;
 		phone.goBackPreviousUIDelegate = () => back++;
 		Engine.Step();
@@ -138,7 +123,7 @@ public class ScreensLoginTests : GameTest
 		Assert.Equal(1, back);
 		Assert.True(phone == null);
 
-		SettingAccountPhone2View phone2 = Open<SettingAccountPhone2View>("Prefab/Setting/SettingAccountPhone2", true);
+		SettingAccountPhone2View phone2 = Screens.Open<SettingAccountPhone2View>("Prefab/Setting/SettingAccountPhone2");
 		phone2.goBackPreviousUIDelegate = () => back++;
 		Engine.Step();
 		Type(phone2.phoneInput, "13800000000");

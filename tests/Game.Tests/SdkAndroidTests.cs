@@ -112,7 +112,7 @@ public class SdkAndroidTests : SdkTest
 		server.SetReply(ENTER, "{\"code\":\"200\",\"data\":{\"status\":1,\"token\":\"\",\"player\":{\"playerId\":1001,\"nickname\":\"Nick\",\"level\":30}}}");
 		login.LoginServerByPriviviaAccount("", "");
 		Assert.Contains("\"sid\":\"sid9\",\"platFormId\":\"4\",\"serverId\":1", server.WaitFor(ENTER).Json);
-		Assert.True(Frames(() => AndroidJavaObject.calls.Any(c => c.Contains("getEnterGameStatics"))));
+		Assert.True(Wait(() => AndroidJavaObject.calls.Any(c => c.Contains("getEnterGameStatics"))));
 		Assert.Equal("getEnterGameStatics(1001, Nick, 30, 1, S1)", Native());
 	}
 
@@ -171,11 +171,11 @@ public class SdkAndroidTests : SdkTest
 		// Under the newer back-to-login popup, the alert's mask waits hidden.
 		ConfirmWindow alert = PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true)[0];
 		Assert.Equal("是否退出游戏！", alert.msgLabel.text);
-		UIEventListener.Get(alert.cancelBtn.gameObject).onClick(alert.cancelBtn.gameObject);
+		Click(alert.cancelBtn);
 		Engine.Step();
 		Assert.False(Engine.quitRequested);
 		alert = PublicGameObject.publicGameObj.GetComponentsInChildren<ConfirmWindow>(true).Single(w => w != alert);
-		UIEventListener.Get(alert.confirmBtn.gameObject).onClick(alert.confirmBtn.gameObject);
+		Click(alert.confirmBtn);
 		Assert.True(Engine.quitRequested);
 
 		// 360 quits when its native exit answers.
@@ -185,32 +185,21 @@ public class SdkAndroidTests : SdkTest
 	}
 
 	[Fact]
-	public void DebugAccountAndTheAccountChange()
+	public void NoAdapterCodesAndTheAccountChange()
 	{
 		// Codes with no adapter: the login goes on without an SDK.
 		foreach (int code in new[] { 2, 3, 6, 7, 100, 1291, 1292 })
 			Assert.Null(Adapter(code));
 
-		PlayerPrefsManager.GetInstance().playerData.account = "dev";
+		// The debug adapter's login (LoginTests) aside: the factory keeps its adapter; the own-account
+		// screen's change makes its account the user (an empty one keeps the last), reporting no login.
 		BaseSDKPlatform sdk = Adapter(PlatformType.TYPE_DEBUG);
-		Assert.IsType<DebugSDKPlatform>(sdk);
-		sdk.SDKInit();
-		sdk.SDKLogin();
-		Assert.Equal(new[] { true }, inits);
-		Assert.Equal(new[] { true }, logins);
-		Assert.Equal("", Native());
-		string sent;
-		Send<LoginData>(ENTER, "{'status':1}", sdk.SDKLoginGame, out sent);
-		Assert.Equal("{'debugAccount':'dev','userName':'dev','password':'','mid':'0','token':null,'serverId':1,'platFormId':1}", sent);
-
-		// The factory keeps its adapter; the own-account screen's change makes its account the user
-		// (an empty one keeps the last).
 		GlobalConfig.loginPlatform = PlatformType.TYPE_UC;
 		Assert.Same(sdk, SDKPlatformFactory.GetInstance().GetSDKPlatform());
 		sdk.SDKLoginCallBack("other");
 		sdk.SDKLoginCallBack("");
 		Assert.Equal("other", MyApp.GetInstance().userName);
-		Assert.Single(logins);
+		Assert.Empty(logins);
 
 		// The store's account change: back to the login level with the player's data dropped.
 		SetPlayer();

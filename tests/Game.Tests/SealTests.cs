@@ -19,14 +19,6 @@ public class SealTests : GameTest
 			"INSERT INTO propsTemplate VALUES (24001, '银币', 1, 1, 5), (24002, '灵石', 2, 1, 4), (31001, '符文', 3, 2, 3)");
 	}
 
-	// A popup as the seal screens open it (the prefab's path is not in src).
-	static GameObject Popup(string prefab)
-	{
-		GameObject go = (GameObject)Object.Instantiate(ResManager.LoadRes("Prefab/Ban/" + prefab));
-		GameUtils.PopupComponent(go);
-		return go;
-	}
-
 	// A tier as the prefab holds it: the picked mark and the reward group (silver, stones) in the tier's group.
 	static void Tier(Component picked, Component money, Component stone)
 	{
@@ -44,8 +36,8 @@ public class SealTests : GameTest
 	public void StarSettlementShowsStarsAndTierRewardsAndCallsBackOnce()
 	{
 		Start();
-		GameObject go = Popup("StarSettlementView");
-		StarSettlementView view = go.GetComponent<StarSettlementView>();
+		// As the seal screens open it (the prefab's path is not in src).
+		StarSettlementView view = Screens.Open<StarSettlementView>("Prefab/Ban/StarSettlementView");
 		view.starts = new List<UISprite>();
 		for (int i = 0; i < 3; i++) view.starts.Add(new GameObject("star" + i).AddComponent<UISprite>());
 		Tier(view.onePickedLabel, view.oneMoneyLabel, view.oneStoneLabel);
@@ -71,7 +63,7 @@ public class SealTests : GameTest
 		Assert.Equal("1000", view.oneMoneyLabel.text);
 		Assert.Equal("10", view.oneStoneLabel.text);
 		Assert.False(Shown(view.twoMoneyLabel) || Shown(view.threeMoneyLabel) || Shown(view.twoPickedLabel));
-		UIEventListener.Get(view.pickBtn.gameObject).onClick(view.pickBtn.gameObject);
+		Click(view.pickBtn);
 		Engine.Step();
 		Assert.True(view == null);
 		Assert.Equal(1, back);
@@ -84,8 +76,7 @@ public class SealTests : GameTest
 		Player player = PlayerDataManager.GetInstance().GetPlayerInfo();
 		player.soulStone = 100;
 		player.soulPower = 5000;
-		GameObject go = Popup("NotStarSettlementView");
-		NotStarSettlementView view = go.GetComponent<NotStarSettlementView>();
+		NotStarSettlementView view = Screens.Open<NotStarSettlementView>("Prefab/Ban/NotStarSettlementView");
 		int back = 0, failed = 0;
 		view.callbackToDup = () => back++;
 		view.faildCallBack = () => failed++;
@@ -108,17 +99,17 @@ public class SealTests : GameTest
 		Assert.Equal(1, PropDataManager.GetInstance().GetPropTotalNumberBySymbol(31001));
 		Assert.Equal(150, player.soulStone);
 
-		UIEventListener.Get(view.pickBtn.gameObject).onClick(view.pickBtn.gameObject);
+		Click(view.pickBtn);
 		Engine.Step();
 		Assert.True(view == null);
 		Assert.Equal(1, back);
 		Assert.Equal(0, failed);
 
 		// A tap on the background of a lost game's popup goes back through faildCallBack.
-		view = Popup("NotStarSettlementView").GetComponent<NotStarSettlementView>();
+		view = Screens.Open<NotStarSettlementView>("Prefab/Ban/NotStarSettlementView");
 		view.faildCallBack = () => failed++;
 		Engine.Step();
-		UIEventListener.Get(view.gameObject).onClick(view.gameObject);
+		Click(view);
 		Engine.Step();
 		Assert.True(view == null);
 		Assert.Equal(1, failed);
@@ -128,7 +119,7 @@ public class SealTests : GameTest
 	public void BanFailedOffersToBreakAnUnbrokenSealAndRestartsWhenClosed()
 	{
 		PersistentRoot.Make();
-		BanFailedView view = Popup("BanFailedView").GetComponent<BanFailedView>();
+		BanFailedView view = Screens.Open<BanFailedView>("Prefab/Ban/BanFailedView");
 		int restarts = 0;
 		view.restartGame = () => restarts++;
 
