@@ -14,6 +14,8 @@ public abstract class GameTest : IDisposable
 {
 	protected readonly string dir;
 	readonly StringWriter log = new StringWriter();
+	// The socket threads log too: writes and reads of the log take the same lock.
+	readonly TextWriter logWriter;
 	readonly TextWriter oldOut = Console.Out;
 
 	protected GameTest()
@@ -24,11 +26,12 @@ public abstract class GameTest : IDisposable
 		Engine.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
 		Engine.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
 		Engine.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data")).FullName;
-		Console.SetOut(log);
+		logWriter = TextWriter.Synchronized(log);
+		Console.SetOut(logWriter);
 	}
 
 	/// <summary>Everything the game logged so far.</summary>
-	protected string Log { get { return log.ToString(); } }
+	protected string Log { get { lock (logWriter) return log.ToString(); } }
 
 	/// <summary>A click as a button's UIEventListener gets it.</summary>
 	protected static void Click(GameObject go)
