@@ -1556,15 +1556,15 @@ public class SQLiteDataManager
         return towerCfgList.Count;
     }
 
-    /// <summary>
-    /// Matches both the constant ID and its value type. Returns -1 when no row matches, which
-    /// callers cannot tell apart from a stored -1. A value that is not a number throws.
-    /// </summary>
     public int GetConstInt(int symbol)
     {
         return GetConstInt(symbol, ConstType.IntType);
     }
 
+    /// <summary>
+    /// Matches both the constant ID and its value type. Returns -1 when no row matches, which
+    /// callers cannot tell apart from a stored -1. A value that is not a number throws.
+    /// </summary>
     public int GetConstInt(int symbol, int types)
     {
         for (int i = 0; i < constantsList.Count; i++)
