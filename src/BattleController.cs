@@ -193,6 +193,7 @@ public class BattleController : MonoBehaviour, BattleLogicUtil.IBattleLogicMsg, 
 
     /// <summary>
     /// Shows the result; the battle's totals go to the player's package (the GetTotal getters add them).
+    /// The guide's demo battle then leads on to the empty scene, where the guide goes on.
     /// </summary>
     public void DuplicateEnd(bool isWin)
     {
@@ -202,5 +203,9 @@ public class BattleController : MonoBehaviour, BattleLogicUtil.IBattleLogicMsg, 
         logic.GetTotalDropSutras();
         logic.GetTotalDropProps();
         logic.GetTotalDropFusion();
+        if (SceneSwitch.curUI == GameUIConfig.BattleDemo)
+        {
+            SceneSwitch.GetInstance().toEmptyScene();
+        }
     }
 }

@@ -17,6 +17,9 @@ public class MainUIController : MonoBehaviour
     void Start()
     {
         print("main ui controller starting");
+        // The home level is up: the mask shown before toHome goes, and the system notice starts.
+        NetDataRequestTip.removeLoading();
+        FontMoveHComponent.getInstance().StartScroll();
     }
 
     void Update()

@@ -11,6 +11,8 @@ public class SceneSwitch
 	public const string HOME_LEVEL = "newHome";
 	// Not in src either; named after GameUIConfig.BattleDemo.
 	public const string BATTLE_DEMO_LEVEL = "BattleDemo";
+	// Not in src either; named after GameUIConfig.EmptyScene (the guide's screen 3).
+	public const string EMPTY_SCENE_LEVEL = "EmptyScene";
 
 	public static int curUI = GameUIConfig.None;
 
@@ -35,6 +37,12 @@ public class SceneSwitch
 	{
 		curUI = GameUIConfig.BattleDemo;
 		switchToLevel(BATTLE_DEMO_LEVEL);
+	}
+
+	public void toEmptyScene()
+	{
+		curUI = GameUIConfig.EmptyScene;
+		switchToLevel(EMPTY_SCENE_LEVEL);
 	}
 
 	/// <summary>

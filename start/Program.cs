@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: builds the first scene as its scene file would hold it, registers the
-/// "loading" and battle scenes, and runs the player loop until Application.Quit or the frame limit.
+/// "loading", battle, home and empty scenes, and runs the player loop until Application.Quit or the frame limit.
 /// </summary>
 public static class FirstScene
 {
@@ -128,6 +128,53 @@ public static class FirstScene
 		Wake();
 	}
 
+	/// <summary>
+	/// The home level: the home and main UI controllers (the main one with its ten UI cameras), the menu
+	/// button with its toggle, tweens and dot, a badge for each home flag, the card background, the
+	/// clouds, and the system notice's label under its panel.
+	/// </summary>
+	public static void BuildHome()
+	{
+		GameObject ui = Child(Child(null, "UI Root (2D)"), "UI");
+		ui.AddComponent<HomeUIController>();
+		MainUIController main = ui.AddComponent<MainUIController>();
+		foreach (System.Reflection.FieldInfo f in typeof(MainUIController).GetFields())
+			f.SetValue(main, Child(ui, f.Name).AddComponent<Camera>());
+		GameObject menu = Child(ui, "HomeShowButton");
+		menu.AddComponent<UIToggle>();
+		HomeShowButton showButton = menu.AddComponent<HomeShowButton>();
+		showButton.target_1 = Child(menu, "target_1").AddComponent<TweenPosition>();
+		showButton.target_2 = Child(menu, "target_2").AddComponent<TweenPosition>();
+		showButton.tip = Child(menu, "tip");
+		// MsgType's ids of one or two digits are the home buttons' flags; longer ones are their sub-tabs.
+		foreach (System.Reflection.FieldInfo f in typeof(MsgType).GetFields())
+		{
+			int type = (int)f.GetValue(null);
+			if (type >= 100)
+				continue;
+			HomeNewTipsController badge = Child(ui, "button" + type).AddComponent<HomeNewTipsController>();
+			badge.type = type;
+			badge.tips = Child(badge.gameObject, "tips");
+		}
+		Child(ui, "HomeBG").AddComponent<HomeBGEffect>();
+		GameObject cloud = Child(ui, "MovingCloud");
+		cloud.AddComponent<MeshRenderer>();
+		cloud.AddComponent<MovingCloud>();
+		GameObject notice = Child(ui, "ScrollNotice");
+		notice.AddComponent<UIPanel>();
+		GameObject text = Child(notice, "text");
+		text.AddComponent<UILabel>();
+		text.AddComponent<FontMoveHComponent>();
+		Wake();
+	}
+
+	/// <summary>The empty scene (screen 3) where the new player's guide goes on after the demo battle.</summary>
+	public static void BuildEmptyScene()
+	{
+		Child(null, "EmptyScene").AddComponent<OnlyShowGuideController>();
+		Wake();
+	}
+
 	public static void RegisterScenes()
 	{
 		Engine.RegisterScene(SceneSwitch.LOGIN_LEVEL, Build);
@@ -135,6 +182,8 @@ public static class FirstScene
 		// The battle scene has no name in src; it is named after GameUIConfig.Battle, as SceneSwitch names BattleDemo.
 		Engine.RegisterScene(BATTLE_LEVEL, BuildBattle);
 		Engine.RegisterScene(SceneSwitch.BATTLE_DEMO_LEVEL, BuildBattle);
+		Engine.RegisterScene(SceneSwitch.HOME_LEVEL, BuildHome);
+		Engine.RegisterScene(SceneSwitch.EMPTY_SCENE_LEVEL, BuildEmptyScene);
 	}
 
 	public static int Main(string[] args)

@@ -24,56 +24,11 @@ public class BattleTests : GameTest
 		"'settleAccounts':{'cards':[{'cardId':56,'symbol':3002,'dropSymbol':7002}],'expCards':[{'symbol':5001,'count':1}],'props':[{'symbol':24001,'count':100}],'fusions':[{'symbol':6001,'count':3}]}," +
 		"'sumSettleAccounts':{'cards':[{'cardId':55,'symbol':3001},{'cardId':56,'symbol':3002}],'exp':90}}";
 
-	readonly Dictionary<PlayMakerFSM, int> handled = new Dictionary<PlayMakerFSM, int>();
-	readonly List<string> playedAE = new List<string>();
+	readonly BattleFsms fsms = new BattleFsms();
 
 	static T Json<T>(string json)
 	{
 		return JsonMapper.ToObject<T>(json.Replace('\'', '"'));
-	}
-
-	/// <summary>
-	/// Does what the prefabs' PlayMaker FSMs do on the events the code sends them: a skill AE ("show")
-	/// makes its attackers attack and releases its hits, a card hit to 0 blood plays its death
-	/// (CardBattleView.CardDeath), and the wave counter's animation ends (BattleGroundNum.BattleGroundAnimEnd).
-	/// </summary>
-	void PlayFsms()
-	{
-		foreach (PlayMakerFSM fsm in Object.FindObjectsOfType<PlayMakerFSM>())
-		{
-			int n;
-			handled.TryGetValue(fsm, out n);
-			for (; n < fsm.sentEvents.Count; n++)
-			{
-				string e = fsm.sentEvents[n];
-				BattleAEController[] ae = fsm.gameObject.GetComponents<BattleAEController>();
-				if (e == "show" && ae.Length > 0)
-				{
-					playedAE.Add(fsm.name);
-					ae[0].PrepareAttack(0);
-					ae[0].StartReleaseAE(0);
-				}
-				else if (e == "under_attack" && fsm.FsmVariables.GetFsmInt("surplusBlood").Value == 0)
-					fsm.GetComponent<CardBattleView>().CardDeath();
-				else if (e == "PlayMonsterBatchNum" || e == "PlayBossBatchNum")
-					fsm.GetComponent<BattleGroundNum>().BattleGroundAnimEnd();
-			}
-			handled[fsm] = n;
-		}
-	}
-
-	/// <summary>Runs frames with the FSMs played until the result banner is asked for; returns its event.</summary>
-	string RunToResult(BattleController battle)
-	{
-		List<string> result = battle.battleResultAnim.battleResultFSM.sentEvents;
-		for (int i = 0; i < 600 && result.Count == 0; i++)
-		{
-			Engine.Step();
-			PlayFsms();
-		}
-		Engine.RunFrames(2);
-		PlayFsms();
-		return result.Single();
 	}
 
 	/// <summary>
@@ -127,8 +82,8 @@ public class BattleTests : GameTest
 		BattleData wave1 = Json<BattleData>(Wave1), wave2 = Json<BattleData>(Wave2);
 		battle.InitBattle(1, Json<List<Card>>(PlayerCards), Json<List<DuplicateMonsterData>>(Waves), new List<BattleData> { wave1, wave2 });
 
-		Assert.Equal("ShowWinAnim", RunToResult(battle));
-		Assert.Equal(new[] { "AE_11(Clone)", "AE_12(Clone)", "AE_14(Clone)", "AE_13(Clone)" }, playedAE);
+		Assert.Equal("ShowWinAnim", fsms.RunToResult(battle));
+		Assert.Equal(new[] { "AE_11(Clone)", "AE_12(Clone)", "AE_14(Clone)", "AE_13(Clone)" }, fsms.playedAE);
 		Assert.Equal(new[] { "PlayMonsterBatchNum", "PlayBossBatchNum" }, battle.battleGroundNum.battleGroundAnimFSM.sentEvents);
 		// Our slot 2 was hit to 500 of 800; the monsters of both waves died.
 		Assert.Equal(0.625f, Hp(battle.ourTeam, 1));
@@ -148,8 +103,8 @@ public class BattleTests : GameTest
 		battle.InitBattle(1, Json<List<Card>>(PlayerCards), Json<List<DuplicateMonsterData>>("[{'cards':[{'monsterId':301,'blood':2000,'slotNo':1}]}]"),
 			new List<BattleData> { lost });
 
-		Assert.Equal("ShowFailureAnim", RunToResult(battle));
-		Assert.Equal(new[] { "AE_12(Clone)" }, playedAE);
+		Assert.Equal("ShowFailureAnim", fsms.RunToResult(battle));
+		Assert.Equal(new[] { "AE_12(Clone)" }, fsms.playedAE);
 		Assert.True(lost.battleProcedure[0].arr[0].objects[0].battleCard.isDeath);
 		Assert.Equal(0f, Hp(battle.ourTeam, 0));
 		Assert.Empty(BattleAwardManager.GetInstance().GetCardList());
@@ -163,8 +118,8 @@ public class BattleTests : GameTest
 			new List<BattleData> { Json<BattleData>(Wave1), Json<BattleData>(Wave2) });
 		Click(battle.skipBtn);
 
-		Assert.Equal("ShowWinAnim", RunToResult(battle));
-		Assert.Empty(playedAE);
+		Assert.Equal("ShowWinAnim", fsms.RunToResult(battle));
+		Assert.Empty(fsms.playedAE);
 		AssertDropsTotalled();
 	}
 
@@ -188,10 +143,8 @@ public class BattleTests : GameTest
 		Engine.RunUntil(() => Application.loadedLevelName == SceneSwitch.BATTLE_DEMO_LEVEL, 60);
 		BattleController battle = Object.FindObjectOfType<BattleController>();
 
-		Assert.Equal("ShowWinAnim", RunToResult(battle));
-		Assert.Equal(new[] { "AE_11(Clone)" }, playedAE);
-		Assert.Single(battle.ourTeam.GetComponentsInChildren<CardBattleView>());
-		Assert.Single(battle.enemyTeam.GetComponentsInChildren<CardBattleView>());
+		Assert.Equal("ShowWinAnim", fsms.RunToResult(battle));
+		Assert.Equal(new[] { "AE_11(Clone)" }, fsms.playedAE);
 		Assert.Equal(4, BattleAwardManager.GetInstance().GetMagicStone());
 	}
 }

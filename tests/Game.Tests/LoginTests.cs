@@ -27,6 +27,10 @@ public class LoginTests : LoginFlow
 		Assert.True(HomeTipsManager.GetInstance().GetHasNewMsgFlag((int)HomeTipsManager.HotTipsEnum.FightTips));
 		Assert.Equal(5, PlayerDataManager.GetInstance().levelGiveGift.type);
 		Until(() => Application.loadedLevelName == "newHome");
+		// The home level, up: the login's waiting mask is gone.
+		Engine.Step();
+		Assert.NotNull(Find<MainUIController>());
+		Assert.Null(GameObject.Find("OperationMaskPanel(Clone)"));
 	}
 
 	[Fact]

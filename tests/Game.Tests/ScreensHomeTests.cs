@@ -121,44 +121,46 @@ public class ScreensHomeTests : GameTest
 	}
 
 	[Fact]
-	public void NoticeScrollsATextFromTheTableOnTheTimer()
+	public void HomeLevelComesUpUnmaskedAndScrollsTheNoticeOnTheTimer()
 	{
-		PersistentRoot.Root();
+		PersistentRoot.Make();
+		FirstScene.RegisterScenes();
 		ConfigDb.Load(
 			"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
 			"INSERT INTO constants VALUES (25, '10', 1)",
 			"CREATE TABLE scrollcontent (symbol INTEGER, content TEXT)",
 			"INSERT INTO scrollcontent VALUES (1, '欢迎来到仙界')");
-		GameObject panel = new GameObject("notice");
-		UIPanel uiPanel = panel.AddComponent<UIPanel>();
-		GameObject text = new GameObject("text");
-		text.transform.parent = panel.transform;
-		UILabel label = text.AddComponent<UILabel>();
-		FontMoveHComponent notice = text.AddComponent<FontMoveHComponent>();
-		Assert.Equal(0f, uiPanel.alpha);
-
-		// Due every 10 s; not on the login screen (curUI 0).
-		SceneSwitch.curUI = 0;
-		FontMoveHComponent.getInstance().StartScroll();
-		Engine.RunFrames(310);
-		Assert.Equal("", label.text);
-		Assert.Equal(new Vector3(0, -404, 0), panel.transform.localPosition);
-
-		// On the home screen: shown at the top, faded in, moving left from x = 225.
-		SceneSwitch.curUI = 9;
-		Engine.RunFrames(305);
+		// As the login and the guide go home: the waiting mask first.
+		NetDataRequestTip.showLoading();
+		SceneSwitch.GetInstance().toHome();
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == SceneSwitch.HOME_LEVEL, 10));
+		Engine.Step();
+		Assert.NotNull(Object.FindObjectOfType<HomeUIController>());
+		Assert.Equal(18, Object.FindObjectsOfType<HomeNewTipsController>().Length);
+		Assert.True(Object.FindObjectOfType<HomeShowButton>().isOpen);
+		Assert.Null(GameObject.Find("OperationMaskPanel(Clone)"));
+		FontMoveHComponent notice = FontMoveHComponent.getInstance();
+		UILabel label = notice.GetComponent<UILabel>();
+		UIPanel panel = notice.transform.parent.GetComponent<UIPanel>();
+		// A row at once, then one every 10 s: shown on the home screen (curUI 1) at its height, faded in,
+		// moving left from x = 225.
+		Engine.RunFrames(30);
 		Assert.Equal("欢迎来到仙界", label.text);
-		Assert.Equal(new Vector3(0, 464, 0), panel.transform.localPosition);
-		Assert.Equal(1f, uiPanel.alpha);
-		Assert.InRange(text.transform.localPosition.x, 150f, 224f);
+		Assert.Equal(new Vector3(0, 342, 0), panel.transform.localPosition);
+		Assert.Equal(1f, panel.alpha);
+		Assert.InRange(notice.transform.localPosition.x, 150f, 224f);
 
 		// It ends at x = -(225 + 100 (label width) + 5), after 555 at 40 a second (13.9 s), and fades out;
 		// the turn due meanwhile is skipped, the next one shows it again.
 		Engine.RunFrames(450);
-		Assert.Equal(0f, uiPanel.alpha);
-		Assert.InRange(text.transform.localPosition.x, -331.4f, -330f);
+		Assert.Equal(0f, panel.alpha);
+		Assert.InRange(notice.transform.localPosition.x, -331.4f, -330f);
 		Engine.RunFrames(150);
-		Assert.Equal(1f, uiPanel.alpha);
-		Assert.InRange(text.transform.localPosition.x, 150f, 224f);
+		Assert.Equal(1f, panel.alpha);
+		Assert.InRange(notice.transform.localPosition.x, 150f, 224f);
+		// Not on the login screen (curUI 0).
+		SceneSwitch.curUI = 0;
+		Engine.RunFrames(900);
+		Assert.Equal(0f, panel.alpha);
 	}
 }
