@@ -50,8 +50,7 @@ public class BattleBGUtil {
             bgObj = GameObject.FindGameObjectWithTag("BattleBGTag");
             bgPrefabObj.transform.parent = bgObj.transform;
             //第一个战斗子节点的碰撞区域，子节点的大小必须一样
-            Transform firstBBG = GetFirstBBGChild();
-            Collider c = firstBBG == null ? null : firstBBG.collider;
+            Collider c = GetFirstBBGChild().collider;
 
             if (c == null) {
                 GLogger.LogError("the bbg resource is error:");

@@ -33,7 +33,7 @@ public class FullSkillComponent : MonoBehaviour {
 
 	private void setSkillName(int skillId) {
 		if (skillName != null) {
-			skillName.mainTexture = ResManager.LoadRes ("Art/Battle/Skillname/AE_" + skillId) as Texture;
+			skillName.mainTexture = (Texture)ResManager.LoadRes ("Art/Battle/Skillname/AE_" + skillId);
 		}
 	}
 

@@ -20,6 +20,9 @@ public class LoginRegisterTests : LoginFlow
 		Account(panel, "abc", "secret1", "secret2");
 		Assert.Equal(new[] { "请输入用户名", "请输入3－16个字符的用户名", "两次输入密码不一致" }, tips);
 		Assert.DoesNotContain(server.Messages, m => m.Kind == MessageKind.Http);
+		// The first tip is on screen; its label's typewriter started without a throw.
+		Assert.Equal("请输入用户名", PublicGameObject.publicGameObj.GetComponentInChildren<MsgTipsItem>().label.text);
+		Assert.DoesNotContain("NullReferenceException", Log);
 
 		Account(panel, "abc", "secret1", "secret1");
 		var form = Sent("/api/users/register");

@@ -47,7 +47,8 @@ public class UILabel : UIWidget
 		set { mText = value ?? ""; }
 	}
 
-	public UIFont font { get; set; }
+	// A field, so that a label on a placeholder gets a blank font, as a prefab's label has its font.
+	public UIFont font;
 	public bool supportEncoding { get; set; } = true;
 	public UIFont.SymbolStyle symbolStyle { get; set; }
 	public int maxLineCount { get; }
