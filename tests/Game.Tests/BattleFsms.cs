@@ -10,6 +10,15 @@ class BattleFsms
 	readonly Dictionary<PlayMakerFSM, int> handled = new Dictionary<PlayMakerFSM, int>();
 	public readonly List<string> playedAE = new List<string>();
 
+	/// <summary>The asset's part: backgrounds 1 and 2 hold a BBG_ tile with its collider; the skills' name textures.</summary>
+	public static void Assets()
+	{
+		foreach (int bg in new[] { 1, 2 })
+			((GameObject)Resources.Load("Prefab/Battle/BG/BBG_" + bg)).transform.Find("BBG_1").gameObject.AddComponent<BoxCollider>();
+		foreach (int id in new[] { 11, 12, 13, 14 })
+			Screens.Asset<Texture2D>("Art/Battle/Skillname/AE_" + id);
+	}
+
 	/// <summary>
 	/// Does what the prefabs' PlayMaker FSMs do on the events the code sends them: a skill AE ("show")
 	/// makes its attackers attack and releases its hits, a card hit to 0 blood plays its death

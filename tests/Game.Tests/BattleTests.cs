@@ -37,11 +37,7 @@ public class BattleTests : GameTest
 	/// </summary>
 	void StartGame()
 	{
-		// The asset's part: backgrounds 1 and 2 hold a BBG_ tile with its collider; the skills' name textures.
-		foreach (int bg in new[] { 1, 2 })
-			((GameObject)Resources.Load("Prefab/Battle/BG/BBG_" + bg)).transform.Find("BBG_1").gameObject.AddComponent<BoxCollider>();
-		foreach (int id in new[] { 11, 12, 13, 14 })
-			Screens.Asset<Texture2D>("Art/Battle/Skillname/AE_" + id);
+		BattleFsms.Assets();
 		ConfigDb.Load("CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
 			"INSERT INTO Skill VALUES(11,1,0,1,11,0),(12,1,0,1,12,0),(13,1,1,1,13,0),(14,1,0,1,14,0); INSERT INTO cardTemplate VALUES(1001,1000)");
 		GameObject root = new GameObject("PublicGameObject");

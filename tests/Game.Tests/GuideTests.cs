@@ -146,6 +146,7 @@ public class GuideTests : RequestsTest
 			"CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
 			"INSERT INTO Skill VALUES(11,1,0,1,11,0); INSERT INTO cardTemplate VALUES(1001,1000)");
 		FirstScene.RegisterScenes();
+		BattleFsms.Assets();
 		// The demo as LocalResourceManager reads it from its three files: card 1001 kills the one monster.
 		BattleDemoManager.battlePlayerData = "{\"cards\":[1001],\"battleBgMark\":2}";
 		BattleDemoManager.battleMonstData = "[{\"cards\":[{\"monsterId\":901,\"blood\":100,\"slotNo\":1}]}]";
