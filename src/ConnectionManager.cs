@@ -301,13 +301,19 @@ public class ConnectionManager
         }
     }
 
+    // Retry sends the request again to the same caller; cancel drops its caller, first in its route's queue.
     private void ShowTimeout(EventBase eb)
     {
+        ReRequestData data = reRequestData;
         AlertConfirmController.GetInstance().pushAlertMsg(CNString.TIME_OUT_REQUEST, delegate(bool isOk)
         {
             if (isOk)
             {
                 ReRequest();
+            }
+            else if (data != null)
+            {
+                EventDispatcher.GetInstance().RemoveOldestListener(data.route);
             }
         }, CNString.RECONNECT, CNString.REFUSE, false, null);
     }

@@ -58,6 +58,19 @@ public class EventDispatcher
 		}
 	}
 
+	// Forgets the oldest listener of an ordinary route: the caller of a request that timed out and was cancelled.
+	public void RemoveOldestListener(string eventName)
+	{
+		lock (lockObj)
+		{
+			List<EventCallback> list;
+			if (listeners.TryGetValue(eventName, out list) && list.Count > 0)
+			{
+				list.RemoveAt(0);
+			}
+		}
+	}
+
 	public void DispatchEvent(string eventName, object eventValue)
 	{
 		lock (lockObj)

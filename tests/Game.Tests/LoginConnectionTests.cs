@@ -23,6 +23,12 @@ public class LoginConnectionTests : LoginFlow
 		Sent("logic.knapsackHandler.getSutras");
 		Assert.Equal(2, CardDataManager.GetInstance().GetPackageCards().Count);
 		Assert.Equal(3, PropDataManager.GetInstance().GetPackageProps().Single().count);
+		// The push handlers, registered again by this login, each get a push once.
+		PlayerDataManager.GetInstance().GetPlayerInfo().deityPower = 30;
+		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
+		Until(() => PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP != 0);
+		Engine.RunFrames(5);
+		Assert.Equal(5, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
 		server.Push("onKicked", "{\"code\":\"200\",\"data\":{}}");
 		Until(() => Alert() == "您的账号已在其他地方登录");
 		Answer(true);

@@ -16,18 +16,13 @@ using Xunit;
 /// </summary>
 public class NetworkTests : ServerTest
 {
-	const string LIST = "area.areaHandler.queryAreaList", PLAYER = "logic.playerHandler.getPlayer", ENTER = "connector.entryHandler.enter",
-		SA_CONFIG = "logic.specialActivityHandler.getSAConfig";
+	const string LIST = "area.areaHandler.queryAreaList", PLAYER = "logic.playerHandler.getPlayer";
 
 	public NetworkTests() : base("""
 		{"routes": {
 		  "area.areaHandler.queryAreaList": {"code":"200","data":[
 		    {"serverId":7,"name":"S7","host":"127.0.0.1","port":0,"status":2},{"serverId":8,"name":"S8","host":"127.0.0.1","port":0,"status":1}]},
-		  "logic.playerHandler.getPlayer": {"code":"200","data":{"HSDTimes":2,"props":[{"symbol":20001,"count":3}],"levelGiveGift":1,"onlineGift":[0,0],
-		    "pills":[],"orderedBattleArray":[],"cards":[],"expCards":[],"sutras":[],"fusions":[],"forms":[],"knapsack":{},"taskReward":{},
-		    "lingqiSkill":[],"equipLingqiSkill":[],"mails":[]}},
-		  "connector.entryHandler.enter": {"code":"200","data":{"status":1,"token":"",
-		    "player":{"playerId":1001,"nickname":"T","level":5,"deityPower":30,"remainderDP":10}}}}}
+		  "logic.playerHandler.getPlayer": {"code":"200","data":{"HSDTimes":2,"props":[{"symbol":20001,"count":3}]}}}}
 		""")
 	{
 		ServerListServer.ROOT_HOST = "127.0.0.1";
@@ -138,7 +133,7 @@ public class NetworkTests : ServerTest
 	}
 
 	[Fact]
-	public void TimedOutRequestShowsTheAlertAndRetrySendsItAgain()
+	public void TimedOutRequestShowsTheAlertRetrySendsItAgainAndCancelDropsItsCaller()
 	{
 		Connected(ConnectionManager.GetInstance().InitServerList);
 		server.SetReply(PLAYER, null);
@@ -148,12 +143,16 @@ public class NetworkTests : ServerTest
 		// by that much instead of waiting, and ConnectionManager's once-a-second poll finds it.
 		PomeloClient client = (PomeloClient)typeof(ConnectionManager).GetField("pclient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ConnectionManager.GetInstance());
 		Dictionary<uint, long> sent = (Dictionary<uint, long>)typeof(PomeloClient).GetField("requestTimeMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
-		lock (client)
+		ConfirmWindow TimedOut()
 		{
-			sent[sent.Keys.Single()] -= TimeSpan.TicksPerSecond * 11;
+			lock (client)
+			{
+				sent[sent.Keys.Single()] -= TimeSpan.TicksPerSecond * 11;
+			}
+			return Alert();
 		}
 
-		ConfirmWindow window = Alert();
+		ConfirmWindow window = TimedOut();
 		Assert.Equal("请求超时！", window.msgLabel.text);
 		Assert.Empty(got);
 		server.SetReply(PLAYER, "{\"code\":\"200\",\"data\":{\"HSDTimes\":4}}");
@@ -166,37 +165,17 @@ public class NetworkTests : ServerTest
 		Assert.Equal(Mm("{\"playerId\":1001}"), again.Body.GetProperty("mm").GetString());
 		Assert.True(Wait(() => got.Count == 1));
 		Assert.Equal(4, ((CommonResult<PlayerInfoWhenLogin>)got[0].eventValue).data.HSDTimes);
-	}
 
-	[Fact]
-	public void ReloginAfterADropDeliversEachPushOnce()
-	{
-		ServerList.Serverlists.Add(new ServerInfo { serverId = 7, host = "127.0.0.1", port = server.Port, status = 1 });
-		ConnectionManager.GetInstance().SetServerNumber(7, false);
-		GlobalConfig.loginPlatform = (int)GlobalConfig.LoginAccountType.PRIVIVIA_ACCOUNT;
-		// As the first scene has done before the login: the platform factory, the saved preferences.
-		new GameObject("SDKPlatformFactory").AddComponent<SDKPlatformFactory>();
-		PlayerPrefsManager.GetInstance().GetData();
-		Connected(ConnectionManager.GetInstance().Connect);
-		LoginController login = new GameObject("Login").AddComponent<LoginController>();
-		Engine.Step();
-		login.LoginServerByPriviviaAccount("u", "p");
-		// The player data's last request (the activity config) has no reply when the connection drops.
-		Assert.True(Wait(() => server.Messages.Any(m => m.Route == SA_CONFIG)));
-		Assert.Equal(10, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
-
-		// The drop, logged in: the alert offers a retry, which connects and logs in again.
-		server.CloseClients();
-		ConfirmWindow window = Alert();
-		Assert.True(window.cancelBtn.gameObject.activeSelf);
-		Click(window.confirmBtn);
-		// The login's own request of it, then the unanswered one sent again (ReRequest).
-		Assert.True(Wait(() => server.Messages.Count(m => m.Route == SA_CONFIG) == 3));
-		Assert.Equal(2, server.Messages.Count(m => m.Route == ENTER));
-
-		server.Push("onDeityPower", "{\"code\":\"200\",\"data\":{\"deityPower\":5}}");
-		Assert.True(Wait(() => PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP != 10));
+		// Timed out again and cancelled: the same request made again reaches its new caller alone.
+		server.SetReply(PLAYER, null);
+		PlayerDataReq.GetInstance().GetPlayerData(1001, got.Add);
+		Click(TimedOut().cancelBtn);
+		server.SetReply(PLAYER, "{\"code\":\"200\",\"data\":{\"HSDTimes\":4}}");
+		List<EventBase> fresh = new List<EventBase>();
+		PlayerDataReq.GetInstance().GetPlayerData(1001, fresh.Add);
+		Assert.True(Wait(() => fresh.Count == 1));
 		Engine.RunFrames(5);
-		Assert.Equal(15, PlayerDataManager.GetInstance().GetPlayerInfo().remainderDP);
+		Assert.Single(got);
+		Assert.Single(fresh);
 	}
 }
