@@ -40,9 +40,7 @@ public class BattleTests : GameTest
 		BattleFsms.Assets();
 		ConfigDb.Load("CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
 			"INSERT INTO Skill VALUES(11,1,0,1,11,0),(12,1,0,1,12,0),(13,1,1,1,13,0),(14,1,0,1,14,0); INSERT INTO cardTemplate VALUES(1001,1000)");
-		GameObject root = new GameObject("PublicGameObject");
-		root.AddComponent<PublicGameObject>();
-		root.AddComponent<LoadingScene>();
+		PersistentRoot.Make();
 		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
 		FirstScene.RegisterScenes();
 	}
