@@ -3,12 +3,24 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The battle prefabs' part, for the battle and guide tests that play a battle.
+/// What the battle and guide tests that play a battle give beside the code: the prefabs' part (FSMs,
+/// assets), the config tables and the demo's files.
 /// </summary>
 class BattleFsms
 {
 	readonly Dictionary<PlayMakerFSM, int> handled = new Dictionary<PlayMakerFSM, int>();
 	public readonly List<string> playedAE = new List<string>();
+
+	/// <summary>The config tables the battle reads (skills: AE_ + effectResId, 13 is AOE; card templates).</summary>
+	public static readonly string[] Tables = {
+		"CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
+		"INSERT INTO Skill VALUES(11,1,0,1,11,0),(12,1,0,1,12,0),(13,1,1,1,13,0),(14,1,0,1,14,0); INSERT INTO cardTemplate VALUES(1001,1000)" };
+
+	/// <summary>The demo's three files: the player's card is template 1001 in slot 1; it kills the one monster of the one wave.</summary>
+	public const string DemoPlayer = "{\"cards\":[1001],\"battleBgMark\":2,\"nickName\":\"demo\"}",
+		DemoMonsters = "[{\"cards\":[{\"monsterId\":901,\"blood\":100,\"slotNo\":1}]}]",
+		DemoBattle = "{\"winner\":1,\"battleProcedure\":[{\"arr\":[{\"attacker\":[{\"camp\":1,\"slot\":1}],\"attackSkill\":11,"
+			+ "\"objects\":[{\"camp\":2,\"slot\":1,\"blood\":100,\"bloodChange\":-100,\"surplusBlood\":0,\"soulStone\":4}]}]}]}";
 
 	/// <summary>The asset's part: backgrounds 1 and 2 hold a BBG_ tile with its collider; the skills' name textures.</summary>
 	public static void Assets()

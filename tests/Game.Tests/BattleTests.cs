@@ -32,14 +32,12 @@ public class BattleTests : GameTest
 	}
 
 	/// <summary>
-	/// The config tables the battle reads (skills: AE_ + effectResId, 13 is AOE; card templates), and
-	/// what the first scene leaves: the persistent root, DownLoadMananger and LocalResourceManager.
+	/// The battle's assets and config tables, and what the first scene leaves: the persistent root, DownLoadMananger and LocalResourceManager.
 	/// </summary>
 	void StartGame()
 	{
 		BattleFsms.Assets();
-		ConfigDb.Load("CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
-			"INSERT INTO Skill VALUES(11,1,0,1,11,0),(12,1,0,1,12,0),(13,1,1,1,13,0),(14,1,0,1,14,0); INSERT INTO cardTemplate VALUES(1001,1000)");
+		ConfigDb.Load(BattleFsms.Tables);
 		PersistentRoot.Make();
 		new GameObject("DownLoadMananger").AddComponent<DownLoadMananger>();
 		FirstScene.RegisterScenes();
@@ -130,11 +128,9 @@ public class BattleTests : GameTest
 		Directory.CreateDirectory(Path.Combine(Engine.streamingAssetsPath, "AssetBundle"));
 		File.WriteAllText(Path.Combine(Engine.streamingAssetsPath, "AssetBundle", "BundleConfig.txt"), "[]");
 		string demo = Directory.CreateDirectory(Path.Combine(Engine.persistentDataPath, "BattleDemo")).FullName;
-		// The demo player's card is template 1001 in slot 1; it kills the one monster of the one wave.
-		File.WriteAllText(Path.Combine(demo, "BattleDemoPlayerData.txt"), "{\"cards\":[1001],\"battleBgMark\":2,\"nickName\":\"demo\"}");
-		File.WriteAllText(Path.Combine(demo, "BattleDemoMonsterData.txt"), "[{\"cards\":[{\"monsterId\":901,\"blood\":100,\"slotNo\":1}]}]");
-		File.WriteAllText(Path.Combine(demo, "BattleDemoBattleData.txt"), ("{'winner':1,'battleProcedure':[{'arr':[{'attacker':[{'camp':1,'slot':1}],'attackSkill':11," +
-			"'objects':[{'camp':2,'slot':1,'blood':100,'bloodChange':-100,'surplusBlood':0,'soulStone':4}]}]}]}").Replace('\'', '"'));
+		File.WriteAllText(Path.Combine(demo, "BattleDemoPlayerData.txt"), BattleFsms.DemoPlayer);
+		File.WriteAllText(Path.Combine(demo, "BattleDemoMonsterData.txt"), BattleFsms.DemoMonsters);
+		File.WriteAllText(Path.Combine(demo, "BattleDemoBattleData.txt"), BattleFsms.DemoBattle);
 
 		LocalResourceManager.GetInstance().LoadedDocumentRes();
 		Engine.RunUntil(() => BattleDemoManager.battleData != null && BattleDemoManager.battleMonstData != null && BattleDemoManager.battlePlayerData != null, 60);

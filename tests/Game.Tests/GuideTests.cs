@@ -142,16 +142,13 @@ public class GuideTests : RequestsTest
 	{
 		// 501 the demo battle and 502 the name popup save the step after them; 503 is on the home screen (1).
 		Start("(501, 502, 1, 0, 3, 4, 0, NULL, 1, NULL, NULL), (502, 503, 1, 0, 3, 5, 0, NULL, 1, NULL, NULL), "
-			+ "(503, 504, 0, 0, 1, 0, 0, 'homeBtn', 1, NULL, NULL)",
-			"CREATE TABLE Skill(symbol, level, aoe, isFarSkill, effectResId, musicId); CREATE TABLE cardTemplate(symbol, baseBlood)",
-			"INSERT INTO Skill VALUES(11,1,0,1,11,0); INSERT INTO cardTemplate VALUES(1001,1000)");
+			+ "(503, 504, 0, 0, 1, 0, 0, 'homeBtn', 1, NULL, NULL)", BattleFsms.Tables);
 		FirstScene.RegisterScenes();
 		BattleFsms.Assets();
-		// The demo as LocalResourceManager reads it from its three files: card 1001 kills the one monster.
-		BattleDemoManager.battlePlayerData = "{\"cards\":[1001],\"battleBgMark\":2}";
-		BattleDemoManager.battleMonstData = "[{\"cards\":[{\"monsterId\":901,\"blood\":100,\"slotNo\":1}]}]";
-		BattleDemoManager.battleData = ("{'winner':1,'battleProcedure':[{'arr':[{'attacker':[{'camp':1,'slot':1}],'attackSkill':11," +
-			"'objects':[{'camp':2,'slot':1,'blood':100,'bloodChange':-100,'surplusBlood':0}]}]}]}").Replace('\'', '"');
+		// The demo as LocalResourceManager reads it from its three files.
+		BattleDemoManager.battlePlayerData = BattleFsms.DemoPlayer;
+		BattleDemoManager.battleMonstData = BattleFsms.DemoMonsters;
+		BattleDemoManager.battleData = BattleFsms.DemoBattle;
 		// The card of the first draw, in the package and the line-up; the save's reply takes it back.
 		CardDataManager.GetInstance().AddCardInPackage(new Card { cardId = 55 });
 		BattleArrayItem slot = new BattleArrayItem { cardId = 55 };
