@@ -49,6 +49,12 @@ public static class FirstScene
 		pool.AddComponent<BattleArrayDonwPool>();
 		HomeBGCache cache = Child(root, "HomeBGCache").AddComponent<HomeBGCache>();
 		cache.gb = Child(cache.gameObject, "HomeBG");
+		// The system notice's label under its panel: placed by screen and timed on the root's TimeManager, it outlives levels.
+		GameObject notice = Child(root, "ScrollNotice");
+		notice.AddComponent<UIPanel>();
+		GameObject text = Child(notice, "text");
+		text.AddComponent<UILabel>();
+		text.AddComponent<FontMoveHComponent>();
 
 		GameObject uiRoot = Child(null, "UI Root (2D)");
 		GameObject ui = Child(uiRoot, "UI");
@@ -130,8 +136,8 @@ public static class FirstScene
 
 	/// <summary>
 	/// The home level: the home and main UI controllers (the main one with its ten UI cameras), the menu
-	/// button with its toggle, tweens and dot, a badge for each home flag, the card background, the
-	/// clouds, and the system notice's label under its panel.
+	/// button with its toggle, tweens and dot, a badge for each home flag, the card background and the
+	/// clouds (the system notice is on the persistent root).
 	/// </summary>
 	public static void BuildHome()
 	{
@@ -160,11 +166,6 @@ public static class FirstScene
 		GameObject cloud = Child(ui, "MovingCloud");
 		cloud.AddComponent<MeshRenderer>();
 		cloud.AddComponent<MovingCloud>();
-		GameObject notice = Child(ui, "ScrollNotice");
-		notice.AddComponent<UIPanel>();
-		GameObject text = Child(notice, "text");
-		text.AddComponent<UILabel>();
-		text.AddComponent<FontMoveHComponent>();
 		Wake();
 	}
 

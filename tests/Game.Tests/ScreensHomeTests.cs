@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class ScreensHomeTests : GameTest
+public class ScreensHomeTests : ServerTest
 {
 	static HomeNewTipsController Badge(int type)
 	{
@@ -121,9 +121,9 @@ public class ScreensHomeTests : GameTest
 	}
 
 	[Fact]
-	public void HomeLevelComesUpUnmaskedAndScrollsTheNoticeOnTheTimer()
+	public void HomeLevelComesUpUnmaskedAndTheNoticeScrollsOnTheTimerOnEachVisit()
 	{
-		PersistentRoot.Make();
+		PersistentRoot.StartScene();
 		FirstScene.RegisterScenes();
 		ConfigDb.Load(
 			"CREATE TABLE constants (ID INTEGER, fieldValue TEXT, fileldValueType INTEGER)",
@@ -158,6 +158,25 @@ public class ScreensHomeTests : GameTest
 		Engine.RunFrames(150);
 		Assert.Equal(1f, panel.alpha);
 		Assert.InRange(notice.transform.localPosition.x, 150f, 224f);
+
+		// The faction screen (14; its level, not in src, is empty here) holds the notice lower down, and
+		// the push that fires the player from the faction sends them home again, where a new row shows.
+		Connect();
+		new RegisterPush().RegisterFactionFirePushData();
+		SceneSwitch.curUI = ConfigConst.GameUIConfig.Faction;
+		PublicGameObject.publicGameObj.GetComponent<LoadingScene>().switchToLevel("Faction");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "Faction", 10));
+		Engine.Step();
+		Assert.Equal(new Vector3(0, -404, 0), panel.transform.localPosition);
+		server.Push("onFirePlayer", Reply("{'status':1}"));
+		Assert.True(Wait(() => Application.loadedLevelName == SceneSwitch.HOME_LEVEL));
+		label.text = string.Empty;
+		Assert.True(Engine.RunUntil(() => label.text == "欢迎来到仙界", 30 * 30));
+		Assert.Same(notice, FontMoveHComponent.getInstance());
+		Engine.RunFrames(30);
+		Assert.Equal(new Vector3(0, 342, 0), panel.transform.localPosition);
+		Assert.Equal(1f, panel.alpha);
+
 		// Not on the login screen (curUI 0).
 		SceneSwitch.curUI = 0;
 		Engine.RunFrames(900);
