@@ -29,15 +29,17 @@ public class AudioManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Lazy accessor. A MonoBehaviour created with new has no GameObject, so bgMusic and bgEffect
-    /// stay null on that path.
+    /// Lazy accessor. Creates a GameObject holding the manager and one AudioSource each for
+    /// bgMusic and bgEffect.
     /// </summary>
     public static AudioManager GetInstance()
     {
         if (audioManager == null)
         {
-            audioManager = new AudioManager();
-            audioManager.Awake();
+            GameObject go = new GameObject("AudioManager");
+            audioManager = go.AddComponent<AudioManager>();
+            audioManager.bgMusic = go.AddComponent<AudioSource>();
+            audioManager.bgEffect = go.AddComponent<AudioSource>();
         }
         return audioManager;
     }
@@ -64,9 +66,11 @@ public class AudioManager : MonoBehaviour
         }
         musicName = m.musicName;
         GLogger.Log(musicName);
-        // With no bgMusic source the remembered name is reset, so the compare below never matches.
+        // With no bgMusic source one is added and the remembered name is reset, so the compare
+        // below never matches.
         if (bgMusic == null)
         {
+            bgMusic = gameObject.AddComponent<AudioSource>();
             currentMusicName = string.Empty;
         }
         // The same track already set is not reloaded or restarted, so calling this again for the

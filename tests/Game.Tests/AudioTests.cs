@@ -55,5 +55,12 @@ public class AudioTests : GameTest
 		// An id without a row leaves the music as it is.
 		AudioManager.GetInstance().PlayWhichMusic(99);
 		Assert.Same(music, audio.bgMusic.clip);
+
+		// A scene without a manager of its own: the one made on demand plays on its own sources.
+		Object.Destroy(audio.gameObject);
+		Engine.Step();
+		AudioManager.GetInstance().PlayWhichMusic(21);
+		Assert.Same(music, AudioManager.GetInstance().bgMusic.clip);
+		Assert.True(AudioManager.GetInstance().bgMusic.isPlaying);
 	}
 }
