@@ -547,9 +547,9 @@ public class BattleArrayDataManager
 	/// <param name="changeSutraId">Change sutra identifier.</param>
 	public void ModifySutraIdInOrderedBattleArray(int slotNO, int changeSutraId)
 	{
-		// Matches the treasure id against the card id of each item.
+		// Writes the treasure into the item that battleArraySutrasPos records for it.
 		for (int i = 0,A=battleArrayItems.Count; i < A; i++) {   				
-			if (changeSutraId == battleArrayItems[i].cardId) {
+			if (battleArraySutrasPos.ContainsKey(changeSutraId) && battleArraySutrasPos[changeSutraId].cardSlotNo == i) {
 				if(slotNO == 1){
 					battleArrayItems[i].weapon = changeSutraId;
 				}else if(slotNO == 2){
