@@ -30,7 +30,7 @@ public class BattleBGUtil {
         this.spriteBatch = spriteBatch;
         this.bgTag = bgTag;
         this.mainObject = mainObject;
-        // A spriteBatch of 1 sets battleCount to 0, and MoveBG2 would then divide by zero. MoveBG
+        // A spriteBatch of 1 sets battleCount to 0; MoveBG2 then moves by zero. MoveBG
         // skips that case.
         battleCount = spriteBatch - 1;
         bgLength = battleCount * 30f;
@@ -146,9 +146,9 @@ public class BattleBGUtil {
     /// 移动战斗的背景图(5组战斗，战斗开始时候需要变换出现位置)
     /// </summary>
     public void MoveBG2() {
-        // The expression -40 / battleCount uses integer division. For example, with battleCount 3
-        // it gives -13, not -13.3.
-        iTween.MoveAdd(bgObj, iTween.Hash("y", -40 / battleCount,
+        // The expression -40f / battleCount uses float division. For example, with battleCount 3
+        // it gives -13.3; with battleCount 0 the offset is zero.
+        iTween.MoveAdd(bgObj, iTween.Hash("y", battleCount > 0 ? -40f / battleCount : 0f,
                     "easeType", iTween.EaseType.linear,
                     "time", 1f,
                     "delay", 0.5f,
