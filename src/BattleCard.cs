@@ -110,6 +110,7 @@ public class BattleCard {
         // Blood is set to 1, not 0, before the revive event, so the FSM does not treat the revived
         // card as dead.
         cardFSMVar.GetFsmInt(CardVar.SURPLUS_BLOOD).Value = 1;
+        isDeath = false;
         this.cardFSM.SendEvent(CardStatus.RENASCENCE);
     }
 
