@@ -219,9 +219,8 @@ public class BattleLogicUtil
                 }
                 else if (targets.dropCards != null)
                 {
-                    // CopyTo writes the first entry's drops into the incoming array, not the other
-                    // way round, and throws when that array is shorter.
-                    curResult.dropCards.CopyTo(targets.dropCards, 0);
+                    // The incoming drops are appended after the first entry's drops.
+                    curResult.dropCards = ConcatDrops(curResult.dropCards, targets.dropCards);
                 }
 
                 if (curResult.dropSutras == null)
@@ -230,7 +229,7 @@ public class BattleLogicUtil
                 }
                 else if (targets.dropSutras != null)
                 {
-                    curResult.dropSutras.CopyTo(targets.dropSutras, 0);
+                    curResult.dropSutras = ConcatDrops(curResult.dropSutras, targets.dropSutras);
                 }
 
                 if (curResult.dropProps == null)
@@ -239,7 +238,7 @@ public class BattleLogicUtil
                 }
                 else if (targets.dropProps != null)
                 {
-                    curResult.dropProps.CopyTo(targets.dropProps, 0);
+                    curResult.dropProps = ConcatDrops(curResult.dropProps, targets.dropProps);
                 }
                 isExist = true;
             }
@@ -248,6 +247,14 @@ public class BattleLogicUtil
         {
             result.Add(targets);
         }
+    }
+
+    private static T[] ConcatDrops<T>(T[] first, T[] second)
+    {
+        T[] merged = new T[first.Length + second.Length];
+        first.CopyTo(merged, 0);
+        second.CopyTo(merged, first.Length);
+        return merged;
     }
 
     /// <summary>
