@@ -66,6 +66,16 @@ public class BundleManager : MonoBehaviour {
 	{
 		configData.Clear();
 		bundlesData.Clear();
+		foreach(AssetBundle b in bundlesDatas.Values)
+		{
+			if(b != null)
+				b.Unload(false);
+		}
+		bundlesDatas.Clear();
+		if(bundleUpdate != null)
+			bundleUpdate.Unload(false);
+		bundleUpdate = null;
+		Destroy(this);
 		isClone = false;
 		instance = null;
 		totalbundleNum = 0;
@@ -379,12 +389,12 @@ public class BundleManager : MonoBehaviour {
 			if(download.error != null)
 			{
 				GLogger.LogError (download.error);
-				yield return null;
+				yield break;
 			}
 			if(download.assetBundle == null)
 			{
 				GLogger.Log("download bundle dailed");
-				yield return null;
+				yield break;
 			}
 
 			// loadedNum only rises when a callback is given. Progress is read as loadedNum against
