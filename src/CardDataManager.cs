@@ -204,14 +204,17 @@ public class CardDataManager
 			if (playerCards == null) {
 				playerCards = new List<Card> ();
 			}
-			// A count below 1 is treated as 1. The same Card object is then added count times, so
-			// every one of those entries shares one instance.
+			// A count below 1 is treated as 1. A separate copy with a count of 1 is then added
+			// count times, so no two entries share one instance.
 			if (card.count < 1) {
 				card.count = 1;
 			}
-			for (int i = 0; i < card.count; i++) {
-				AddPileProps (card);
-				playerCards.Add (card);
+			int copies = card.count;
+			for (int i = 0; i < copies; i++) {
+				Card copy = card.GetClone ();
+				copy.count = 1;
+				AddPileProps (copy);
+				playerCards.Add (copy);
 			}
 			isNeedCalPile = true;
             // History is recorded once per call, whatever the count.

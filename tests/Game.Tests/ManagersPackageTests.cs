@@ -39,6 +39,11 @@ public class ManagersPackageTests : ManagersTest
 		Assert.Equal(new[] { 1, 3, 4 }, Ids(cards.GetPackageCardsByDescend()));
 		Assert.Equal(10, cards.GetCardById(3).level);
 		Assert.False(cards.PileCardsInfo.ContainsKey(102));
+
+		// a reply of two of one card puts two cards of one each in the bag
+		cards.AddCardsInPackage(Map<List<Card>>("[{'cardId':5,'symbol':104,'count':2}]"));
+		Assert.Equal(new[] { 1, 1 }, cards.GetPackageCards().Where(c => c.symbol == 104).Select(c => c.count));
+		Assert.Equal(5, cards.GetCardGrid());
 	}
 
 	[Fact]
