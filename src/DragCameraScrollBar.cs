@@ -49,8 +49,8 @@ public class DragCameraScrollBar : MonoBehaviour
 			verticalScrollBar.onChange.Add (new EventDelegate (OnVerticalBar));
 			// The bar starts hidden unless set to Always. LateUpdate fades it in from there.
 			verticalScrollBar.alpha = ((showScrollBars == ShowCondition.Always) ? 1f : 0f);
+			verticalScrollBar.value = 0;
 		}
-		verticalScrollBar.value = 0;
 	}
     
 	/// <summary>
@@ -59,6 +59,10 @@ public class DragCameraScrollBar : MonoBehaviour
 
 	void Update ()
     {
+		if (verticalScrollBar == null)
+		{
+			return;
+		}
 		//计算总高度
 		float totalHeight = TotalHeight;
 
