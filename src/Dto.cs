@@ -708,6 +708,7 @@ public class Battle{
 
 			int i=0;
 			((CardAction)cardsActions[i]).cardAction_Action();
+			cardsActions.RemoveAt(i);
 			i++;
 		}
 		battle_End();
