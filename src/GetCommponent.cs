@@ -56,6 +56,6 @@ public class GetCommponent : MonoBehaviour {
             return (T)System.Convert.ChangeType(defaultGameObject[index], type);
         }
         //如果为 Component
-        return (T)System.Convert.ChangeType(defaultGameObject[index].GetComponent(type), type);
+        return (T)(object)defaultGameObject[index].GetComponent(type);
     }
 }
