@@ -157,7 +157,7 @@ public class HttpResMananger : MonoBehaviour
 	        {
 		        string prefabName = prefabList[j];
 		        
-		        if (www.assetBundle.Contains(prefabName))
+		        if (www.assetBundle != null && www.assetBundle.Contains(prefabName))
 		        {
 			        UnityEngine.Object obj = www.assetBundle.Load(prefabName);
 			        // Each callback gets its own instance and is then removed. Only the first
@@ -175,6 +175,20 @@ public class HttpResMananger : MonoBehaviour
 		        }
 		        // Prefab names are dropped whether found or not.
 		        prefabList.RemoveAt(j);
+	        }
+	        // Callbacks still queued get null so the bundle can be requested again.
+	        for (int i = list.Count - 1; i >= 0; i--)
+	        {
+		        HttpLoadFinish pending = list[i];
+		        list.RemoveAt(i);
+		        if (pending != null)
+		        {
+			        pending(null);
+		        }
+	        }
+	        if (www.assetBundle != null)
+	        {
+		        www.assetBundle.Unload(false);
 	        }
         }
 
