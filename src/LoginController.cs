@@ -64,6 +64,7 @@ public class LoginController : MonoBehaviour
 		// Set before logging in so a dropped connection runs ReLoginCallback, which logs in again
 		// using the stored name and password.
 		ConnectionManager.GetInstance().reconnectLogin = ReLoginCallback;
+		isRelogin = false;
 		Login();
 	}
 	
