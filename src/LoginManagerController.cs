@@ -136,8 +136,11 @@ public class LoginManagerController : MonoBehaviour
             {
                 // Until init succeeds, every login button retries SDK init rather than login.
                 UIEventListener.Get(ucBtn).onClick = retryInitSDK;
-                UIEventListener.Get(qqBtn).onClick = retryInitSDK;
-                UIEventListener.Get(weixinBtn).onClick = retryInitSDK;
+                if (qqBtn != null && weixinBtn != null)
+                {
+                    UIEventListener.Get(qqBtn).onClick = retryInitSDK;
+                    UIEventListener.Get(weixinBtn).onClick = retryInitSDK;
+                }
                 sdk.initFinishCallBack = SDKInitFinish;
                 sdk.SDKInit();
             }
@@ -299,8 +302,8 @@ public class LoginManagerController : MonoBehaviour
             configData = cfg;
             GlobalConfig.ResVersion = cfg.version;
             GlobalConfig.isRelease = cfg.isRelease;
-            // The logger debug flag follows isRelease directly.
-            GLogger.isDebug = cfg.isRelease;
+            // The logger debug flag is the inverse of isRelease.
+            GLogger.isDebug = !cfg.isRelease;
             GlobalConfig.ResUrl = cfg.ResUrl;
             GlobalConfig.updateurl = cfg.updateurl;
             GlobalConfig.KEY = cfg.KEY;
@@ -405,9 +408,9 @@ public class LoginManagerController : MonoBehaviour
             {
                 ServerList.Serverlists.Add(serverResult.data[i]);
             }
-            // A serverId of 0 means no server was saved yet, so the first listed one is used; this
-            // indexes element 0 and throws if the list is empty.
-            if (PlayerPrefsManager.GetInstance().playerData.serverId == 0)
+            // A serverId of 0 means no server was saved yet, so the first listed one is used when
+            // the list is not empty.
+            if (PlayerPrefsManager.GetInstance().playerData.serverId == 0 && ServerList.Serverlists.Count > 0)
             {
                 PlayerPrefsManager.GetInstance().playerData.serverId = ServerList.Serverlists[0].serverId;
                 GameUtils.SetPlayerPrefs();

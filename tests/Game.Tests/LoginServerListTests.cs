@@ -34,4 +34,14 @@ public class LoginServerListTests : LoginFlow
 		Assert.Equal("[00ff4e]推荐[-]", view.serverStatusLabel.text);
 		Assert.Equal("S8", PlayerPrefsManager.GetInstance().playerData.servername);
 	}
+
+	[Fact]
+	public void AnEmptyListStillOpensTheLoginPanel()
+	{
+		Unpacked("1.0.0");
+		Servers();
+		Begin("1.0.0");
+		Until(() => Find<LoginAccessView>() != null);
+		Assert.Equal(0, PlayerPrefsManager.GetInstance().playerData.serverId);
+	}
 }
