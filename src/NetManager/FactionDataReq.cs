@@ -68,9 +68,9 @@ namespace NetManager
 			JsonObject param = new JsonObject();
 			param[KEY_FACTION_PLAYER_ID] = playerId;
 
-			// The reply is parsed as one FactionListItemData, not a list, although the route
-			// returns the faction list.
-			ConnectionManager.GetInstance().RequestData<FactionListItemData>("logic.factionHandler.getFactionList", param, eventCallback);
+			// The reply is parsed as a list of FactionListItemData, as the route returns the
+			// faction list.
+			ConnectionManager.GetInstance().RequestData<List<FactionListItemData>>("logic.factionHandler.getFactionList", param, eventCallback);
 		}
 
 		public void CreateFaction(int playerId, string name, int type, EventCallback eventCallback)
