@@ -1,4 +1,4 @@
-// Reply of connector.entryHandler.bindPhone and registerUser.
+// Reply of connector.entryHandler.bindPhone, and of setNewPassword as FindPassword reads it.
 public class BindPhoneData
 {
 	public BindPhoneData ()

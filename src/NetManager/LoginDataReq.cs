@@ -167,9 +167,9 @@ namespace NetManager
 			msg[KEY_USERID] = userId;
 			msg[KEY_PASSWORD] = pwd;
 			
-			// Sends to the registerUser route, not setNewPassword, and expects a BindPhoneData
+			// Sends to the setNewPassword route and expects a BindPhoneData
 			// reply.
-			ConnectionManager.GetInstance().RequestData<BindPhoneData>("connector.entryHandler.registerUser", msg, eventCallback);
+			ConnectionManager.GetInstance().RequestData<BindPhoneData>("connector.entryHandler.setNewPassword", msg, eventCallback);
 
 		}
 		
