@@ -26,14 +26,15 @@ namespace NetManager
         }
 
         /// <summary>
-        /// battleType has a default of 1 but is not added to the body, so only playerId and
-        /// instanceSymbol reach the server.
+        /// battleType has a default of 1 and is sent in the body along with playerId and
+        /// instanceSymbol.
         /// </summary>
         public void GetPressInstanceData(int playerId, int instanceSymbol, EventDispatcher.EventCallback eventCallback, int battleType = 1)
         {
             JsonObject jsonObject = new JsonObject();
             jsonObject[PressInstanceDataReq.KEY_PLAYER_ID] = playerId;
             jsonObject[PressInstanceDataReq.KEY_INSTANCE_SYMBOL] = instanceSymbol;
+            jsonObject[PressInstanceDataReq.KEY_BATTLE_TYPE] = battleType;
             ConnectionManager.GetInstance().RequestData<PressInstanceData>("logic.instanceHandler.enterInstance", jsonObject, eventCallback);
         }
     }

@@ -78,7 +78,7 @@ public class RequestsWorldTests : RequestsTest
 	{
 		Call<PressInstanceData>("logic.instanceHandler.enterInstance", "{}",
 			cb => NetManager.PressInstanceDataReq.GetInstance().GetPressInstanceData(7, 101, cb), out sent);
-		Assert.Equal("{'playerId':7,'instanceSymbol':101}", sent);
+		Assert.Equal("{'playerId':7,'instanceSymbol':101,'battleType':1}", sent);
 	}
 
 	[Fact]
