@@ -120,6 +120,13 @@ public class ResLoadMananger : MonoBehaviour {
             if (ab == null || ab != null && ab.mainAsset == null)
             {
                 GLogger.Log("assetbundle asset is null or mainAsset is null");
+                if (ab != null)
+                {
+                    ab.Unload(false);
+                }
+                LoadList.Remove(assetName);
+                LoadPrefab.Remove(assetName);
+                www.Dispose();
 			    yield break;
             }
 
