@@ -52,8 +52,9 @@ public class ResizeHeight : MonoBehaviour
     }
 
 	void Start(){
-		// Applies the fit once at start as well as every frame.
-		Update();
+		// Applies the fit once at start; Update repeats it every frame unless runOnlyOnce is set.
+		isInlist();
+		if (autoResize && inlist) AutoResize(); else ToInitSize();
 	}
 
 	void  InitscreenSize(){
