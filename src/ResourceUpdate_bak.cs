@@ -247,6 +247,7 @@ public class ResourceUpdate_bak : MonoBehaviour
 		
 		
 		DebugPanel.debug(" =========ReplaceLocalRes========");
+		if (localResVersion.Count == 0)
 		StartCoroutine(LoadModelFromLocal(LOCAL_RES_URL + "LoginView.unity3d", (param) =>
 		{
 			DebugPanel.debug(param + " ====" + param.assetBundle.LoadAll().Length);
