@@ -755,15 +755,15 @@ public class SQLiteDataManager
         return null;
     }
     /// <summary>
-    /// Starts from the last row and moves to any row whose level is equal or higher, so the last of
-    /// the highest-level rows is returned. The list must not be empty.
+    /// Starts from the last row and moves to any row of this symbol whose level is equal or higher,
+    /// so the last of its highest-level rows is returned. The list must not be empty.
     /// </summary>
     public FormationUpgrade GetMaxFormationUpgrade(int symbol)
     {
         FormationUpgrade formUp = formationUpgradeList[formationUpgradeList.Count - 1];
         for (int i = 0; i < formationUpgradeList.Count; i++)
         {
-            if (formUp.level <= formationUpgradeList[i].level)
+            if (formationUpgradeList[i].symbol == symbol && (formUp.symbol != symbol || formUp.level <= formationUpgradeList[i].level))
             {
                 formUp = formationUpgradeList[i];
             }
