@@ -73,7 +73,8 @@ public class SplendidActivityDataManager
 
     /// <summary>
     /// Mutates record.awardIds in place. Status 3 means already received. Status 2 drops to 1 when
-    /// condition falls below the tier. A missing tier whose condition is met is appended as 2.
+    /// condition falls below the tier. A tier whose condition is met and that has no entry of
+    /// status 2 or 3 is appended as 2.
     /// </summary>
     public void UpdateSplendidRecordStatus(SplendidRecord record)
     {
@@ -100,6 +101,10 @@ public class SplendidActivityDataManager
                      * 策划定的是：若已领取但是目前不具备领取资格，则该档奖项已领取状态为false 
                      */
                     recordAwardList[j].status = 1;
+                }
+                else if (recordAwardList[j].id == splendidAwardDataList[i].id && recordAwardList[j].status == 2)
+                {
+                    received = true;
                 }
             }
             // Example: condition 50 against tiers of 30 and 80 with no entries adds only the 30
