@@ -8,8 +8,11 @@ public class SutraBasicInfoView : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		SetSutra(null);
+		if (!sutraAssigned)
+			SetSutra(null);
 	}
+	
+	private bool sutraAssigned;
 	
 	public UILabel sutraName;
 	public UILabel sutraLevel;
@@ -21,6 +24,7 @@ public class SutraBasicInfoView : MonoBehaviour {
     {
         if (sutra != null)
         {
+			sutraAssigned = true;
 			this.gameObject.SetActive(true);
             SetNameAndQuality(sutra.name, sutra.quality);
             SetLevel(sutra.level);

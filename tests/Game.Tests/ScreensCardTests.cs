@@ -160,6 +160,13 @@ public class ScreensCardTests : GameTest
 		Assert.Equal("", view.sutraLevel.text);
 		Assert.Equal("", view.sutraPart.text);
 		Assert.Equal(new[] { "[e9c602]武防[-] +30", "", "" }, view.sutraProperty.Select(l => l.text));
+
+		// Given its sutra before its first frame, a new panel stays shown.
+		GameObject next = (GameObject)Object.Instantiate(Resources.Load("Prefab/Sutra/SutraBasicInfo"));
+		next.GetComponent<SutraBasicInfoView>().sutraProperty = view.sutraProperty;
+		next.GetComponent<SutraBasicInfoView>().SetSutra(new Sutra { name = "木盾", quality = 1, part = new int[0], phyDef = 30 });
+		Engine.Step();
+		Assert.True(next.activeSelf);
 	}
 
 	// The script of a prefab that src does not hold (a screen or tips it opens): keeps what it is given.
