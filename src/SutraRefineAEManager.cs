@@ -26,6 +26,10 @@ public class SutraRefineAEManager : MonoBehaviour {
 	    GuideController.GetInstance().HiddenGuideMask(true);
         NGUITools.Destroy(animObj.transform.parent.gameObject);
         DestroyMaskPanel();
+        if (evolveAEOver != null)
+        {
+            evolveAEOver();
+        }
 	}
 
     private void DestroyMaskPanel() {
