@@ -56,9 +56,13 @@ public class TimeManager : MonoBehaviour {
 		                              repeatTimes, ignoreTimeScale);
 		
 		// Events are keyed by callback method name. A second event whose method has the same name
-		// is ignored, even on another object.
+		// is ignored, even on another object, unless the first is already queued for removal.
 		if (eventsDic.ContainsKey(evt.GetCallbackName())) {
-			return;
+			if (!delectKeys.Contains(evt.GetCallbackName())) {
+				return;
+			}
+			delectKeys.RemoveAll(k => k == evt.GetCallbackName());
+			eventsDic.Remove(evt.GetCallbackName());
 		}
 		eventsDic.Add(evt.GetCallbackName(), evt);
 	}
