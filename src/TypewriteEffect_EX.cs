@@ -193,9 +193,9 @@ public class TypewriteEffect_EX : MonoBehaviour
 			if(currentLines >= maxLinesPerPages)
 			{
 				// Once the page is full, the first line is dropped; the offset is then pulled back
-				// by a fixed 15 whatever maxWordPerLine is.
+				// by maxWordPerLine to match.
 				curText = curText.Substring(maxWordPerLine);
-				mOffset -= 15;
+				mOffset -= maxWordPerLine;
 			}
 			else
 			{
@@ -212,10 +212,9 @@ public class TypewriteEffect_EX : MonoBehaviour
 	
 	public void InitStoryText(string Text)
 	{
-		// Text is cut into chunks of exactly maxWords characters; a leftover shorter than maxWords
-		// is dropped, so 14 characters with maxWords 6 gives two chunks and loses the last two
-		// characters.
-		int times = Text.Length / maxWords;
+		// Text is cut into chunks of maxWords characters; a leftover shorter than maxWords
+		// becomes a final shorter chunk, so 14 characters with maxWords 6 gives three chunks.
+		int times = (Text.Length + maxWords - 1) / maxWords;
 		// Text shorter than maxWords is kept as one item, while an empty Text with maxWords 0
 		// would divide by zero above.
 		if(maxWords > Text.Length)
@@ -225,7 +224,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 		else
 		{
 			for (int j = 0; j < times ; j++) {
-				string substr = Text.Substring(j*maxWords,maxWords);
+				string substr = Text.Substring(j*maxWords,Mathf.Min(maxWords, Text.Length - j*maxWords));
 				StorytextItem.Add(substr);
 			}
 		}	
@@ -235,7 +234,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 	}
 	public void InitNpc1Text(string Text)
 	{
-		int times = Text.Length / maxWords;
+		int times = (Text.Length + maxWords - 1) / maxWords;
 		if(maxWords > Text.Length)
 		{
 			Npc1textItem.Add(Text);
@@ -243,7 +242,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 		else
 		{
 			for (int j = 0; j < times ; j++) {
-				string substr = Text.Substring(j*maxWords,maxWords);
+				string substr = Text.Substring(j*maxWords,Mathf.Min(maxWords, Text.Length - j*maxWords));
 				Npc1textItem.Add(substr);
 			}
 		}	
@@ -251,7 +250,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 	}
 	public void InitNpc2Text(string Text)
 	{
-		int times = Text.Length / maxWords;
+		int times = (Text.Length + maxWords - 1) / maxWords;
 		if(maxWords > Text.Length)
 		{
 			Npc2textItem.Add(Text);
@@ -259,7 +258,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 		else
 		{
 			for (int j = 0; j < times ; j++) {
-				string substr = Text.Substring(j*maxWords,maxWords);
+				string substr = Text.Substring(j*maxWords,Mathf.Min(maxWords, Text.Length - j*maxWords));
 				Npc2textItem.Add(substr);
 			}
 		}	
@@ -267,7 +266,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 	}
 	public void InitNpc3Text(string Text)
 	{
-		int times = Text.Length / maxWords;
+		int times = (Text.Length + maxWords - 1) / maxWords;
 		if(maxWords > Text.Length)
 		{
 			Npc3textItem.Add(Text);
@@ -275,7 +274,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 		else
 		{
 			for (int j = 0; j < times ; j++) {
-				string substr = Text.Substring(j*maxWords,maxWords);
+				string substr = Text.Substring(j*maxWords,Mathf.Min(maxWords, Text.Length - j*maxWords));
 				Npc3textItem.Add(substr);
 			}
 		}	
@@ -284,7 +283,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 	
 	public void InitSelfText(string Text)
 	{
-		int times = Text.Length / maxWords;
+		int times = (Text.Length + maxWords - 1) / maxWords;
 		if(maxWords > Text.Length)
 		{
 			SelftextItem.Add(Text);
@@ -292,7 +291,7 @@ public class TypewriteEffect_EX : MonoBehaviour
 		else
 		{
 			for (int j = 0; j < times ; j++) {
-				string substr = Text.Substring(j*maxWords,maxWords);
+				string substr = Text.Substring(j*maxWords,Mathf.Min(maxWords, Text.Length - j*maxWords));
 				SelftextItem.Add(substr);
 			}
 		}	

@@ -128,6 +128,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Max(int a, int b) { return a > b ? a : b; }
+		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
