@@ -48,7 +48,10 @@ public class UnityCallJava
         {
             using (AndroidJavaClass jc = new AndroidJavaClass(javaClassName))
             {
-                jc.Call(apiName, args);
+                using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                {
+                    jo.Call(apiName, args);
+                }
             }
         }
         catch (System.Exception e)

@@ -107,10 +107,10 @@ public class SdkBridgeTests : SdkTest
 		Assert.False(paid);
 		Assert.Equal("loginWithDCN() gotoDcnPay(, Stone, NO1, 6) gotoZFBPay(, NO1, ext, 6)", Native());
 
-		// On the player's class unless a class name comes first.
+		// On the player's current activity, and static calls on the player's class unless a class name comes first.
 		UnityCallJava.callSdkApi("cardNotice", 1);
 		UnityCallJava.callStaticSdkApi("shenShiMan");
 		UnityCallJava.callStaticSdkApi("shareCardPic", "com.x.Share", "p");
-		Assert.Equal(new[] { "com.unity3d.player.UnityPlayer.cardNotice(1)", "com.unity3d.player.UnityPlayer.shenShiMan()", "com.x.Share.shareCardPic(p)" }, AndroidJavaObject.calls);
+		Assert.Equal(new[] { "com.unity3d.player.UnityPlayer.GetStatic(currentActivity)", "com.unity3d.player.UnityPlayer.currentActivity.cardNotice(1)", "com.unity3d.player.UnityPlayer.shenShiMan()", "com.x.Share.shareCardPic(p)" }, AndroidJavaObject.calls);
 	}
 }
