@@ -44,7 +44,7 @@ public class BattleArrayDonwPool : MonoBehaviour
 
 	public void Recover()
 	{
-		// This returns the pool's own GameObject rather than an item taken with GetBattleDownItem.
+		// Every item taken with GetBattleDownItem goes back to the pool, under the pool's own GameObject.
 		battleDownPool.RecovereObj(this.gameObject);
 	}
 
