@@ -155,7 +155,7 @@ public partial class BattleAEUtil {
             attackPosition, attack_target_position);
 
         if (curAtk.combo > 0) {
-            UnityEngine.Camera.main.SendMessage("UpdateComobo", (int)1);
+            UnityEngine.Camera.main.SendMessage("UpdateComobo", 1);
         }
 
         BattleAEController bcontroler = ae.GetComponent<BattleAEController>();

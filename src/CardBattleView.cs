@@ -130,10 +130,10 @@ public class CardBattleView : MonoBehaviour
 		if(symbol >= 9 && symbol <= 11) {
 			z = 0.18f;
 		}
-		(gb.transform as Transform).localPosition = new Vector3(0, 0, z);
+		gb.transform.localPosition = new Vector3(0, 0, z);
 		if (buffBySymbol.mark == 12)
 		{
-			(gb.transform as Transform).localRotation = new Quaternion(-0.7f, 0, 0, 0.7f);
+			gb.transform.localRotation = new Quaternion(-0.7f, 0, 0, 0.7f);
 		}
 	}
 

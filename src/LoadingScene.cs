@@ -27,7 +27,7 @@ public class LoadingScene : MonoBehaviour {
 		loadingBG = tex;
 		Application.LoadLevel("loading");
 
-		((BattleArrayDonwPool.GetInstance() as MonoBehaviour).GetComponent(typeof(IBaseView)) as IBaseView).SetViewInfo(null);
+		(BattleArrayDonwPool.GetInstance().GetComponent(typeof(IBaseView)) as IBaseView).SetViewInfo(null);
 		BattleArrayDonwPool.GetInstance().Recover();
 
         if (Level != "newHome")
