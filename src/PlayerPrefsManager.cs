@@ -34,7 +34,7 @@ public class PlayerPrefsManager
 		dataInfo = LitJson.JsonMapper.ToJson(playerData);
 		PlayerPrefs.SetString(dataID,dataInfo);
 		dataStr = dataInfo;
-		GLogger.Log("set data"+dataInfo);
+		GLogger.Log("set data");
 	}
 
 	/// <summary>
@@ -49,7 +49,7 @@ public class PlayerPrefsManager
 		if(dataStr==null)
 		{
 			dataStr = PlayerPrefs.GetString(dataID);
-			GLogger.Log("GetData"+dataStr);
+			GLogger.Log("GetData");
 		}
 		if(dataStr!=null){
 			playerData = new PlayerPrefsData();

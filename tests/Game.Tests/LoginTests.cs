@@ -74,6 +74,7 @@ public class LoginTests : LoginFlow
 		Account(view, "abc", "12345");
 		Assert.Equal("请输入6-20位密码", tips.Last());
 		Account(view, "abc", "secret1");
+		Assert.DoesNotContain("secret1", Log); // saved with the account, not logged
 		Choose(view, 8);
 		Click(view.AccessButton);
 		var enter = Sent("connector.entryHandler.enter");
