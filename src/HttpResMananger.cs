@@ -86,7 +86,7 @@ public class HttpResMananger : MonoBehaviour
         bool isFind = false;
         for (int i = 0; i < list.Count; i++)
         {
-            if (list[i] == finsh)
+            if (list[i] == finsh && LoadPrefab[assetName][i] == prefabName)
             {
                 isFind = true;
             }
@@ -107,7 +107,7 @@ public class HttpResMananger : MonoBehaviour
 	    isFind = false;
 	    for (int i = 0; i < listPrefab.Count; i++)
 	    {
-		    if (listPrefab[i] == prefabName)
+		    if (listPrefab[i] == prefabName && list[i] == finsh)
 		    {
 			    isFind = true;
 		    }
@@ -149,8 +149,8 @@ public class HttpResMananger : MonoBehaviour
 		        yield return null;
 	        }
 	        
-	        // Reversing both lists and then walking backwards keeps the request order: prefabs in
-	        // the order asked, callbacks earliest first.
+	        // The two lists are parallel, a prefab name for each callback. Reversing both and then
+	        // walking backwards keeps the request order, earliest first.
 	        prefabList.Reverse();
 	        list.Reverse();
 	        for ( int j = prefabList.Count - 1 ; j >= 0 ; j -- )
@@ -160,14 +160,10 @@ public class HttpResMananger : MonoBehaviour
 		        if (www.assetBundle != null && www.assetBundle.Contains(prefabName))
 		        {
 			        UnityEngine.Object obj = www.assetBundle.Load(prefabName);
-			        // Each callback gets its own instance and is then removed. Only the first
-			        // prefab found in the bundle reaches the callbacks queued at that time.
-			        for (int i = list.Count - 1; i >= 0; i--)
-			        {
-				        GameObject gb = Instantiate(obj) as GameObject;
-				        list[i](gb);
-				        list.RemoveAt(i);
-			        }
+			        // The callback gets its own instance of the prefab it asked for and is then removed.
+			        GameObject gb = Instantiate(obj) as GameObject;
+			        list[j](gb);
+			        list.RemoveAt(j);
 		        }
 		        else
 		        {

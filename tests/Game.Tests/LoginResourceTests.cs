@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -62,5 +63,17 @@ public class LoginResourceTests : LoginFlow
 		Assert.Equal("1.0.0", File.ReadAllText(docs + "/version.txt"));
 		Assert.True(File.Exists(docs + "/cardgame_temp.dx"));
 		Assert.Equal(5, SQLiteDataManager.GetInstance().GetConstDyadicArray(21, 4)[0][0]);
+	}
+
+	[Fact]
+	public void BundleLoadsGiveEachCallerThePrefabItAskedFor()
+	{
+		Write(docs + "/Sprite.unity3d", "bundle");
+		HttpResMananger http = new GameObject("http").AddComponent<HttpResMananger>();
+		List<string> got = new List<string>();
+		http.LoadHttpRes(HttpResURL.ACTIVITY_ACTIVITYRES_PVPVIEW, g => got.Add("pvp " + g.name));
+		http.LoadHttpRes("activity_Sprite_Rank", g => got.Add("rank " + g.name));
+		Until(() => got.Count == 2);
+		Assert.Equal(new[] { "pvp Sprite(Clone)", "rank Rank(Clone)" }, got);
 	}
 }
