@@ -72,12 +72,11 @@ public class StarSettlementView : MonoBehaviour {
 			// pick button shows only when the new star level beats the recorded best.
 			pickBtn.gameObject.SetActive(data.highLevel < starLevel);
 			int[] stoneAndMoney = GameUtils.getStoneAndMoney(smallGame.oneStar);
-			setMoneyAndTitle(oneMoneyLabel,oneStoneLabel,onePickedLabel,data.highLevel<starLevel,starLevel>1,stoneAndMoney[0],stoneAndMoney[1]);
+			setMoneyAndTitle(oneMoneyLabel,oneStoneLabel,onePickedLabel,data.highLevel<starLevel,starLevel>=1,stoneAndMoney[0],stoneAndMoney[1]);
 			stoneAndMoney = GameUtils.getStoneAndMoney(smallGame.twoStar);
-			setMoneyAndTitle(twoMoneyLabel,twoStoneLabel,twoPickedLabel,data.highLevel<starLevel,starLevel>2,stoneAndMoney[0],stoneAndMoney[1]);
+			setMoneyAndTitle(twoMoneyLabel,twoStoneLabel,twoPickedLabel,data.highLevel<starLevel,starLevel>=2,stoneAndMoney[0],stoneAndMoney[1]);
 			stoneAndMoney = GameUtils.getStoneAndMoney(smallGame.threeStar);
-			// The third tier uses >= while the first two use >, so tier one shows from 2 stars,
-			// tier two from 3, tier three from 3.
+			// Each tier shows once its star count is reached: tier one from 1 star, two from 2, three from 3.
 			setMoneyAndTitle(threeMoneyLabel,threeStoneLabel,threePickedLabel,data.highLevel<starLevel,starLevel>=3,stoneAndMoney[0],stoneAndMoney[1]);
 		}
 	}

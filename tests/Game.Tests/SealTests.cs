@@ -54,7 +54,7 @@ public class SealTests : GameTest
 		Assert.True(Shown(view.threePickedLabel) && !Shown(view.threeMoneyLabel));
 		Assert.Equal("30", view.threeStoneLabel.text);
 
-		// First clear, with two stars: tier one to pick.
+		// First clear, with two stars: tiers one and two to pick.
 		view.setSettlementInfo(1, 3, 2, new AwardfuWen { highLevel = 0 });
 		Assert.Equal("解除禁制成功！恭喜神使！", view.titleSuccLabel.text);
 		Assert.Equal(new[] { "UI_Jinzhi01_D", "UI_Jinzhi01_D", "UI_Jinzhi02_D" }, view.starts.ConvertAll(s => s.spriteName));
@@ -62,7 +62,9 @@ public class SealTests : GameTest
 		Assert.True(Shown(view.oneMoneyLabel) && !Shown(view.onePickedLabel));
 		Assert.Equal("1000", view.oneMoneyLabel.text);
 		Assert.Equal("10", view.oneStoneLabel.text);
-		Assert.False(Shown(view.twoMoneyLabel) || Shown(view.threeMoneyLabel) || Shown(view.twoPickedLabel));
+		Assert.True(Shown(view.twoMoneyLabel) && !Shown(view.twoPickedLabel));
+		Assert.Equal("2000", view.twoMoneyLabel.text);
+		Assert.False(Shown(view.threeMoneyLabel) || Shown(view.threePickedLabel));
 		Click(view.pickBtn);
 		Engine.Step();
 		Assert.True(view == null);
