@@ -138,6 +138,7 @@ public class CostRuleData : GameData
 		times = GetInteger(qr, "times");
 		recoverDP = GetInteger(qr, "recoverDP");
 		buySoulForceTimes = GetInteger(qr, "buySoulForceTimes");
+		notFightTimePrice = GetInteger(qr, "notFightTimePrice");
 		supplement = GetInteger(qr, "supplement");
 		midasTouch = GetInteger(qr, "midasTouch");
 		eliteInstance = GetInteger(qr, "eliteInstance");

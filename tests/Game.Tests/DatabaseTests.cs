@@ -80,11 +80,14 @@ public class DatabaseTests : GameTest
 	{
 		SQLiteDataManager db = ConfigDb.Load(
 			"CREATE TABLE propsTemplate (symbol INTEGER, name TEXT)",
-			"INSERT INTO propsTemplate VALUES (501, 'P')");
+			"INSERT INTO propsTemplate VALUES (501, 'P')",
+			"CREATE TABLE costRule (times INTEGER, notFightTimePrice INTEGER)",
+			"INSERT INTO costRule VALUES (1, 50)");
 
 		Prop prop = db.GetPropBySymbol(501);
 		Assert.Equal("P", prop.name);
 		Assert.Equal(0, prop.quality);
 		Assert.Null(prop.description);
+		Assert.Equal(50, db.GetCostRuleDataByTimes(1).notFightTimePrice);
 	}
 }
