@@ -67,8 +67,8 @@ public class DragCameraScrollBar : MonoBehaviour
 		float totalHeight = TotalHeight;
 
 		// Runs every frame, so the bar follows the camera however it moved. With the example
-		// below, barSize is 400 / 600, and a camera at y = -300 gives a value of 0.5.
-		verticalScrollBar.barSize = (moveCamera.pixelHeight )/ totalHeight;
+		// below, barSize is 400 / 1000, and a camera at y = -300 gives a value of 0.5.
+		verticalScrollBar.barSize = (moveCamera.pixelHeight )/ (totalHeight + moveCamera.pixelHeight);
 
 		verticalScrollBar.value = Mathf.Abs (moveCamera.gameObject.transform.localPosition.y) / totalHeight;
 

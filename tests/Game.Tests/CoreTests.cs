@@ -114,4 +114,22 @@ public class CoreTests : GameTest
 		Engine.Step();
 		Assert.Equal("该功能20级开放！", Tips().Single().label.text);
 	}
+
+	[Fact]
+	public void CameraScrollBarShowsTheShareOfTheContentInView()
+	{
+		DragCameraScrollBar scroll = new GameObject("list").AddComponent<DragCameraScrollBar>();
+		scroll.verticalScrollBar = new GameObject("bar").AddComponent<UIScrollBar>();
+		scroll.itemParent = new GameObject("items");
+		for (int i = 0; i < 30; i++) new GameObject("item").transform.parent = scroll.itemParent.transform;
+		scroll.perLineNum = 3;
+		scroll.lineHeight = 100;
+		scroll.moveCamera = new GameObject("camera").AddComponent<Camera>();
+		Engine.Step();
+		scroll.moveCamera.transform.localPosition = new Vector3(0, -180, 0);
+		Engine.Step();
+		// 10 lines of 100 under a 640 high camera: 640 of 1000 in view, the camera halfway down the 360 left.
+		Assert.Equal(0.64f, scroll.verticalScrollBar.barSize, 3);
+		Assert.Equal(0.5f, scroll.verticalScrollBar.value, 3);
+	}
 }
