@@ -92,8 +92,8 @@ public class ResizeHeight : MonoBehaviour
         if (mPanel != null)
         {
             Vector4 _range = mPanel.clipRange;
-            // Panels take the factor in clipRange.y rather than in localScale.
-            _range.y = cuurrentAtdio*initialScaleY;
+            // Panels scale the clip centre Y they were enabled with rather than localScale.
+            _range.y = cuurrentAtdio*initPanelRangeY;
 
             mPanel.clipRange = _range;
         }
